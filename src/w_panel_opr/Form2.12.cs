@@ -511,6 +511,64 @@ namespace w_panel_opr
             }
         }
 
+        /// <summary>
+        /// Loads every card of kartlar into the one panel ticked in dataGridView3. For each card
+        /// dataGridView4 is reloaded, cut down to that panel and filled with the schedule of the
+        /// card's group, and kartyukletoplu sends the card, logging it in listBox4.
+        /// </summary>
+        private void kartyukletum()
+        {
+            long seriadd = 0;
+            bool hata = false;
+            for (int dr1 = 0; dr1 < dataGridView3.RowCount; dr1++)
+            {
+                if (Convert.ToBoolean(dataGridView3[2, dr1].Value) == true && dataGridView3[1, dr1].Value != null)
+                    seriadd = Convert.ToInt64(dataGridView3[0, dr1].Value);
+            }
+            using (SqlCeConnection cn = new SqlCeConnection(conString))
+            {
+                try { cn.Open(); }
+                catch
+                {
+                    cn.Close();
+                    MessageBox.Show("DATABASE DOSYANIZ BULUNAMADI. Pth.ini'yi kontrol ediniz.");
+                    Application.Exit();
+                    return;
+                }
+                using (SqlCeCommand cmd = new SqlCeCommand("SELECT kartno,kart_grup FROM kartlar order by kartno", cn))
+                {
+                    SqlCeDataReader dr = cmd.ExecuteReader();
+                    while (dr.Read())
+                    {
+                        ipleri_oku();
+                        for (int i = dataGridView4.RowCount - 2; i >= 0; i--)
+                        {
+                            if (Convert.ToInt64(dataGridView4[0, i].Value) != seriadd) dataGridView4.Rows.RemoveAt(i);
+                        }
+                        if (dataGridView4.Rows.Count < 2)
+                        {
+                            listBox4.Items.Add("Panel listesi boş kayıt yapılamadı");
+                            hata = true;
+                            break;
+                        }
+                        // A card with no group gets an empty textBox22, so the panel row keeps no
+                        // schedule and byte 6 is 33.
+                        textBox22.Text = dr[1].ToString();
+                        kart_grubu_detay_oku();
+                        textBox51.Text = dr[0].ToString();
+                        kartyukletoplu();
+                        // kartyukletoplu adds one line per panel; an unreachable panel stops the run.
+                        string son = Convert.ToString(listBox4.Items[listBox4.Items.Count - 1]);
+                        if (!son.EndsWith(" KART YÜKLENDİ")) hata = true;
+                        if (son.Contains("bağlantı kurulamıyor")) break;
+                    }
+                    cn.Close();
+                }
+            }
+            ipleri_oku();
+            if (hata) olumsuz4(); else olumlu4();
+        }
+
         private void textBox49_KeyUp(object sender, KeyEventArgs e)
         {
             // Tab, Enter, Space, Backspace and Delete are let through. Top-row and keypad digits
@@ -671,6 +729,48 @@ namespace w_panel_opr
                             dataGridView27[3, satir].Value = dr[1];
                             dataGridView27[1, satir].Value = dr[2];
                             dataGridView27[0, satir].Value = false;
+                            satir++;
+                        }
+                    }
+                    conn.Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Fills the report door list dataGridView8 from the reader table: 0 tick, 1 tanim,
+        /// 2 r_termid, 3 the "0"/"1" flag of dataGridView8_CellEndEdit, 4 r_id.
+        /// </summary>
+        private void kapi_oku()
+        {
+            using (SqlCeConnection conn = new SqlCeConnection(conString))
+            {
+                try
+                {
+                    conn.Open();
+                }
+                catch
+                {
+                    conn.Close();
+                    MessageBox.Show("DATABASE DOSYANIZ BULUNAMADI. Pth.ini'yi kontrol ediniz.");
+                    Application.Exit();
+                    return;
+                }
+                dataGridView8.Rows.Clear();
+                using (SqlCeCommand cmd = new SqlCeCommand("SELECT r_termid,r_id,tanim FROM reader order by r_termid,r_id", conn))
+                {
+                    SqlCeDataReader dr = cmd.ExecuteReader();
+                    Int32 satir = 0;
+                    while (dr.Read())
+                    {
+                        if ((dr[2] != null) && (dr[2] != (object)""))
+                        {
+                            dataGridView8.Rows.Add();
+                            dataGridView8[2, satir].Value = dr[0];
+                            dataGridView8[4, satir].Value = dr[1];
+                            dataGridView8[1, satir].Value = dr[2];
+                            dataGridView8[3, satir].Value = "0";
+                            dataGridView8[0, satir].Value = false;
                             satir++;
                         }
                     }

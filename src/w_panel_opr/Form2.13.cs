@@ -867,5 +867,244 @@ namespace w_panel_opr
 
 
         }
+
+        /// <summary>
+        /// The counterpart of kartlar_oku_ziyaretci for the open visits with no group (grup is
+        /// null). textBox58 = "1" marks this list mode for the reload after saving.
+        /// </summary>
+        private void tanimsiz_kartlar_ziyaretci()
+        {
+            dataGridView26.Rows.Clear();
+            textBox58.Text = "1";
+
+            using (SqlCeConnection baglanti = new SqlCeConnection(conString))
+            {
+                try
+                {
+                    baglanti.Open();
+                }
+                catch
+                {
+                    baglanti.Close();
+                    MessageBox.Show("DATABASE DOSYANIZ BULUNAMADI. Pth.ini'yi kontrol ediniz.");
+                    Application.Exit();
+                    return;
+                }
+
+                using (SqlCeCommand komut = new SqlCeCommand("SELECT kartno,ad,soyad,z_kod,id,giris_tarih FROM ziyaretci where grup is null and cikis_tarih is null order by id,kartno", baglanti))
+                {
+                    SqlCeDataReader okuyan = komut.ExecuteReader();
+                    int say = 0;
+                    while (okuyan.Read())
+                    {
+                        dataGridView26.Rows.Add();
+                        dataGridView26[0, say].Value = okuyan[4];
+                        dataGridView26[1, say].Value = okuyan[0];
+                        dataGridView26[2, say].Value = okuyan[5];
+                        dataGridView26[3, say].Value = okuyan[1];
+                        dataGridView26[4, say].Value = okuyan[2];
+                        say++;
+                    }
+                    baglanti.Close();
+                    textBox70.Text = (dataGridView26.RowCount - 1).ToString();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Lists the open visit of the card in textBox74 in the layout of kartlar_oku_ziyaretci,
+        /// writing from grid row say on (the callers clear the grid and pass 0).
+        /// </summary>
+        private void kart_sirala_ziyaretci(int say)
+        {
+            using (SqlCeConnection baglanti = new SqlCeConnection(conString))
+            {
+                try
+                {
+                    baglanti.Open();
+                }
+                catch
+                {
+                    baglanti.Close();
+                    MessageBox.Show("DATABASE DOSYANIZ BULUNAMADI. Pth.ini'yi kontrol ediniz.");
+                    Application.Exit();
+                    return;
+                }
+
+                using (SqlCeCommand komut = new SqlCeCommand("SELECT kartno,ad,soyad,z_kod,id,giris_tarih FROM ziyaretci where kartno=@kartno and cikis_tarih is null", baglanti))
+                {
+                    komut.Parameters.AddWithValue("@kartno", textBox74.Text);
+                    SqlCeDataReader okuyan = komut.ExecuteReader();
+                    while (okuyan.Read())
+                    {
+                        dataGridView26.Rows.Add();
+                        dataGridView26[0, say].Value = okuyan[4];
+                        dataGridView26[1, say].Value = okuyan[0];
+                        dataGridView26[2, say].Value = okuyan[5];
+                        dataGridView26[3, say].Value = okuyan[1];
+                        dataGridView26[4, say].Value = okuyan[2];
+                        say++;
+                    }
+                    baglanti.Close();
+                    textBox70.Text = (dataGridView26.RowCount - 1).ToString();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads the open visit of the card in textBox74 into the visitor fields. dateTimePicker8
+        /// gets the stored entry time, the key of the update and the sign-out. The group is ticked
+        /// in dataGridView28, the doors of the 200-char kapi bitmap (slot = (col2-1)*8+col3, as
+        /// button29 builds it) in dataGridView27, and the photo is loaded into pictureBox28.
+        /// </summary>
+        private void kart_oku_ziyaretci()
+        {
+            using (SqlCeConnection baglanti = new SqlCeConnection(conString))
+            {
+                baglanti.Open();
+                using (SqlCeCommand komut = new SqlCeCommand("SELECT ad,soyad,z_kod,firma,aciklama,kisi,personel_ad,personel_soyad,personel_bolum,tel,giris_tarih,grup,kapi FROM ziyaretci where kartno=@kartno and cikis_tarih is null", baglanti))
+                {
+                    komut.Parameters.AddWithValue("@kartno", textBox74.Text);
+                    SqlCeDataReader okuyan = komut.ExecuteReader();
+                    while (okuyan.Read())
+                    {
+                        textBox72.Text = okuyan[0].ToString();
+                        textBox71.Text = okuyan[1].ToString();
+                        textBox73.Text = okuyan[2].ToString();
+                        textBox67.Text = okuyan[3].ToString();
+                        textBox68.Text = okuyan[4].ToString();
+                        textBox78.Text = okuyan[5].ToString();
+                        textBox69.Text = okuyan[6].ToString();
+                        textBox76.Text = okuyan[7].ToString();
+                        comboBox5.Text = okuyan[8].ToString();
+                        maskedTextBox1.Text = okuyan[9].ToString();
+                        DateTime temp = Convert.ToDateTime(okuyan[10]);
+                        dateTimePicker8.Value = temp;
+
+                        for (int i = 0; i < dataGridView28.RowCount; i++)
+                        {
+                            bool secili = dataGridView28[1, i].Value != null && okuyan[11].ToString() == dataGridView28[1, i].Value.ToString();
+                            dataGridView28[0, i].Value = secili;
+                            dataGridView28[0, i].Selected = secili;
+                        }
+
+                        String kapilar = okuyan[12].ToString();
+                        for (int i = 0; i < dataGridView27.RowCount - 1; i++)
+                        {
+                            int slot = (Convert.ToInt16(dataGridView27[2, i].Value) - 1) * 8 + Convert.ToInt16(dataGridView27[3, i].Value);
+                            bool secili = slot >= 0 && slot < kapilar.Length && kapilar[slot] == '1';
+                            dataGridView27[0, i].Value = secili;
+                            dataGridView27[0, i].Selected = secili;
+                        }
+
+                        // The photo is named as button29 saves it. The stored photo now shows, so no
+                        // new photo is waiting to be saved.
+                        String ann = temp.Year.ToString("00") + temp.Month.ToString("00") + temp.Day.ToString("00") + "_" + temp.Hour.ToString("00") + temp.Minute.ToString("00");
+                        String filePath69 = directorym + "ZIYARETCI\\" + ann + "_" + Convert.ToInt64(textBox74.Text).ToString() + ".jpg";
+                        fotovarmi = 0;
+                        try
+                        {
+                            pictureBox28.Image = Image.FromFile(filePath69);
+                        }
+                        catch
+                        {
+                            pictureBox28.Image = null;
+                        }
+                    }
+                }
+                baglanti.Close();
+            }
+        }
+
+        /// <summary>
+        /// kart_grubu_detay_oku for the visitor's group in textBox55. Every reader of textBox22
+        /// sets it before the call, so it is only borrowed here.
+        /// </summary>
+        private void kart_grubu_detay_oku_ziyaretci()
+        {
+            textBox22.Text = textBox55.Text;
+            kart_grubu_detay_oku();
+        }
+
+        /// <summary>
+        /// Loads the visitor card of textBox74 on every panel through kartyukle: name textBox72,
+        /// surname textBox71, no validity dates, no credit, and the group schedule that the caller
+        /// put into dataGridView4. A panel with none of the ticked doors of dataGridView27
+        /// (r_termid = panel id_no) gets byte 6 = 21, so the card is stored only on the panels of
+        /// the chosen doors. The card-section fields kartyukle reads are put back afterwards.
+        /// </summary>
+        private void kartyukleziyaretci()
+        {
+            String kart = textBox1.Text, ad = textBox4.Text, soyad = textBox3.Text, sicil = textBox2.Text;
+            bool tarih = checkBox1.Checked, kontor = checkBox6.Checked;
+            textBox1.Text = Convert.ToInt64(textBox74.Text).ToString();
+            textBox4.Text = textBox72.Text;
+            textBox3.Text = textBox71.Text;
+            textBox2.Text = "";
+            checkBox1.Checked = false;
+            checkBox6.Checked = false;
+            for (int i = 0; i < dataGridView4.RowCount - 1; i++)
+            {
+                bool kapi_var = false;
+                for (int j = 0; j < dataGridView27.RowCount - 1; j++)
+                {
+                    if (Convert.ToBoolean(dataGridView27[0, j].Value) == true && Convert.ToInt64(dataGridView27[2, j].Value) == Convert.ToInt64(dataGridView4[0, i].Value))
+                        kapi_var = true;
+                }
+                if (!kapi_var) dataGridView4[2, i].Value = false;
+            }
+            kartyukle();
+            textBox1.Text = kart;
+            textBox4.Text = ad;
+            textBox3.Text = soyad;
+            textBox2.Text = sicil;
+            checkBox1.Checked = tarih;
+            checkBox6.Checked = kontor;
+        }
+
+        /// <summary>
+        /// Removes the visitor card of textBox74 from every panel of ipler through kartsil. The
+        /// card-section textBox1 is put back afterwards.
+        /// </summary>
+        private void kartsilziyaretci()
+        {
+            String kart = textBox1.Text;
+            textBox1.Text = Convert.ToInt64(textBox74.Text).ToString();
+            ipleri_oku();
+            kartsil();
+            textBox1.Text = kart;
+        }
+
+        /// <summary>
+        /// Fills comboBox6 with the route names of rota. They go in as strings, because
+        /// comboBox6.SelectedItem is bound as the @tanim of the route-door query.
+        /// </summary>
+        private void rota_oku()
+        {
+            using (SqlCeConnection conn = new SqlCeConnection(conString))
+            {
+                try
+                {
+                    conn.Open();
+                }
+                catch
+                {
+                    conn.Close();
+                    MessageBox.Show("DATABASE DOSYANIZ BULUNAMADI. Pth.ini'yi kontrol ediniz.");
+                    Application.Exit();
+                    return;
+                }
+                comboBox6.Items.Clear();
+                using (SqlCeCommand cmd = new SqlCeCommand("SELECT tanim FROM rota order by rota_no", conn))
+                {
+                    SqlCeDataReader dr = cmd.ExecuteReader();
+                    while (dr.Read())
+                    {
+                        comboBox6.Items.Add(dr[0].ToString());
+                    }
+                    conn.Close();
+                }
+            }
+        }
     }
 }

@@ -65,6 +65,53 @@ namespace w_panel_opr
             }
         }
 
+        /// <summary>
+        /// The counterpart of kartlar_oku for the cards with no group (kart_grup is null).
+        /// </summary>
+        private void tanimsiz_kartlar()
+        {
+            dataGridView7.Rows.Clear();
+            dataGridView10.Rows.Clear();
+            textBox24.Text = "1";
+
+            using (SqlCeConnection cn = new SqlCeConnection(conString))
+            {
+                try { cn.Open(); }
+                catch
+                {
+                    cn.Close();
+                    MessageBox.Show("DATABASE DOSYANIZ BULUNAMADI. Pth.ini'yi kontrol ediniz.");
+                    Application.Exit();
+                    return;
+                }
+
+                using (SqlCeCommand cmd = new SqlCeCommand("SELECT kartno,ad,soyad,sicil FROM KARTLAR where kart_grup is null order by kartno", cn))
+                {
+                    SqlCeDataReader dr = cmd.ExecuteReader();
+                    int z = 0;
+                    while (dr.Read())
+                    {
+                        dataGridView7.Rows.Add();
+                        dataGridView7[0, z].Value = dr[0];
+                        dataGridView7[1, z].Value = dr[1];
+                        dataGridView7[2, z].Value = dr[2];
+                        dataGridView7[3, z].Value = dr[3];
+
+                        dataGridView10.Rows.Add();
+                        dataGridView10[1, z].Value = dr[0];
+                        dataGridView10[2, z].Value = dr[1];
+                        dataGridView10[3, z].Value = dr[2];
+                        dataGridView10[4, z].Value = dr[3];
+
+                        z++;
+                    }
+                    cn.Close();
+
+                    textBox6.Text = (dataGridView7.RowCount - 1).ToString();
+                }
+            }
+        }
+
 
         /// <summary>
         /// Loads one card by the number in textBox1 into the detail controls and shows its photo.
@@ -184,6 +231,37 @@ namespace w_panel_opr
                     {
                         pictureBox1.Image = null;
                     }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Puts the credit (genel_kontor) of the card in textBox1 into textBox37; "0" when the
+        /// card is not stored yet or has no credit.
+        /// </summary>
+        private void kartoku()
+        {
+            textBox37.Text = "0";
+            using (SqlCeConnection cn = new SqlCeConnection(conString))
+            {
+                try { cn.Open(); }
+                catch
+                {
+                    cn.Close();
+                    MessageBox.Show("DATABASE DOSYANIZ BULUNAMADI. Pth.ini'yi kontrol ediniz.");
+                    Application.Exit();
+                    return;
+                }
+
+                using (SqlCeCommand cmd = new SqlCeCommand("SELECT genel_kontor FROM kartlar where kartno=@kartno", cn))
+                {
+                    cmd.Parameters.AddWithValue("@kartno", Convert.ToInt64(textBox1.Text));
+                    SqlCeDataReader dr = cmd.ExecuteReader();
+                    while (dr.Read())
+                    {
+                        if (dr[0].ToString() != "") textBox37.Text = dr[0].ToString();
+                    }
+                    cn.Close();
                 }
             }
         }

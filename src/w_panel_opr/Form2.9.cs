@@ -45,6 +45,31 @@ namespace w_panel_opr
                 }
             }
         }
+
+        /// <summary>
+        /// Receive callback of GlobalUDP1: the status text goes to textBox62 and the sender's
+        /// address to textBox66 on the UI thread, then the next receive is armed. A closed socket
+        /// ends the chain.
+        /// </summary>
+        private void ReceiveCallback1(IAsyncResult ar)
+        {
+            UdpState u = (UdpState)ar.AsyncState;
+            try
+            {
+                IPEndPoint ep = new IPEndPoint(IPAddress.Any, 0);
+                byte[] receiveBytes = u.UDPClient.EndReceive(ar, ref ep);
+                string receiveString = System.Text.Encoding.ASCII.GetString(receiveBytes);
+                string gonderen = ep.Address.ToString();
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    textBox62.Text = receiveString;
+                    textBox66.Text = gonderen;
+                });
+                u.UDPClient.BeginReceive(ReceiveCallback1, u);
+            }
+            catch (ObjectDisposedException) { }
+            catch (SocketException) { }
+        }
        
         /// <summary>
         /// Toggling the timer restarts its interval, so a grid click delays the next tick instead

@@ -6,11 +6,197 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Data.SqlServerCe;
+using System.Globalization;
+using System.IO;
+using System.Net;
 
 namespace w_panel_opr
 {
     public partial class Form2 : Form
     {
+        TcpClient[] tcpClient = new TcpClient[100];
+        int nbag, port, terminalid, turb;
+        string tps, tpsonl, tpse, space, kahveid;
+        byte[] ethtx9 = new byte[9];
+        byte[] ethtx511 = new byte[511];
+        byte[] ethtx10 = new byte[10];
+        byte[] ethtx36 = new byte[36];
+        byte[] ethtx128 = new byte[128];
+        byte[] sendBytes;
+        byte[] bytes = new byte[516];
+        byte[] bytes1 = new byte[516];
+        byte[] data;
+        uint datau;
+        byte datasayisi, chksum, datasum;
+        int aynit, tusaktif, onl, transferhata, tools, yuzde, yuzdes;
+        UdpState GlobalUDP = new UdpState();
+        UdpState GlobalUDP1 = new UdpState();
+        int iki;
+        public string conString;
+        public string directorym;
+        CultureInfo culture = new CultureInfo("tr-TR");
+        CultureInfo enGB = new CultureInfo("en-GB");
+        public Form1 form1;
+        public int lsn, eklek, silk;
+        int kartsils, kartyuklemedegiskeni, pilk, path, satir13;
+        int dgw1c, dgw1r, dgw1e, dgw2e, dgw3e, ethhata, resimi, datasay, ind_buldu;
+        public int foto, fotovarmi;
+        string gizli_oku, gizli_yaz, row5, wsn;
+        int satireee, sutuneee;
+        Microsoft.Office.Interop.Excel.Application xlUygulama;
+        Microsoft.Office.Interop.Excel.Workbook xlKitap;
+        Microsoft.Office.Interop.Excel.Worksheet xlSayfa;
+        Microsoft.Office.Interop.Excel.Range range;
+
+        public Form2()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The connection string from the first line of Pth.ini in the program's folder, or null
+        /// when Pth.ini or the database file it names is missing.
+        /// </summary>
+        public static string pth_oku()
+        {
+            string ini = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Pth.ini");
+            if (!File.Exists(ini)) return null;
+            string db = File.ReadAllLines(ini)[0].Trim();
+            if (!File.Exists(db)) return null;
+            return "Data Source=" + db;
+        }
+
+        private void Form2_Load(object sender, EventArgs e)
+        {
+            directorym = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            conString = pth_oku();
+            if (conString == null)
+            {
+                MessageBox.Show("DATABASE DOSYANIZ BULUNAMADI. Pth.ini'yi kontrol ediniz.");
+                Application.Exit();
+                return;
+            }
+            if (File.Exists(directorym + "ipler.txt"))
+            {
+                foreach (string satir in File.ReadAllLines(directorym + "ipler.txt"))
+                {
+                    string[] parca = satir.Split(';');
+                    if (parca.Length < 8) continue;
+                    int r = dataGridView2.Rows.Add();
+                    for (int c = 0; c < 5; c++) dataGridView2[c, r].Value = parca[c];
+                    dataGridView2[6, r].Value = parca[6].Trim();
+                    dataGridView2[7, r].Value = parca[7];
+                }
+            }
+            ip_oku();
+            for (int i = 0; i < dataGridView2.RowCount - 1; i++)
+            {
+                dataGridView6.Rows.Add(false, dataGridView2[0, i].Value, dataGridView2[1, i].Value);
+            }
+            kartlar_oku();
+            grup_oku();
+            bolum_oku();
+            terminal_oku();
+            kullanici_oku();
+            using (SqlCeConnection con = new SqlCeConnection(conString))
+            {
+                con.Open();
+                using (SqlCeCommand cmd = new SqlCeCommand("SELECT sirket,sure,sayi,katsayi FROM bilgi", con))
+                {
+                    SqlCeDataReader dr = cmd.ExecuteReader();
+                    if (dr.Read())
+                    {
+                        textBox14.Text = dr[0].ToString();
+                        textBox15.Text = dr[1].ToString();
+                        textBox16.Text = dr[2].ToString();
+                        textBox17.Text = dr[3].ToString();
+                    }
+                    dr.Close();
+                }
+                using (SqlCeCommand cmd = new SqlCeCommand("SELECT sistemler FROM kullanici WHERE kullanici=@kullanici", con))
+                {
+                    cmd.Parameters.AddWithValue("@kullanici", form1.text);
+                    SqlCeDataReader dr = cmd.ExecuteReader();
+                    string sis = dr.Read() ? dr[0].ToString() : "";
+                    dr.Close();
+                    // Columns 3 and 4 of dataGridView25: may add cards, may delete cards.
+                    eklek = (form1.text == "admin" || (sis.Length > 0 && sis[0] == '1')) ? 1 : 0;
+                    silk = (form1.text == "admin" || (sis.Length > 1 && sis[1] == '1')) ? 1 : 0;
+                }
+                con.Close();
+            }
+            path = 0;
+            textBox33.Text = directorym;
+            textBox34.Text = directorym;
+            if (File.Exists(directorym + "path.txt"))
+            {
+                string[] yollar = File.ReadAllLines(directorym + "path.txt");
+                if (yollar.Length > 1)
+                {
+                    textBox33.Text = yollar[0];
+                    textBox34.Text = yollar[1];
+                }
+            }
+            textBox32.Text = "10";
+            foreach (IPAddress adres in Dns.GetHostAddresses(Dns.GetHostName()))
+            {
+                if (adres.AddressFamily == AddressFamily.InterNetwork)
+                {
+                    textBox20.Text = adres.ToString();
+                    break;
+                }
+            }
+            timer4.Enabled = true;
+        }
+
+        /// <summary>
+        /// Switches to the visitor section after the same window cleanup and Form5 early return as
+        /// the card button, and loads the visitors inside, the doors, the groups and the routes.
+        /// </summary>
+        private void buttonziyaretci_Click(object sender, EventArgs e)
+        {
+            foreach (string ad in new string[] { "Form3", "Form4", "Form6", "Form7", "Form8", "Form9", "Form10", "Form11" })
+            {
+                Form GV = Application.OpenForms[ad];
+                if (GV != null) GV.Close();
+            }
+            Form EG = Application.OpenForms["Form5"];
+            if (EG != null)
+            {
+                EG.Close();
+                panelilk.Visible = true;
+                return;
+            }
+            panelziyaretci.Visible = true;
+            panelilk.Visible = false;
+            panelonline.Visible = false;
+            panelkart.Visible = false;
+            panelrapor.Visible = false;
+            paneldataindir.Visible = false;
+            paneltanitim.Visible = false;
+            panelkullanici.Visible = false;
+            buttononline.BackColor = Color.LightSlateGray;
+            buttonkartlar.BackColor = Color.LightSlateGray;
+            buttonrapor.BackColor = Color.LightSlateGray;
+            buttondataindir.BackColor = Color.LightSlateGray;
+            buttontanitim.BackColor = Color.LightSlateGray;
+            buttonkullanici.BackColor = Color.LightSlateGray;
+            buttonayar.BackColor = Color.LightSlateGray;
+            buttonziyaretci.BackColor = SystemColors.Highlight;
+            picboxinfo.Visible = true;
+            rchmesaj.Visible = true;
+            progressBar1.Visible = true;
+            timer11.Enabled = false;
+            timer14.Enabled = false;
+            kartlar_oku_ziyaretci();
+            okuyucu_oku_ziyaretci();
+            grup_oku();
+            rota_oku();
+            this.pictureBox8.Image = null;
+            this.textBox12.Text = "";
+            this.textBox13.Text = "";
+        }
+
         /// <summary>
         /// Switches the main screen to the card section. The other child windows are closed first.
         /// If Form5 was open, closing it only brings back the start panel and returns, so a second
@@ -755,9 +941,8 @@ namespace w_panel_opr
             for(index = 0; index<dataGridView2.Rows.Count-1; index++)
             {
                 ip_sonuc = "";
-                // Column 5 is read as text before the status icon is written into it, so "WAN"
-                // there exempts the row.
-                dgw_ip = Convert.ToString(dataGridView2[5, index].Value);
+                // Column 6 holds LAN/WAN, as in dataGridView2_CellEndEdit; "WAN" exempts the row.
+                dgw_ip = Convert.ToString(dataGridView2[6, index].Value);
                 for(index2 = 0; index2<4; index2++)
                 {
                     // A row with an empty column 0 is removed, and the whole pass stops, so the

@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using w_panel_opr;
+
+namespace tests
+{
+    /// <summary>
+    /// Opens the program as Program.Main does (Form1, then Form2 through the login) in a fresh
+    /// program folder and database, runs everything on one UI thread, closes the message boxes
+    /// the code shows (keeping their texts), and reaches Form2's private members by name.
+    /// </summary>
+    public static class H
+    {
+        public static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+        public static readonly string Db = Dir + "test.db";
+        public static readonly List<string> Boxes = new List<string>();
+        static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+        static System.Windows.Forms.Timer closer;
+
+        static H()
+        {
+            var t = new Thread(() => { foreach (var a in queue.GetConsumingEnumerable()) a(); });
+            t.IsBackground = true;
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+        }
+
+        /// <summary>Runs a test body on the UI thread and rethrows what it threw.</summary>
+        public static void Ui(Action body)
+        {
+            Exception err = null;
+            var done = new ManualResetEventSlim();
+            queue.Add(() =>
+            {
+                try { body(); } catch (Exception e) { err = e; }
+                finally { CloseAll(); done.Set(); }
+            });
+            done.Wait();
+            if (err != null) throw new Exception(err.Message, err);
+        }
+
+        /// <summary>A new database from schema.sql and a program folder without the files the code writes.</summary>
+        public static void NewProgramFolder()
+        {
+            foreach (var f in Directory.GetFiles(Dir))
+            {
+                var n = Path.GetFileName(f);
+                if (n.EndsWith(".txt") || n.EndsWith(".jpg") || n.StartsWith("test.db") || n == "Pth.ini") File.Delete(f);
+            }
+            var p = Process.Start(new ProcessStartInfo("sqlite3", Db) { RedirectStandardInput = true, UseShellExecute = false });
+            p.StandardInput.Write(File.ReadAllText(Dir + "schema.sql"));
+            p.StandardInput.Close();
+            p.WaitForExit();
+            File.WriteAllText(Dir + "Pth.ini", Db + "\n");
+        }
+
+        /// <summary>Logs in through Form1 and returns the Form2 it opened (null when refused).</summary>
+        public static Form2 Login(string user = "admin", string password = "admin")
+        {
+            Boxes.Clear();
+            if (closer == null)
+            {
+                closer = new System.Windows.Forms.Timer { Interval = 50 };
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+                        if (f.GetType().Name == "MessageBoxForm")
+                        {
+                            Boxes.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                            f.Close();
+                        }
+                };
+            }
+            closer.Start();
+            var f1 = new Form1();
+            f1.Show();
+            f1.textBox1.Text = user;
+            f1.textBox2.Text = password;
+            f1.button1.PerformClick();
+            Pump(50);
+            return (Form2)Application.OpenForms["Form2"];
+        }
+
+        static IEnumerable<Form> Cast(this FormCollection c) { foreach (Form f in c) yield return f; }
+
+        static void CloseAll()
+        {
+            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            {
+                var f2 = f as Form2;
+                if (f2 != null)
+                {
+                    foreach (var n in new[] { "timer1", "timer2", "timer4", "timer5", "timer7", "timer11", "timer12", "timer13", "timer14", "timer17", "timer18" })
+                        Get<System.Windows.Forms.Timer>(f2, n).Enabled = false;
+                    var udp = Get<UdpState>(f2, "GlobalUDP1").UDPClient;
+                    if (udp != null) udp.Close();
+                }
+                f.Dispose();
+            }
+            if (closer != null) closer.Stop();
+        }
+
+        /// <summary>Lets the timers and the message-box closer run for a while.</summary>
+        public static void Pump(int ms)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(5); }
+        }
+
+        /// <summary>Pumps until the condition holds; fails after the time limit.</summary>
+        public static void Until(Func<bool> cond, int ms = 15000)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (!cond())
+            {
+                if (DateTime.Now > end) throw new TimeoutException("condition not met in time");
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+        }
+
+        static FieldInfo Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+        }
+
+        public static T Get<T>(object o, string name) { return (T)Field(o, name).GetValue(o); }
+        public static void Set(object o, string name, object v) { Field(o, name).SetValue(o, v); }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            var m = o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            try { return m.Invoke(o, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        /// <summary>Calls a handler with an empty EventArgs, as a click does.</summary>
+        public static void Click(object o, string handler) { Call(o, handler, o, EventArgs.Empty); }
+
+        public static void RightClick(object o, string handler)
+        {
+            Call(o, handler, o, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+        }
+
+        /// <summary>Runs SQL on the test database with the sqlite3 shell; each row's fields split at '|'.</summary>
+        public static List<string[]> Sql(string sql)
+        {
+            var p = Process.Start(new ProcessStartInfo("sqlite3", Db) { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false });
+            p.StandardInput.Write(".timeout 5000\n" + sql + ";\n");
+            p.StandardInput.Close();
+            var rows = new List<string[]>();
+            string line;
+            while ((line = p.StandardOutput.ReadLine()) != null) rows.Add(line.Split('|'));
+            p.WaitForExit();
+            return rows;
+        }
+    }
+}
