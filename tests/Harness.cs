@@ -39,7 +39,7 @@ namespace tests
             queue.Add(() =>
             {
                 try { body(); } catch (Exception e) { err = e; }
-                finally { CloseAll(); done.Set(); }
+                finally { CloseAll(); StopPanels(); done.Set(); }
             });
             done.Wait();
             if (err != null) throw new Exception(err.Message, err);
@@ -70,10 +70,10 @@ namespace tests
                 closer.Tick += (s, e) =>
                 {
                     foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
-                        if (f.GetType().Name == "MessageBoxForm")
+                        if (f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None)
                         {
                             Boxes.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                            f.Close();
+                            if (ok) f.DialogResult = DialogResult.OK; else f.Close();
                         }
                 };
             }
@@ -87,9 +87,19 @@ namespace tests
             return (Form2)Application.OpenForms["Form2"];
         }
 
+        static bool ok;
+
+        /// <summary>Runs an action whose message boxes are answered with OK instead of being closed.</summary>
+        public static void Ok(Action a)
+        {
+            ok = true;
+            try { a(); } finally { ok = false; }
+        }
+
         static IEnumerable<Form> Cast(this FormCollection c) { foreach (Form f in c) yield return f; }
 
-        static void CloseAll()
+        /// <summary>Closes every form as the program's end does, stopping Form2's timers and UDP socket.</summary>
+        public static void CloseAll()
         {
             foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
             {
@@ -159,6 +169,56 @@ namespace tests
             while ((line = p.StandardOutput.ReadLine()) != null) rows.Add(line.Split('|'));
             p.WaitForExit();
             return rows;
+        }
+
+        /// <summary>
+        /// Starts the stand-in panel with the given id on a free port of 127.0.0.1 and defines it
+        /// as the settings do: a line of ipler.txt, and rows of ipler, terminal, reader (readers 1-4)
+        /// and kart_grubu_detay for group 1. Call it before Login; Stop() ends every panel.
+        /// </summary>
+        public static PanelProc Panel(int id)
+        {
+            int port;
+            while (true)
+            {
+                // The program reads ports with Convert.ToInt16, so the port stays below 32768.
+                port = new Random().Next(10000, 32000);
+                var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, port);
+                try { l.Start(); l.Stop(); break; } catch (System.Net.Sockets.SocketException) { }
+            }
+            var exe = Path.GetFullPath(Dir + "../../../../stubs/panel/bin/Debug/net48/panel.exe");
+            var p = Process.Start(new ProcessStartInfo("mono", exe + " --panel " + id + ":" + port)
+            { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false });
+            var pp = new PanelProc { Process = p, Port = port };
+            p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (pp.Lines) pp.Lines.Add(e.Data); };
+            p.BeginOutputReadLine();
+            panels.Add(pp);
+            string pid = id.ToString("00");
+            File.AppendAllText(Dir + "ipler.txt", "127.0.0.1;" + port + "; ; ;" + pid + "PANEL" + id + "; ; ;STATİK IP;\n");
+            Sql("INSERT INTO ipler VALUES (" + id + ",'127.0.0.1','PANEL" + id + "'," + port + ");" +
+                "INSERT INTO terminal VALUES (" + id + ",'TERMINAL" + id + "');" +
+                "INSERT INTO reader VALUES (" + id + ",1,1,'GIRIS" + id + "',1),(" + id + ",2,1,'CIKIS" + id + "',3),(" + id + ",3,1,'KAPI3',1),(" + id + ",4,1,'KAPI4',2);" +
+                "INSERT INTO kart_grubu_detay (kart_grup,id_no,ip_no,saat11,saat12,kontor1,kontor2,kontor3,roleler,anti_pb) VALUES (1," + id + ",'127.0.0.1','08:00','17:30',5,0,0,3,'1')");
+            Until(() => pp.Has("ready"), 20000);
+            return pp;
+        }
+
+        static readonly List<PanelProc> panels = new List<PanelProc>();
+
+        public static void StopPanels()
+        {
+            foreach (var p in panels) { try { p.Process.Kill(); } catch { } }
+            panels.Clear();
+        }
+
+        public class PanelProc
+        {
+            public Process Process;
+            public int Port;
+            public readonly List<string> Lines = new List<string>();
+            public bool Has(string text) { lock (Lines) return Lines.Exists(l => l.Contains(text)); }
+            /// <summary>A line on the panel's standard input, e.g. "1234567 1" shows a card at reader 1.</summary>
+            public void Send(string line) { Process.StandardInput.WriteLine(line); Process.StandardInput.Flush(); }
         }
     }
 }

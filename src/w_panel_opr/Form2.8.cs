@@ -603,7 +603,6 @@ namespace w_panel_opr
                             // On update, capacity transactions are logged only if the validity
                             // dates differ from the values in dateTimePicker5/6. A plain credit
                             // top-up is logged whatever the dates are.
-                            if (Convert.ToDouble(textBox30.Text) > 0 && checkBox6.Checked == true && checkBox1.Checked == true)
                                 if (Convert.ToDouble(textBox30.Text) > 0 && checkBox6.Checked == true && checkBox1.Checked == true && (dateTimePicker1.Value != dateTimePicker5.Value || dateTimePicker2.Value != dateTimePicker6.Value)) kart_islem_yaz(3);
                                 else if (Convert.ToDouble(textBox30.Text) > 0 && checkBox6.Checked == true) kart_islem_yaz(1);
                                 else if (checkBox1.Checked == true && (dateTimePicker1.Value != dateTimePicker5.Value || dateTimePicker2.Value != dateTimePicker6.Value)) kart_islem_yaz(2);

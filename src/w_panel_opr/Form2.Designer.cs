@@ -109,6 +109,7 @@ namespace w_panel_opr
         private void button38_Click(object sender, System.EventArgs e)
         {
             dataGridView14.Rows.Clear();
+            dataGridView14.Rows.Add();
             if (textBox81.Text == "" || textBox81.Text == null)
             {
                 System.Windows.Forms.MessageBox.Show("Lütfen Excel Dosyasını Seçiniz");
