@@ -303,7 +303,7 @@ namespace w_panel_opr
 									{
 										// The layout here sets the card number's column. With
 										// seconds the card starts at character 22, and without
-										// them at 20. btnkartdosyasi_Click cuts the number out at
+										// them at 19. btnkartdosyasi_Click cuts the number out at
 										// those offsets.
 										line = string.Concat(new string[]
 										{
@@ -445,13 +445,13 @@ namespace w_panel_opr
 				string card = Convert.ToString(this.listBox5.Items[i]);
 				if (this.radioButton13.Checked)
 				{
-					// Offsets 22 and 20 match the two listBox5 layouts built in timer5_Tick. The
+					// Offsets 22 and 19 match the two listBox5 layouts built in timer5_Tick. The
 					// length comes from textBox32.
 					card = card.Substring(22, (int)Convert.ToInt16(this.textBox32.Text));
 				}
 				else
 				{
-					card = card.Substring(20, (int)Convert.ToInt16(this.textBox32.Text));
+					card = card.Substring(19, (int)Convert.ToInt16(this.textBox32.Text));
 				}
 				if (card != "")
 				{
