@@ -851,6 +851,7 @@ namespace w_panel_opr
             this.col8Kapi = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col8Terminal = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col8Secili = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.col8Okuyucu = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col9Sec = new System.Windows.Forms.DataGridViewCheckBoxColumn();
             this.col9TermId = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col9Tanim = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -1838,7 +1839,8 @@ namespace w_panel_opr
             this.col8Sec,
             this.col8Kapi,
             this.col8Terminal,
-            this.col8Secili});
+            this.col8Secili,
+            this.col8Okuyucu});
             this.dataGridView8.Location = new System.Drawing.Point(10, 10);
             this.dataGridView8.Name = "dataGridView8";
             this.dataGridView8.Size = new System.Drawing.Size(300, 260);
@@ -1859,6 +1861,10 @@ namespace w_panel_opr
             this.col8Secili.HeaderText = "SEÇİLİ";
             this.col8Secili.Name = "col8Secili";
             this.col8Secili.Width = 50;
+            // col8Okuyucu
+            this.col8Okuyucu.HeaderText = "OKUYUCU";
+            this.col8Okuyucu.Name = "col8Okuyucu";
+            this.col8Okuyucu.Width = 60;
             // dataGridView9
             this.dataGridView9.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridView9.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
@@ -3413,6 +3419,7 @@ namespace w_panel_opr
         private System.Windows.Forms.DataGridViewTextBoxColumn col8Kapi;
         private System.Windows.Forms.DataGridViewTextBoxColumn col8Terminal;
         private System.Windows.Forms.DataGridViewTextBoxColumn col8Secili;
+        private System.Windows.Forms.DataGridViewTextBoxColumn col8Okuyucu;
         private System.Windows.Forms.DataGridView dataGridView9;
         private System.Windows.Forms.DataGridViewCheckBoxColumn col9Sec;
         private System.Windows.Forms.DataGridViewTextBoxColumn col9TermId;
