@@ -218,6 +218,7 @@ namespace w_panel_opr
                                     // a disposed image until it is replaced or cleared.
                                     pictureBox28.Image.Save(filePath69, System.Drawing.Imaging.ImageFormat.Jpeg);
                                     pictureBox28.Image.Dispose();
+                                    fotovarmi = 0;
                                 }
 
                                 olumlu6();
@@ -282,6 +283,7 @@ namespace w_panel_opr
                                     }
                                     pictureBox28.Image.Save(filePath69, System.Drawing.Imaging.ImageFormat.Jpeg);
                                     pictureBox28.Image.Dispose();
+                                    fotovarmi = 0;
                                 }
 
                                 olumlu6();
