@@ -878,39 +878,7 @@ namespace w_panel_opr
         {
             dataGridView26.Rows.Clear();
             textBox58.Text = "1";
-
-            using (SqlCeConnection baglanti = new SqlCeConnection(conString))
-            {
-                try
-                {
-                    baglanti.Open();
-                }
-                catch
-                {
-                    baglanti.Close();
-                    MessageBox.Show("DATABASE DOSYANIZ BULUNAMADI. Pth.ini'yi kontrol ediniz.");
-                    Application.Exit();
-                    return;
-                }
-
-                using (SqlCeCommand komut = new SqlCeCommand("SELECT kartno,ad,soyad,z_kod,id,giris_tarih FROM ziyaretci where grup is null and cikis_tarih is null order by id,kartno", baglanti))
-                {
-                    SqlCeDataReader okuyan = komut.ExecuteReader();
-                    int say = 0;
-                    while (okuyan.Read())
-                    {
-                        dataGridView26.Rows.Add();
-                        dataGridView26[0, say].Value = okuyan[4];
-                        dataGridView26[1, say].Value = okuyan[0];
-                        dataGridView26[2, say].Value = okuyan[5];
-                        dataGridView26[3, say].Value = okuyan[1];
-                        dataGridView26[4, say].Value = okuyan[2];
-                        say++;
-                    }
-                    baglanti.Close();
-                    textBox70.Text = (dataGridView26.RowCount - 1).ToString();
-                }
-            }
+            ziyaretci_listele("SELECT kartno,ad,soyad,z_kod,id,giris_tarih FROM ziyaretci where grup is null and cikis_tarih is null order by id,kartno", 0);
         }
 
         /// <summary>
@@ -918,6 +886,15 @@ namespace w_panel_opr
         /// writing from grid row say on (the callers clear the grid and pass 0).
         /// </summary>
         private void kart_sirala_ziyaretci(int say)
+        {
+            ziyaretci_listele("SELECT kartno,ad,soyad,z_kod,id,giris_tarih FROM ziyaretci where kartno=@kartno and cikis_tarih is null", say);
+        }
+
+        /// <summary>
+        /// Writes the visits that sorgu selects (with @kartno = textBox74) into dataGridView26 from
+        /// row say on, in the layout of kartlar_oku_ziyaretci, and their count into textBox70.
+        /// </summary>
+        private void ziyaretci_listele(string sorgu, int say)
         {
             using (SqlCeConnection baglanti = new SqlCeConnection(conString))
             {
@@ -933,7 +910,7 @@ namespace w_panel_opr
                     return;
                 }
 
-                using (SqlCeCommand komut = new SqlCeCommand("SELECT kartno,ad,soyad,z_kod,id,giris_tarih FROM ziyaretci where kartno=@kartno and cikis_tarih is null", baglanti))
+                using (SqlCeCommand komut = new SqlCeCommand(sorgu, baglanti))
                 {
                     komut.Parameters.AddWithValue("@kartno", textBox74.Text);
                     SqlCeDataReader okuyan = komut.ExecuteReader();

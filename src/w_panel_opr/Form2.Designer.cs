@@ -3215,6 +3215,7 @@ namespace w_panel_opr
             // timer10
             this.timer10.Tick += new System.EventHandler(this.timer10_Tick);
             // timer11
+            this.timer11.Interval = 1000;
             this.timer11.Tick += new System.EventHandler(this.timer11_Tick);
             // timer12
             this.timer12.Tick += new System.EventHandler(this.timer12_Tick);

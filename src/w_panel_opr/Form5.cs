@@ -7,7 +7,7 @@ namespace w_panel_opr
     public partial class Form5 : Form
     {
         public Form2 form2;
-        // Tanım tabloları: tablo adı, sütunlar, anahtar sütun sayısı (ilk sütunlar anahtar).
+        // The definition tables: table name, columns, number of key columns (the first ones).
         string[][] tablolar = new string[][]
         {
             new string[] { "ipler", "id_no,ip_no,tanim,port", "1" },
@@ -26,7 +26,7 @@ namespace w_panel_opr
 
         private void Form5_Load(object sender, EventArgs e)
         {
-            // Her tablo için bir sekme ve bir grid; başlıklar tablonun sütun adları.
+            // One tab and one grid for each table; the headers are the table's column names.
             gridler = new DataGridView[tablolar.Length];
             for (int t = 0; t < tablolar.Length; t++)
             {
@@ -65,8 +65,8 @@ namespace w_panel_opr
             }
         }
 
-        // Tablonun satırları silinir, griddeki her satır yeniden yazılır (gridden silinen satırlar
-        // böylece tablodan da silinir). Aynı anahtar gridde iki kez varsa son satır UPDATE ile geçer.
+        // The table's rows are deleted and every grid row is written again, so rows deleted in the
+        // grid leave the table too. A key that stands twice in the grid is updated by the last row.
         private void tablo_yaz(SqlCeConnection scon, int t)
         {
             DataGridView dgw = gridler[t];
@@ -113,7 +113,7 @@ namespace w_panel_opr
 
         private void buttonkaydet_Click(object sender, EventArgs e)
         {
-            // Anahtar hücresi boş satır varsa hiçbir tablo yazılmaz.
+            // A row with an empty key cell stops the save before any table is written.
             for (int t = 0; t < tablolar.Length; t++)
             {
                 gridler[t].EndEdit();

@@ -7,7 +7,7 @@ namespace w_panel_opr
     public partial class Form9 : Form
     {
         public Form2 form2;
-        Int64 rotano = 0; // listeden seçilen rota, 0 = seçili değil
+        Int64 rotano = 0; // the route chosen in the list, 0 = none
 
         public Form9()
         {
@@ -77,7 +77,7 @@ namespace w_panel_opr
             }
         }
 
-        // Rotanın kapıları silinir, griddeki işaretli kapılar yeniden yazılır.
+        // The route's doors are deleted and the doors ticked in the grid are written again.
         private void kapilari_yaz(SqlCeConnection conn)
         {
             dataGridView2.EndEdit();
@@ -109,7 +109,7 @@ namespace w_panel_opr
             rota_yaz(false);
         }
 
-        // yeni: EKLE (rota_no = max+1, INSERT), değilse DEĞİŞTİR (seçili rota UPDATE).
+        // yeni: EKLE (rota_no = max+1, INSERT), else DEĞİŞTİR (UPDATE of the chosen route).
         private void rota_yaz(bool yeni)
         {
             if (!yeni && rotano == 0) { MessageBox.Show("LİSTEDEN ROTA SEÇİNİZ"); return; }
