@@ -379,6 +379,23 @@ namespace tests
         }
 
         [Fact]
+        public void Monitored_panel_ticks_are_copied_to_the_card_read_panels()
+        {
+            H.Ui(() =>
+            {
+                H.NewProgramFolder();
+                File.WriteAllText(H.Dir + "ipler.txt", "127.0.0.1;9761; ; ;01PANEL1; ; ;STATİK IP;\n127.0.0.2;9762; ; ;02PANEL2; ; ;STATİK IP;\n");
+                var f2 = H.Login();
+                var g6 = C<DataGridView>(f2, "dataGridView6");
+                g6[0, 0].Value = true;
+                C<DataGridView>(f2, "dataGridView13")[0, 1].Value = true;
+                H.Click(f2, "button11_Click");
+                Assert.False(Convert.ToBoolean(g6[0, 0].Value));
+                Assert.True(Convert.ToBoolean(g6[0, 1].Value));
+            });
+        }
+
+        [Fact]
         public void Photo_window_saves_the_card_photo_and_the_card_view_shows_it()
         {
             H.Ui(() =>

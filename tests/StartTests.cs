@@ -56,5 +56,23 @@ namespace tests
                 Assert.Contains("DATABASE DOSYANIZ BULUNAMADI. Pth.ini'yi kontrol ediniz.", H.Boxes);
             });
         }
+
+        [Fact]
+        public void Menu_buttons_open_their_sections()
+        {
+            H.Ui(() =>
+            {
+                H.NewProgramFolder();
+                var f2 = H.Login();
+                var paneller = new[] { "panelilk", "panelkart", "panelonline", "panelrapor", "paneldataindir", "paneltanitim", "panelkullanici", "panelziyaretci" };
+                foreach (var b in new[] { "kartlar:panelkart", "dataindir:paneldataindir", "tanitim:paneltanitim", "kullanici:panelkullanici" })
+                {
+                    var ad = b.Split(':');
+                    H.Get<Button>(f2, "button" + ad[0]).PerformClick();
+                    foreach (var p in paneller) Assert.Equal(p == ad[1], H.Get<Panel>(f2, p).Visible);
+                    Assert.Equal(System.Drawing.SystemColors.Highlight, H.Get<Button>(f2, "button" + ad[0]).BackColor);
+                }
+            });
+        }
     }
 }

@@ -8,18 +8,20 @@ namespace DGVPrinterHelper
     public class DGVPrinter
     {
         /// <summary>
-        /// An image printed on the page at its own size, placed by offsets from the margins.
+        /// An image printed on the page at its own size, placed at a corner, edge or the middle of
+        /// the area inside the margins, then moved by ImageX and ImageY.
         /// </summary>
         public class ImbeddedImage
         {
             public Image theImage;
             /// <summary>
-            /// Offset in pixels from the left margin.
+            /// Where the image stands inside the margins.
+            /// </summary>
+            public ContentAlignment ImageAlignment = ContentAlignment.TopLeft;
+            /// <summary>
+            /// Offsets in pixels from that place.
             /// </summary>
             public int ImageX;
-            /// <summary>
-            /// Offset in pixels from the top margin.
-            /// </summary>
             public int ImageY;
 
             /// <summary>
@@ -27,7 +29,14 @@ namespace DGVPrinterHelper
             /// </summary>
             public Point upperleft(int pagewidth, int pageheight, Margins margins)
             {
-                return new Point(margins.Left + ImageX, margins.Top + ImageY);
+                int x = margins.Left, y = margins.Top;
+                int freex = pagewidth - margins.Left - margins.Right - theImage.Width;
+                int freey = pageheight - margins.Top - margins.Bottom - theImage.Height;
+                if ((ImageAlignment & (ContentAlignment.TopCenter | ContentAlignment.MiddleCenter | ContentAlignment.BottomCenter)) != 0) x += freex / 2;
+                if ((ImageAlignment & (ContentAlignment.TopRight | ContentAlignment.MiddleRight | ContentAlignment.BottomRight)) != 0) x += freex;
+                if ((ImageAlignment & (ContentAlignment.MiddleLeft | ContentAlignment.MiddleCenter | ContentAlignment.MiddleRight)) != 0) y += freey / 2;
+                if ((ImageAlignment & (ContentAlignment.BottomLeft | ContentAlignment.BottomCenter | ContentAlignment.BottomRight)) != 0) y += freey;
+                return new Point(x + ImageX, y + ImageY);
             }
         }
     }
