@@ -212,13 +212,18 @@ namespace tests
                 Ekle(gs[1], "1", "TERMINAL1");
                 Ekle(gs[2], "1", null, "1", "GIRIS1", "1");
                 Ekle(gs[3], "2", "MISAFIR");
-                Ekle(gs[4], "2", "1", "127.0.0.1", "07:15", "16:45", null, null, null, null, null, null, null, null, "9", "0", "0", null, null, "3", "0");
+                Ekle(gs[4], "2", "1", "127.0.0.1", "07:15", "16:45", null, null, null, null, null, null, null, null, "9", null, "0", null, null, "3", "0");
                 Ekle(gs[5], "9999", "Z1");
                 // The mistake: a reader without its r_id; nothing is written.
                 H.Click(f5, "buttonkaydet_Click");
                 Assert.Contains("reader TABLOSUNDA r_id HÜCRESİ BOŞ GEÇİLEMEZ", H.Boxes);
                 Assert.Empty(H.Sql("SELECT * FROM ipler"));
                 gs[2][1, 0].Value = "1";
+                // A schedule row without kontor2 is refused by the table; the grid keeps it for the next save.
+                H.Click(f5, "buttonkaydet_Click");
+                Assert.Contains("kart_grubu_detay 19", H.Boxes);
+                Assert.Equal("07:15", gs[4][3, 0].Value);
+                gs[4][14, 0].Value = "0";
                 H.Click(f5, "buttonkaydet_Click");
                 Assert.Equal("1|127.0.0.1|PANEL1|" + p.Port, string.Join("|", H.Sql("SELECT * FROM ipler")[0]));
                 Assert.Equal("1|TERMINAL1 1|1|1|GIRIS1|1 2|MISAFIR 9999|Z1", string.Join(" ", H.Sql(

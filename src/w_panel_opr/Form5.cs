@@ -18,6 +18,7 @@ namespace w_panel_opr
             new string[] { "ziyaretci_kod", "kartno,id", "1" }
         };
         DataGridView[] gridler;
+        bool hata;
 
         public Form5()
         {
@@ -102,10 +103,10 @@ namespace w_panel_opr
                                 try
                                 { cmdup.ExecuteNonQuery(); }
                                 catch (SqlCeException errup)
-                                { MessageBox.Show("UPD " + errup.NativeError.ToString()); }
+                                { hata = true; MessageBox.Show("UPD " + errup.NativeError.ToString()); }
                             }
                         }
-                        else MessageBox.Show(tablo + " " + err.NativeError.ToString());
+                        else { hata = true; MessageBox.Show(tablo + " " + err.NativeError.ToString()); }
                     }
                 }
             }
@@ -127,6 +128,7 @@ namespace w_panel_opr
                             return;
                         }
             }
+            hata = false;
             using (SqlCeConnection scon = new SqlCeConnection(form2.conString))
             {
                 scon.Open();
@@ -134,6 +136,8 @@ namespace w_panel_opr
                     tablo_yaz(scon, t);
                 scon.Close();
             }
+            // After a refused row the grids keep what was typed, so a corrected save writes it all.
+            if (hata) return;
             for (int t = 0; t < tablolar.Length; t++)
                 tablo_oku(t);
         }
