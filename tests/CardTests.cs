@@ -245,7 +245,8 @@ namespace tests
                 H.NewProgramFolder();
                 var p1 = H.Panel(1);
                 var p2 = H.Panel(2);
-                H.Sql("INSERT INTO kartlar(kartno,kart_grup,kontor_kont) VALUES (111111,1,'0'),(222222,1,'0'),(333333,NULL,NULL)");
+                H.Sql("INSERT INTO kartlar(kartno,kart_grup,kontor_kont) VALUES (222222,1,'0'),(333333,NULL,NULL);" +
+                      "INSERT INTO kartlar(kartno,ad,sicil,tarih1,tarih2,kapasite_kont,kart_grup,kontor_kont) VALUES (111111,'MERVE NUR','S-17','2026-01-15 00:00:00.0000000','2028-03-01 00:00:00.0000000','1',1,'0')");
                 var f2 = H.Login();
                 H.Click(f2, "buttontanitim_Click");
                 H.Click(f2, "button12_Click");
@@ -255,13 +256,38 @@ namespace tests
                 Assert.Contains("TÜM KARTLAR SEÇTİĞİNİZ PANELE YÜKLENECEKTİR.", H.Boxes);
                 Assert.True(C<PictureBox>(f2, "pictureBox18").Visible);
                 Assert.Equal(new[] { "127.0.0.1 PANELİNE 111111 KART YÜKLENDİ", "127.0.0.1 PANELİNE 222222 KART YÜKLENDİ", "127.0.0.1 PANELİNE 333333 KART YÜKLENDİ" }, Items(f2, "listBox4"));
-                H.Until(() => p2.Has("card 111111 stored name '' sicil '' valid -..- credit - zones 08:00-17:30/5 anti-passback on relays 03") && p2.Has("card 222222 stored") && p2.Has("card 333333 removed"));
-                Assert.False(p1.Has("card 111111"));
+                H.Until(() => p2.Has("card 111111 stored name 'MERVE NUR' sicil 'S-17' valid 15-01-2026..01-03-2028 credit - zones 08:00-17:30/5 anti-passback on relays 03") && p2.Has("card 222222 stored") && p2.Has("card 333333 removed"));
+                Assert.False(p1.Has("card "));
                 Assert.Equal(2, C<DataGridView>(f2, "dataGridView4").RowCount - 1);
                 // A card under credit control stops the bulk load.
                 H.Sql("UPDATE kartlar SET kontor_kont='1' WHERE kartno=222222");
                 H.Click(f2, "button12_Click");
                 Assert.Contains("KONTÖR KONTROLÜ YAPILAN KART OLDUĞU İÇİN YÜKLEME YAPILAMAZ.", H.Boxes);
+            });
+        }
+
+        [Fact]
+        public void Cards_without_a_group_are_listed_and_one_given_a_group_leaves_the_list()
+        {
+            H.Ui(() =>
+            {
+                H.NewProgramFolder();
+                // as KART DOSYASI adds the unknown card numbers seen in the logs
+                H.Sql("INSERT INTO kartlar(kartno,kart,hesap) VALUES (501,501,'0'),(502,502,'0'),(503,503,'0')");
+                var f2 = H.Login();
+                var g7 = C<DataGridView>(f2, "dataGridView7");
+                Func<string> liste = () => string.Join(",", g7.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[0].Value != null).Select(r => r.Cells[0].Value.ToString()));
+                H.Click(f2, "buttonkartlar_Click");
+                Assert.Equal("", liste());
+                H.Get<Button>(f2, "button40").PerformClick();
+                Assert.Equal("501,502,503", liste());
+                Sec(f2, 2);
+                C<DataGridView>(f2, "dataGridView5")[0, 0].Value = true;
+                H.Click(f2, "pictureBox9_Click");
+                Assert.Equal("1", Row("SELECT kart_grup FROM kartlar WHERE kartno=503"));
+                Assert.Equal("501,502", liste());
+                H.Click(f2, "buttonkartlar_Click");
+                Assert.Equal("503", liste());
             });
         }
 

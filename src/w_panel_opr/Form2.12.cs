@@ -514,7 +514,8 @@ namespace w_panel_opr
         /// <summary>
         /// Loads every card of kartlar into the one panel ticked in dataGridView3. For each card
         /// dataGridView4 is reloaded, cut down to that panel and filled with the schedule of the
-        /// card's group, and kartyukletoplu sends the card, logging it in listBox4.
+        /// card's group, kart_oku reads the stored card into the card fields and kartyukle sends it
+        /// as the card save does; its panel line is moved from listBox1 to listBox4.
         /// </summary>
         private void kartyukletum()
         {
@@ -555,10 +556,15 @@ namespace w_panel_opr
                         // schedule and byte 6 is 33.
                         textBox22.Text = dr[1].ToString();
                         kart_grubu_detay_oku();
-                        textBox51.Text = dr[0].ToString();
-                        kartyukletoplu();
-                        // kartyukletoplu adds one line per panel; an unreachable panel stops the run.
-                        string son = Convert.ToString(listBox4.Items[listBox4.Items.Count - 1]);
+                        textBox1.Text = dr[0].ToString();
+                        kart_oku();
+                        int satir = listBox1.Items.Count;
+                        kartyukle();
+                        // kartyukle adds the panel's line and the db2.sdf line to listBox1; an
+                        // unreachable panel stops the run.
+                        string son = Convert.ToString(listBox1.Items[satir]);
+                        while (listBox1.Items.Count > satir) listBox1.Items.RemoveAt(satir);
+                        listBox4.Items.Add(son);
                         if (!son.EndsWith(" KART YÜKLENDİ")) hata = true;
                         if (son.Contains("bağlantı kurulamıyor")) break;
                     }

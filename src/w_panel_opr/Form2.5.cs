@@ -112,6 +112,13 @@ namespace w_panel_opr
             }
         }
 
+        /// <summary>
+        /// TANIMSIZ KARTLAR lists the cards with no group; KARTLAR lists every card again.
+        /// </summary>
+        private void button40_Click(object sender, EventArgs e)
+        {
+            tanimsiz_kartlar();
+        }
 
         /// <summary>
         /// Loads one card by the number in textBox1 into the detail controls and shows its photo.

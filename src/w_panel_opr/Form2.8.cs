@@ -630,12 +630,12 @@ namespace w_panel_opr
 
 
                 // The grid is reloaded, showing either undefined cards or all cards depending on
-                // textBox24. After that the previous row index is selected again. That index is
-                // not checked against the new row count.
+                // textBox24. After that the previous row index is selected again, when the
+                // reloaded list still has that row.
                 if (textBox24.Text == "1") tanimsiz_kartlar();
                 else kartlar_oku();
 
-                if (selectedrowindex == -1)
+                if (selectedrowindex == -1 || selectedrowindex >= dataGridView7.Rows.Count)
                 { }
                 else
                 {

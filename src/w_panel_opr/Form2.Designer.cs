@@ -628,6 +628,7 @@ namespace w_panel_opr
             this.dataGridView7 = new System.Windows.Forms.DataGridView();
             this.label17 = new System.Windows.Forms.Label();
             this.textBox6 = new System.Windows.Forms.TextBox();
+            this.button40 = new System.Windows.Forms.Button();
             this.listBox1 = new System.Windows.Forms.ListBox();
             this.dataGridView4 = new System.Windows.Forms.DataGridView();
             this.textBox22 = new System.Windows.Forms.TextBox();
@@ -1140,6 +1141,7 @@ namespace w_panel_opr
             this.panelkart.Controls.Add(this.dataGridView7);
             this.panelkart.Controls.Add(this.label17);
             this.panelkart.Controls.Add(this.textBox6);
+            this.panelkart.Controls.Add(this.button40);
             this.panelkart.Controls.Add(this.listBox1);
             this.panelkart.Controls.Add(this.dataGridView4);
             this.panelkart.Controls.Add(this.textBox22);
@@ -1681,6 +1683,12 @@ namespace w_panel_opr
             this.textBox6.Location = new System.Drawing.Point(720, 345);
             this.textBox6.Name = "textBox6";
             this.textBox6.Size = new System.Drawing.Size(70, 20);
+            // button40
+            this.button40.Location = new System.Drawing.Point(800, 341);
+            this.button40.Name = "button40";
+            this.button40.Size = new System.Drawing.Size(200, 28);
+            this.button40.Text = "TANIMSIZ KARTLAR";
+            this.button40.Click += new System.EventHandler(this.button40_Click);
             // listBox1
             this.listBox1.Location = new System.Drawing.Point(625, 375);
             this.listBox1.Name = "listBox1";
@@ -3385,6 +3393,7 @@ namespace w_panel_opr
         private System.Windows.Forms.DataGridViewTextBoxColumn col7Sicil;
         private System.Windows.Forms.Label label17;
         private System.Windows.Forms.TextBox textBox6;
+        private System.Windows.Forms.Button button40;
         private System.Windows.Forms.ListBox listBox1;
         private System.Windows.Forms.DataGridView dataGridView4;
         private System.Windows.Forms.DataGridViewTextBoxColumn col4Id;

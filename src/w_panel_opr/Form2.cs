@@ -261,8 +261,9 @@ namespace w_panel_opr
             // Only timer13 stays running in the card section. timer11 and timer14 are stopped.
             timer13.Enabled = true;
             timer14.Enabled = false;
-            // The group list is reloaded before the form fields are cleared.
+            // The group list and the whole card list are reloaded before the form fields are cleared.
             grup_oku();
+            kartlar_oku();
             textBox1.Text = "";
             textBox4.Text = "";
             textBox3.Text = "";
