@@ -144,6 +144,8 @@ namespace tests
                 // an empty end hour stops the report with Form10's message
                 Assert.Null(Goster(f2, "sAATARALIĞIGEÇİŞLERİ", DateTime.Now, DateTime.Now));
                 Assert.Contains("SAAT ARALIĞINI SS:DD OLARAK GİRİNİZ", H.Boxes);
+                Tus(f2, "textBox11", "9", Keys.D9);           // an hour without its colon is no SS:DD
+                Assert.Null(Goster(f2, "sAATARALIĞIGEÇİŞLERİ", DateTime.Now, DateTime.Now));
                 Tus(f2, "textBox11", "12:00", Keys.D0);
                 Assert.Equal("12:00", f2.textBox11.Text);
                 Assert.Equal(new[] { "2222222|1|1", "3333333|1|1" }, Goster(f2, "sAATARALIĞIGEÇİŞLERİ", DateTime.Now, DateTime.Now));

@@ -115,6 +115,7 @@ namespace tests
                 H.Get<TextBox>(f2, "textBox16").Text = "4";
                 H.Get<TextBox>(f2, "textBox17").Text = "";
                 H.Click(f2, "pictureBox14_Click");
+                Assert.True(H.Get<PictureBox>(f2, "pictureBox17").Visible);
                 Assert.Equal("ACME|30|4|1.0", string.Join("|", H.Sql("SELECT sirket,sure,sayi,katsayi FROM bilgi")[0]));
                 f2 = Yeniden(f2);
                 Assert.Equal("ACME 30 4 1", string.Join(" ", new[] { "textBox14", "textBox15", "textBox16", "textBox17" }.Select(n => H.Get<TextBox>(f2, n).Text)));

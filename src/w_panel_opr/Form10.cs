@@ -47,7 +47,7 @@ namespace w_panel_opr
             bool manuel = rapor == "MANUEL KAPI AÇMA RAPORU GÖRÜNTÜLE";
             bool saatli = rapor == "SAAT ARALIĞI GEÇİŞ RAPORU GÖRÜNTÜLE";
             TimeSpan saat1 = TimeSpan.Zero, saat2 = TimeSpan.Zero;
-            if (saatli && (!TimeSpan.TryParse(form2.textBox10.Text, out saat1) || !TimeSpan.TryParse(form2.textBox11.Text, out saat2)))
+            if (saatli && (!TimeSpan.TryParseExact(form2.textBox10.Text, @"hh\:mm", null, out saat1) || !TimeSpan.TryParseExact(form2.textBox11.Text, @"hh\:mm", null, out saat2)))
             {
                 MessageBox.Show("SAAT ARALIĞINI SS:DD OLARAK GİRİNİZ");
                 return;

@@ -304,18 +304,16 @@ namespace w_panel_opr
             pictureBox19.Visible = true;
             timer10.Enabled = true;
         }
-        /// <summary>
-        /// Unlike the other pairs, olumlu3 and olumsuz3 change only the image and leave
-        /// pictureBox17's visibility as it was.
-        /// </summary>
         private void olumlu3()
         {
             pictureBox17.Image = Properties.Resources.checked__1_;
+            pictureBox17.Visible = true;
             timer10.Enabled = true;
         }
         private void olumsuz3()
         {
             pictureBox17.Image = Properties.Resources.cancel;
+            pictureBox17.Visible = true;
             timer10.Enabled = true;
         }
         private void olumlu4()

@@ -663,6 +663,7 @@ namespace w_panel_opr
             this.label23 = new System.Windows.Forms.Label();
             this.textBox32 = new System.Windows.Forms.TextBox();
             this.radioButton13 = new System.Windows.Forms.RadioButton();
+            this.radioButton14 = new System.Windows.Forms.RadioButton();
             this.label24 = new System.Windows.Forms.Label();
             this.textBox33 = new System.Windows.Forms.TextBox();
             this.label25 = new System.Windows.Forms.Label();
@@ -1228,6 +1229,7 @@ namespace w_panel_opr
             this.paneldataindir.Controls.Add(this.label23);
             this.paneldataindir.Controls.Add(this.textBox32);
             this.paneldataindir.Controls.Add(this.radioButton13);
+            this.paneldataindir.Controls.Add(this.radioButton14);
             this.paneldataindir.Controls.Add(this.label24);
             this.paneldataindir.Controls.Add(this.textBox33);
             this.paneldataindir.Controls.Add(this.label25);
@@ -2107,6 +2109,12 @@ namespace w_panel_opr
             this.radioButton13.Name = "radioButton13";
             this.radioButton13.Size = new System.Drawing.Size(150, 20);
             this.radioButton13.Text = "SANİYELİ GÖSTER";
+            // radioButton14
+            this.radioButton14.Checked = true;
+            this.radioButton14.Location = new System.Drawing.Point(520, 270);
+            this.radioButton14.Name = "radioButton14";
+            this.radioButton14.Size = new System.Drawing.Size(150, 20);
+            this.radioButton14.Text = "SANİYESİZ GÖSTER";
             // label24
             this.label24.AutoSize = true;
             this.label24.Location = new System.Drawing.Point(10, 303);
@@ -3474,6 +3482,7 @@ namespace w_panel_opr
         private System.Windows.Forms.Label label23;
         private System.Windows.Forms.TextBox textBox32;
         private System.Windows.Forms.RadioButton radioButton13;
+        private System.Windows.Forms.RadioButton radioButton14;
         private System.Windows.Forms.Label label24;
         private System.Windows.Forms.TextBox textBox33;
         private System.Windows.Forms.Label label25;
