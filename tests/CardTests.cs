@@ -60,6 +60,11 @@ namespace tests
                     H.Until(() => p.Has("card 1234567 stored name 'ALI' sicil '1001' valid 01-01-2025..31-12-2030 credit - zones 08:00-17:30/5 anti-passback on relays 03"));
                 Assert.Equal(new[] { "127.0.0.1 PANELİNE 1234567 KART YÜKLENDİ", "127.0.0.1 PANELİNE 1234567 KART YÜKLENDİ", "1234567 KART db2.sdf dosyasına yüklendi" }, Items(f2, "listBox1"));
                 Assert.Equal("1234567", C<DataGridView>(f2, "dataGridView7")[0, 0].Value.ToString());
+                // A database error on the insert is shown as such, not as a missing right.
+                H.Sql("CREATE TRIGGER kapali BEFORE INSERT ON kartlar BEGIN SELECT RAISE(ABORT,'kapali'); END");
+                Kaydet(f2, "7654321", "VELİ");
+                Assert.Contains("HATA 19", H.Boxes);
+                Assert.DoesNotContain("YENİ KART KAYDETME YETKİNİZ YOK", H.Boxes);
             });
         }
 
@@ -138,6 +143,9 @@ namespace tests
                 Assert.Equal("100", Text(f2, "textBox37"));   // kartoku
                 C<TextBox>(f2, "textBox30").Text = "200";
                 Assert.Contains("Toplam kontör 250'den büyük olamaz.", H.Boxes);
+                Assert.Equal("", Text(f2, "textBox30"));
+                C<TextBox>(f2, "textBox30").Text = "-";
+                Assert.Contains("Numerik giriş yapılmalı.", H.Boxes);
                 Assert.Equal("", Text(f2, "textBox30"));
                 C<TextBox>(f2, "textBox30").Text = "50";
                 H.Click(f2, "pictureBox9_Click");
@@ -222,7 +230,7 @@ namespace tests
             H.Ui(() =>
             {
                 H.NewProgramFolder();
-                var p = H.Panel(1);
+                var p = H.Panel(1, "--store 4296201863");
                 var f2 = H.Login();
                 H.Click(f2, "buttonkartlar_Click");
                 Kaydet(f2, "1234567", "ALİ");
@@ -231,6 +239,9 @@ namespace tests
                 p.Send("1234567 1");
                 H.Until(() => Text(f2, "textBox1") == "1234567");
                 Assert.True(p.Has("event poll: card 1234567 reader 1"));
+                // A 40-bit card (its first byte not zero) is read whole.
+                p.Send("4296201863 1");
+                H.Until(() => Text(f2, "textBox1") == "4296201863");
                 // A card the panel does not know comes as the "AKTIF DEGIL" status text.
                 p.Send("7654321 2");
                 H.Until(() => Text(f2, "textBox1") == "7654321");
@@ -251,6 +262,13 @@ namespace tests
                 H.Click(f2, "buttontanitim_Click");
                 H.Click(f2, "button12_Click");
                 Assert.Contains("PANEL SEÇİNİZ", H.Boxes);
+                // A ticked panel missing from ipler is reported and nothing is loaded.
+                H.Sql("DELETE FROM ipler WHERE id_no=2");
+                C<DataGridView>(f2, "dataGridView3")[2, 1].Value = true;
+                H.Ok(() => H.Click(f2, "button12_Click"));
+                Assert.Contains("127.0.0.1 NOLU IP TANITIM TABLOSUNDA BULUNAMADI, AYAR BÖLÜMÜNDEN İLAVE EDİNİZ", H.Boxes);
+                Assert.DoesNotContain("TÜM KARTLAR SEÇTİĞİNİZ PANELE YÜKLENECEKTİR.", H.Boxes);
+                H.Sql("INSERT INTO ipler VALUES (2,'127.0.0.1','PANEL2'," + p2.Port + ")");
                 C<DataGridView>(f2, "dataGridView3")[2, 1].Value = true;
                 H.Ok(() => H.Click(f2, "button12_Click"));
                 Assert.Contains("TÜM KARTLAR SEÇTİĞİNİZ PANELE YÜKLENECEKTİR.", H.Boxes);
@@ -301,6 +319,10 @@ namespace tests
                 var f2 = H.Login();
                 H.Click(f2, "buttontanitim_Click");
                 C<ComboBox>(f2, "comboBox2").SelectedIndex = 0;
+                C<TextBox>(f2, "textBox49").Text = "2000 001";
+                C<TextBox>(f2, "textBox50").Text = "2000003";
+                H.Click(f2, "button24_Click");
+                Assert.Contains("NUMERİK GİRİŞ YAPILMALI", H.Boxes);
                 C<TextBox>(f2, "textBox49").Text = "2000003";
                 C<TextBox>(f2, "textBox50").Text = "2000001";
                 H.Click(f2, "button24_Click");
@@ -335,11 +357,12 @@ namespace tests
             });
         }
 
-        // A small workbook: a header row, two cards, a bad card number and a repeated card.
+        // A small workbook: a header row (with a column the cards leave empty), two cards, a bad
+        // card number and a repeated card.
         static string Excel()
         {
             string[][] rows = {
-                new[] { "KARTNO", "AD", "SOYAD", "SICIL", "BOLUM", "GRUP" },
+                new[] { "KARTNO", "AD", "SOYAD", "SICIL", "BOLUM", "GRUP", "NOT" },
                 new[] { "3000001", "AYŞE", "KAYA", "501", "MUHASEBE", "1" },
                 new[] { "3000002", "CAN", "DEMİR", "502", "DEPO", "1" },
                 new[] { "ABC", "X", "Y", "503", "DEPO", "1" },

@@ -13,13 +13,13 @@ namespace tests
     {
         static H.PanelProc p;
 
-        // Panel 1, login, the cards saved in the card section (group 1, stored in the panel by the
-        // program's card save) and shown at their readers ("card reader" pairs); then the download
-        // section opened.
+        // Panel 1 (also holding the 40-bit card 4296201863, which the program cannot store), login,
+        // the cards saved in the card section (group 1, stored in the panel by the program's card
+        // save) and shown at their readers ("card reader" pairs); then the download section opened.
         static Form2 Hazirla(params string[] gecisler)
         {
             H.NewProgramFolder();
-            p = H.Panel(1);
+            p = H.Panel(1, "--store 4296201863");
             var f2 = H.Login();
             H.Click(f2, "buttonkartlar_Click");
             foreach (var g in gecisler)
@@ -65,7 +65,13 @@ namespace tests
                 Assert.EndsWith("  0001234567  01  01", (string)lb5.Items[0]);
                 Assert.EndsWith("  0001234567  02  01", (string)lb5.Items[39]);
                 Assert.Equal("40", H.Get<TextBox>(f2, "textBox31").Text);
-                Goruntule(f2);
+                // Again from the icon, with the archive folder boxes emptied.
+                H.Get<TextBox>(f2, "textBox33").Text = "";
+                H.Get<TextBox>(f2, "textBox34").Text = "";
+                H.Until(() => H.Get<int>(f2, "tusaktif") == 0);
+                H.Click(f2, "pictureBox12_Click");
+                Assert.True(H.Get<Timer>(f2, "timer5").Enabled);
+                H.Until(() => !H.Get<Timer>(f2, "timer5").Enabled);
                 Assert.Equal("40", H.Get<TextBox>(f2, "textBox31").Text);
                 Assert.False(p.Has("log erased"));
             });
@@ -79,7 +85,8 @@ namespace tests
                 var f2 = Hazirla("1234567 1", "7654321 2");
                 // 7654321 is a visitor card: no kartlar row, an open ziyaretci row
                 H.Sql("DELETE FROM kartlar WHERE kartno=7654321;" +
-                      "INSERT INTO ziyaretci(kartno,giris_tarih,ad,soyad) VALUES (7654321,'" + DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss.fffffff") + "','VELI','CAN')");
+                      "INSERT INTO ziyaretci(kartno,giris_tarih,ad,soyad) VALUES (7654321,'" + DateTime.Now.AddHours(-1).ToString("yyyy-MM-dd HH:mm:ss.fffffff") + "','VELI','CAN');" +
+                      "UPDATE kartlar SET saat_ucret=12.5 WHERE kartno=1234567");
                 Kaydet(f2);
                 var arsiv = H.Dir + "\\";   // textBox33/34 = program folder, to which the code appends "\\"
                 var satirlar = File.ReadAllLines(arsiv + "datalar.txt");
@@ -88,7 +95,7 @@ namespace tests
                 Assert.Equal(satirlar, File.ReadAllLines(arsiv + DateTime.Now.ToString("MM-yyyy") + ".txt"));
                 Assert.False(File.Exists(H.Dir + "gecici.txt"));
                 Assert.True(p.Has("log erased (2 records dropped)"));
-                Assert.Equal("AD1234567|1|1|GIRIS1|TERMINAL1|1", Satir("SELECT ad,term_id,reader_id,reader_tanim,term_tanim,gir_cik FROM kart_hareket WHERE kartno=1234567"));
+                Assert.Equal("AD1234567|1|1|GIRIS1|TERMINAL1|1|12.5", Satir("SELECT ad,term_id,reader_id,reader_tanim,term_tanim,gir_cik,saat_ucret FROM kart_hareket WHERE kartno=1234567"));
                 Assert.Equal("VELI|CAN|2|CIKIS1", Satir("SELECT ad,soyad,reader_id,reader_tanim FROM ziyaretci_hareket WHERE kartno=7654321"));
                 Goruntule(f2);
                 Assert.Equal("0", H.Get<TextBox>(f2, "textBox31").Text);
@@ -116,14 +123,19 @@ namespace tests
             H.Ui(() =>
             {
                 var f2 = Hazirla("1234567 2");
+                p.Send("4296201863 1");
+                H.Until(() => p.Has("card 4296201863 at reader"));
+                H.Sql("UPDATE kartlar SET saat_ucret=12.5 WHERE kartno=1234567");
                 H.Ok(() => H.RightClick(f2, "btndatalarigoruntule_MouseDown_1"));
                 H.Until(() => H.Get<Button>(f2, "button18").Visible);
                 Assert.True(p.Has("(whole memory)"));
-                Assert.Equal("1", H.Get<TextBox>(f2, "textBox31").Text);
+                Assert.Equal("2", H.Get<TextBox>(f2, "textBox31").Text);
                 H.Click(f2, "button18_Click");
                 // the code writes kurtar.txt to the working directory
-                Assert.StartsWith("012,0001234567,0 20", File.ReadAllLines(Path.Combine(Environment.CurrentDirectory, "kurtar.txt"))[0]);
-                Assert.Equal("AD1234567|1|2|CIKIS1|2", Satir("SELECT ad,term_id,reader_id,reader_tanim,gir_cik FROM kart_hareket"));
+                var kurtar = File.ReadAllLines(Path.Combine(Environment.CurrentDirectory, "kurtar.txt"));
+                Assert.StartsWith("012,0001234567,0 20", kurtar[0]);
+                Assert.Contains(",4296201863,", kurtar[1]);
+                Assert.Equal("AD1234567|1|2|CIKIS1|2|12.5", Satir("SELECT ad,term_id,reader_id,reader_tanim,gir_cik,saat_ucret FROM kart_hareket"));
                 Assert.False(p.Has("log erased"));
                 File.Delete(Path.Combine(Environment.CurrentDirectory, "kurtar.txt"));
             });
@@ -170,8 +182,8 @@ namespace tests
             H.Ui(() =>
             {
                 var f2 = Hazirla("1234567 1");
-                // the button looks for gecici.txt in the working directory
-                var gecici = Path.Combine(Environment.CurrentDirectory, "gecici.txt");
+                // the button looks for gecici.txt in the program's folder, where the download writes it
+                var gecici = H.Dir + "gecici.txt";
                 File.WriteAllText(gecici, "");
                 try { H.Click(f2, "btndatalarikaydet_Click"); }
                 finally { File.Delete(gecici); }

@@ -175,19 +175,19 @@ namespace tests
         /// Starts the stand-in panel with the given id on a free port of 127.0.0.1 and defines it
         /// as the settings do: a line of ipler.txt, and rows of ipler, terminal, reader (readers 1-4)
         /// and kart_grubu_detay for group 1. Call it before Login; Stop() ends every panel.
+        /// secenek: more options of the stand-in, e.g. "--store 4296201863".
         /// </summary>
-        public static PanelProc Panel(int id)
+        public static PanelProc Panel(int id, string secenek = "")
         {
             int port;
             while (true)
             {
-                // The program reads ports with Convert.ToInt16, so the port stays below 32768.
                 port = new Random().Next(10000, 32000);
                 var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, port);
                 try { l.Start(); l.Stop(); break; } catch (System.Net.Sockets.SocketException) { }
             }
             var exe = Path.GetFullPath(Dir + "../../../../stubs/panel/bin/Debug/net48/panel.exe");
-            var p = Process.Start(new ProcessStartInfo("mono", exe + " --panel " + id + ":" + port)
+            var p = Process.Start(new ProcessStartInfo("mono", exe + " --panel " + id + ":" + port + " " + secenek)
             { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false });
             var pp = new PanelProc { Process = p, Port = port };
             p.OutputDataReceived += (s, e) => { if (e.Data != null) lock (pp.Lines) pp.Lines.Add(e.Data); };

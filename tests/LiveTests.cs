@@ -37,6 +37,7 @@ namespace tests
                     H.Get<DataGridView>(f2, "dataGridView5")[0, 0].Value = true;
                     H.Click(f2, "pictureBox9_Click");
                     H.Until(() => p.Has("card 1234567 stored"));
+                    T(f2, "textBox33").Text = "";   // an emptied archive folder box
                     H.Get<Button>(f2, "buttononline").PerformClick();
                     H.Get<DataGridView>(f2, "dataGridView13")[0, 0].Value = true;
                     p.Send("1234567 2");
@@ -50,6 +51,7 @@ namespace tests
                     Assert.Equal("ALI VELI          1234567", T(f2, "textBox12").Text);
                     Assert.StartsWith("CIKIS1          ", T(f2, "textBox13").Text);
                     Assert.Equal(7, H.Get<PictureBox>(f2, "pictureBox8").Image.Width);
+                    Assert.Equal("\\", T(f2, "textBox33").Text);
                 });
             }
             finally { Directory.SetCurrentDirectory(cwd); }
@@ -69,6 +71,14 @@ namespace tests
                 H.Until(() => T(f2, "textBox12").Text == "İZİNSİZ DENEME   999999");
                 Assert.Equal(" OKUYUCU - 3", T(f2, "textBox13").Text);
                 Assert.Equal("127.0.0.1", T(f2, "textBox40").Text);
+                // A shorter status text from a panel, its reader right after DEGIL.
+                using (var u = new System.Net.Sockets.UdpClient())
+                {
+                    var b = System.Text.Encoding.ASCII.GetBytes("KART 888888 AKTIF DEGIL 4");
+                    u.Send(b, b.Length, "127.0.0.1", 30409);
+                }
+                H.Until(() => T(f2, "textBox12").Text == "İZİNSİZ DENEME   888888");
+                Assert.Equal(" OKUYUCU - 4", T(f2, "textBox13").Text);
 
                 p.Send("zorla 1");
                 H.Until(() => T(f2, "textBox12").Text == "KAPI ZORLAMA");

@@ -58,7 +58,7 @@ namespace tests
                 Assert.Equal(new object[] { "admin", "ali" }, new[] { g[0, 0].Value, g[0, 1].Value });
                 Assert.Equal("******", g[1, 1].Value);
                 Assert.Equal(true, g[3, 1].Value);
-                Assert.Equal("123|10000000000000000000|KART ", string.Join("|", H.Sql("SELECT sifre,sistemler,aciklama FROM kullanici WHERE kullanici='ali'")[0]));
+                Assert.Equal("123|10000000000000000000|KART", string.Join("|", H.Sql("SELECT sifre,sistemler,aciklama FROM kullanici WHERE kullanici='ali'")[0]));
                 // Change: the right to add cards taken, the right to delete given, password kept.
                 g[3, 1].Value = false;
                 g[4, 1].Value = true;
@@ -70,6 +70,12 @@ namespace tests
                 H.Click(f2, "btnkaydetkullanici_Click");
                 Assert.Contains("SATIRDA KULLANICI VE ŞİFRE HÜCRELERİ BOŞ GEÇİLEMEZ", H.Boxes);
                 Assert.Empty(H.Sql("SELECT * FROM kullanici WHERE kullanici='veli'"));
+                // A database error on the insert is shown, from either save button.
+                g[1, r].Value = "1";
+                H.Sql("CREATE TRIGGER kapali BEFORE INSERT ON kullanici WHEN NEW.kullanici='veli' BEGIN SELECT RAISE(ABORT,'kapali'); END");
+                H.Click(f2, "btnkaydetkullanici_Click");
+                H.Click(f2, "pictureBox30_Click");
+                Assert.Equal(2, H.Boxes.Count(b => b == "INS 19"));
                 f2 = Yeniden(f2, "ali", "123");
                 Assert.Equal(0, f2.eklek);
                 Assert.Equal(1, f2.silk);
@@ -90,6 +96,9 @@ namespace tests
                 g.CurrentCell = g[0, 0];
                 H.Ok(() => H.RightClick(f2, "dataGridView25_MouseDown"));
                 Assert.Contains("admin kullanıcısını SİLEMEZSİNİZ!", H.Boxes);
+                g.CurrentCell = g[0, 2];   // the empty new-row line: nothing to delete
+                H.Ok(() => H.RightClick(f2, "dataGridView25_MouseDown"));
+                Assert.Equal(2, g.RowCount - 1);
                 g.CurrentCell = g[0, 1];
                 H.Ok(() => H.RightClick(f2, "dataGridView25_MouseDown"));
                 Assert.Equal(1, g.RowCount - 1);
@@ -117,6 +126,11 @@ namespace tests
                 H.Click(f2, "pictureBox14_Click");
                 Assert.True(H.Get<PictureBox>(f2, "pictureBox17").Visible);
                 Assert.Equal("ACME|30|4|1.0", string.Join("|", H.Sql("SELECT sirket,sure,sayi,katsayi FROM bilgi")[0]));
+                // A database error on the save shows the cancel icon too.
+                H.Until(() => !H.Get<PictureBox>(f2, "pictureBox17").Visible);
+                H.Sql("CREATE TRIGGER kapali BEFORE INSERT ON bilgi BEGIN SELECT RAISE(ABORT,'kapali'); END");
+                H.Click(f2, "pictureBox14_Click");
+                Assert.True(H.Get<PictureBox>(f2, "pictureBox17").Visible);
                 f2 = Yeniden(f2);
                 Assert.Equal("ACME 30 4 1", string.Join(" ", new[] { "textBox14", "textBox15", "textBox16", "textBox17" }.Select(n => H.Get<TextBox>(f2, n).Text)));
                 // The mistakes: keys the boxes' filters refuse (textBox14 takes only the digits 1-5).
@@ -166,6 +180,15 @@ namespace tests
                 Assert.Equal("127.0.0.2;9762;;;02PANEL2; ; ;STATİK IP;\n", File.ReadAllText(H.Dir + "ipler.txt"));
                 Assert.Equal("127.0.0.2", H.Get<DataGridView>(f2, "dataGridView1")[1, 0].Value);
                 Assert.Equal(2, H.Get<DataGridView>(f2, "dataGridView1").RowCount);
+                // The right button on the empty new-row line deletes nothing.
+                g.CurrentCell = g[0, g.RowCount - 1];
+                H.Ok(() => H.RightClick(f2, "dataGridView2_MouseDown"));
+                Assert.Equal("127.0.0.2;9762;;;02PANEL2; ; ;STATİK IP;\n", File.ReadAllText(H.Dir + "ipler.txt"));
+                // An address without a panel id sorts first; the panel grids still hold the panel in row 0.
+                r = g.Rows.Add();
+                Yaz(f2, g, "dataGridView2_CellEndEdit", 0, r, "127.0.0.3");
+                foreach (var n in new[] { "dataGridView1", "dataGridView13" })
+                    Assert.Equal("127.0.0.2 9762 02 PANEL2", Satir(H.Get<DataGridView>(f2, n), 0, 1, 5));
             });
         }
 

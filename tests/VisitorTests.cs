@@ -215,6 +215,9 @@ namespace tests
                 var t = Convert.ToDateTime(H.Sql("SELECT giris_tarih FROM ziyaretci").Single()[0]);
                 var jpg = H.Dir + "ZIYARETCI\\" + t.ToString("yyyyMMdd_HHmm") + "_7007.jpg";
                 using (var img = System.Drawing.Image.FromFile(jpg)) Assert.Equal(320, img.Width);
+                // The photo box paints again after the save.
+                using (var b = new System.Drawing.Bitmap(f2.pictureBox28.Width, f2.pictureBox28.Height))
+                    f2.pictureBox28.DrawToBitmap(b, new System.Drawing.Rectangle(0, 0, b.Width, b.Height));
                 // the next visitor, without a photo, is signed in too
                 SignIn(f2, "78", "7008", "CAN", 0);
                 Assert.Equal(2, H.Sql("SELECT * FROM ziyaretci").Count);
@@ -234,6 +237,10 @@ namespace tests
                 Assert.Contains("GEÇİŞ GRUBU SEÇİNİZ", H.Boxes);
                 SignIn(f2, "66", "7006", "AHMET", 0);
                 Assert.Contains("7006 KART NOLU ZİYARETÇİ HENÜZ ÇIKIŞ YAPMADI, YENİ KAYIT ALINAMAZ", H.Boxes);
+                // A database error on the insert is shown and nothing is saved.
+                H.Sql("CREATE TRIGGER kapali BEFORE INSERT ON ziyaretci BEGIN SELECT RAISE(ABORT,'kapali'); END");
+                SignIn(f2, "67", "7011", "AHMET", 0);
+                Assert.Contains("HATA 19", H.Boxes);
                 Assert.Equal("7006|55|OSMAN", string.Join("|", H.Sql("SELECT kartno,id,ad FROM ziyaretci").Single()));
                 Assert.False(p1.Has("card 70"));
             });

@@ -35,7 +35,7 @@ namespace w_panel_opr
 						cmd.Parameters.AddWithValue("@kullanici",dataGridView25[0,i].Value);
 						cmd.Parameters.AddWithValue("@sifre",dataGridView25[1,i].Value);
 						cmd.Parameters.AddWithValue("@tarih",DateTime.Now);
-						cmd.Parameters.AddWithValue("@aciklama",dataGridView25[14,i].Value+" ");
+						cmd.Parameters.AddWithValue("@aciklama",Convert.ToString(dataGridView25[14,i].Value));
 						cmd.Parameters.AddWithValue("@sistemler",yetkiler);
 						try
 						{cmd.ExecuteNonQuery();}
@@ -49,7 +49,7 @@ namespace w_panel_opr
 									{
 										cmdup.Parameters.AddWithValue("@kullanici", dataGridView25[0, i].Value);
 										cmdup.Parameters.AddWithValue("@sifre", dataGridView25[1, i].Value);
-										cmdup.Parameters.AddWithValue("@aciklama", dataGridView25[14, i].Value + " ");
+										cmdup.Parameters.AddWithValue("@aciklama", Convert.ToString(dataGridView25[14, i].Value));
 										cmdup.Parameters.AddWithValue("@sistemler", yetkiler);
 										try
 										{ cmdup.ExecuteNonQuery(); }
@@ -63,7 +63,7 @@ namespace w_panel_opr
 									{
 										cmdup.Parameters.AddWithValue("@kullanici", dataGridView25[0, i].Value);
 										cmdup.Parameters.AddWithValue("@sifre", dataGridView25[1, i].Value);
-										cmdup.Parameters.AddWithValue("@aciklama", dataGridView25[14, i].Value + " ");
+										cmdup.Parameters.AddWithValue("@aciklama", Convert.ToString(dataGridView25[14, i].Value));
 										cmdup.Parameters.AddWithValue("@sistemler", yetkiler);
 										try
 										{ cmdup.ExecuteNonQuery(); }
@@ -72,6 +72,7 @@ namespace w_panel_opr
 									}
 								}
 							}
+							else { scon.Close(); MessageBox.Show("INS " + err.NativeError.ToString()); olumsuz11(); return; }
 						}						
 						olumlu11();			
 					}
@@ -103,7 +104,7 @@ namespace w_panel_opr
                         cmd.Parameters.AddWithValue("@kullanici", dataGridView25[0, i].Value);
                         cmd.Parameters.AddWithValue("@sifre", dataGridView25[1, i].Value);
                         cmd.Parameters.AddWithValue("@tarih", DateTime.Now);
-                        cmd.Parameters.AddWithValue("@aciklama", dataGridView25[14, i].Value + " ");
+                        cmd.Parameters.AddWithValue("@aciklama", Convert.ToString(dataGridView25[14, i].Value));
                         cmd.Parameters.AddWithValue("@sistemler", yetkiler);
                         try
                         { cmd.ExecuteNonQuery(); }
@@ -117,7 +118,7 @@ namespace w_panel_opr
                                     {
                                         cmdup.Parameters.AddWithValue("@kullanici", dataGridView25[0, i].Value);
                                         cmdup.Parameters.AddWithValue("@sifre", dataGridView25[1, i].Value);
-                                        cmdup.Parameters.AddWithValue("@aciklama", dataGridView25[14, i].Value + " ");
+                                        cmdup.Parameters.AddWithValue("@aciklama", Convert.ToString(dataGridView25[14, i].Value));
                                         cmdup.Parameters.AddWithValue("@sistemler", yetkiler);
                                         try
                                         { cmdup.ExecuteNonQuery(); }
@@ -131,7 +132,7 @@ namespace w_panel_opr
                                     {
                                         cmdup.Parameters.AddWithValue("@kullanici", dataGridView25[0, i].Value);
                                         cmdup.Parameters.AddWithValue("@sifre", dataGridView25[1, i].Value);
-                                        cmdup.Parameters.AddWithValue("@aciklama", dataGridView25[14, i].Value + " ");
+                                        cmdup.Parameters.AddWithValue("@aciklama", Convert.ToString(dataGridView25[14, i].Value));
                                         cmdup.Parameters.AddWithValue("@sistemler", yetkiler);
                                         try
                                         { cmdup.ExecuteNonQuery(); }
@@ -140,6 +141,7 @@ namespace w_panel_opr
                                     }
                                 }
                             }
+                            else { scon.Close(); MessageBox.Show("INS " + err.NativeError.ToString()); olumsuz11(); return; }
                         }
                         olumlu11();
                     }
@@ -193,6 +195,7 @@ namespace w_panel_opr
 				if(MessageBox.Show("SEÇİLMİŞ SATIR SİLİNECEKTİR","SATIR SİL",MessageBoxButtons.OKCancel)==DialogResult.OK)
 				{                        
 					int row = dataGridView25.CurrentRow.Index;
+                    if (dataGridView25.Rows[row].IsNewRow) return;
                     if (Convert.ToString(dataGridView25[0, row].Value) == "admin") { MessageBox.Show("admin kullanıcısını SİLEMEZSİNİZ!"); }
                     else
                     {
@@ -366,7 +369,7 @@ namespace w_panel_opr
                                 if (bi == 255 && bj == 255 && bk == 255 && bl == 255) continue;
                                 string index = "00000";
                                 string index2 = "00000";
-                                long ku = bo; long kd = bp; kd = kd << 24; long kt = bq; kt = kt << 16; long ks = br; ks = ks << 8;
+                                long ku = bo; ku = ku << 32; long kd = bp; kd = kd << 24; long kt = bq; kt = kt << 16; long ks = br; ks = ks << 8;
                                 long kp10 = ku + kd + kt + ks + bs;
 
                                 long kg = ku + kd + kt + ks + bs;
@@ -455,7 +458,7 @@ namespace w_panel_opr
                         {
 
                             string tp = (dataGridView1[1, secim].Value).ToString();
-                            port = Convert.ToInt16(dataGridView1[2, secim].Value);
+                            port = Convert.ToInt32(dataGridView1[2, secim].Value);
                             kahveid = (dataGridView1[3, secim].Value).ToString();
 
                             nbag = 33;
@@ -518,7 +521,7 @@ namespace w_panel_opr
                         {
 
                             string tp = (dataGridView1[1, secim].Value).ToString();
-                            port = Convert.ToInt16(dataGridView1[2, secim].Value);
+                            port = Convert.ToInt32(dataGridView1[2, secim].Value);
                             kahveid = (dataGridView1[3, secim].Value).ToString();
 
                             nbag = 33;
@@ -576,11 +579,11 @@ namespace w_panel_opr
                     {
                         if (tcpClient[nbag] != null) tcpClient[nbag].Close();
                         if (tcpClient[nbag] == null){ }
-                        else if (tcpClient[nbag].Connected) tcpClient[nbag].Close();
+                        else if (tcpClient[nbag].Client != null && tcpClient[nbag].Connected) tcpClient[nbag].Close();
                         nbag = 40;
                         tcpClient[nbag] = new TcpClient();
                         tps = Convert.ToString(dataGridView1[1, secim].Value);
-                        port = Convert.ToInt16(dataGridView1[2, secim].Value);
+                        port = Convert.ToInt32(dataGridView1[2, secim].Value);
                         try
                         {
                             if (!tcpClient[nbag].ConnectAsync(tps, port).Wait(1000))

@@ -53,11 +53,11 @@ namespace w_panel_opr
                 if (MessageBox.Show("TÜM DATALAR SİLİNECEKTİR", "HAFIZA SİL", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     // Whatever connection is in the current slot is closed before the slot index
-                    // changes. The second check is then redundant but harmless.
+                    // changes. A closed client has no socket left, so the second check skips it.
                     if (tcpClient[nbag] != null)
                         tcpClient[nbag].Close();
                     if (tcpClient[nbag] != null)
-                        if (tcpClient[nbag].Connected == true)
+                        if (tcpClient[nbag].Client != null && tcpClient[nbag].Connected == true)
                             tcpClient[nbag].Close();
 
                     // The erase always uses slot 40 of tcpClient, whatever nbag held before. Later
@@ -66,8 +66,7 @@ namespace w_panel_opr
 
                     tcpClient[nbag] = new TcpClient();
                     tps = Convert.ToString(dataGridView1[1, iaktf].Value);
-                    // Convert.ToInt16 throws for ports above 32767.
-                    port = (Convert.ToInt16(dataGridView1[2, iaktf].Value));
+                    port = (Convert.ToInt32(dataGridView1[2, iaktf].Value));
                     try
                         {
                         tcpClient[nbag].Connect(tps, port);
@@ -221,7 +220,7 @@ namespace w_panel_opr
                         using (SqlCeCommand command = new SqlCeCommand("SELECT t.tanim FROM terminal t where t.term_id=@term_id", cn))
                         {
                             command.Parameters.AddWithValue("@term_id", term_id);
-                            SqlCeDataReader reader = command.ExecuteReader();
+                            using (SqlCeDataReader reader = command.ExecuteReader())
                             // If several terminals share the id, the last row read sets t_tanim.
                             // If no row matches, t_tanim stays empty.
                             while (reader.Read())
@@ -245,7 +244,7 @@ namespace w_panel_opr
                             {
                                 command.Parameters.AddWithValue("@r_termid", term_id);
                                 command.Parameters.AddWithValue("@r_id", r_id);
-                                SqlCeDataReader reader = command.ExecuteReader();
+                                using (SqlCeDataReader reader = command.ExecuteReader())
                                 while (reader.Read())
                                 {
                                     r_tanim = Convert.ToString(reader[1]);
@@ -258,7 +257,7 @@ namespace w_panel_opr
                         using (SqlCeCommand command = new SqlCeCommand("SELECT ad,soyad,sicil,bolum,kart_grup,saat_ucret FROM kartlar where kartno=@kartno and kart_grup>0", cn))
                         {
                             command.Parameters.AddWithValue("@kartno", kartno);
-                            SqlCeDataReader reader = command.ExecuteReader();
+                            using (SqlCeDataReader reader = command.ExecuteReader())
                             // Only cards with kart_grup above 0 are returned, so kart_grup stays 0
                             // when the card is unknown. In that case the next check drops the
                             // record.
@@ -269,9 +268,7 @@ namespace w_panel_opr
                                 sicil = reader[2].ToString();//3
                                 bolum = reader[3].ToString();//4
                                 kart_grup = Convert.ToInt64(reader[4]);//5
-                                // saat_ucret is always written as 0. The value in column 5 is
-                                // never read.
-                                saat_ucret = 0;
+                                saat_ucret = reader[5] == DBNull.Value ? 0 : Convert.ToDouble(reader[5]);
                             }
                         }
                             // Swipes from cards that are not registered, or whose group is 0, are
@@ -337,8 +334,8 @@ namespace w_panel_opr
         private void button19_Click(object sender, EventArgs e)
         {
             int fer1 = 0;
-            // timer11 is stopped while this handler uses the socket and is restarted at the end. A
-            // return on a connect failure leaves it stopped.
+            // timer11 is stopped while this handler uses the socket and is restarted at the end,
+            // and also when the connect fails.
             timer11.Enabled = false;
             // nbag may be -1 before first use. It is moved to 0 so the index is valid. After the
             // wrap below and the increment, the slot used is always between 1 and 91.
@@ -364,7 +361,7 @@ namespace w_panel_opr
             tcpClient[nbag] = new TcpClient();
 
             tps = Convert.ToString(dataGridView13[1, iaktf].Value);
-            port = (Convert.ToInt16(dataGridView13[2, iaktf].Value));
+            port = (Convert.ToInt32(dataGridView13[2, iaktf].Value));
 
             try
             {
@@ -373,6 +370,7 @@ namespace w_panel_opr
                 if (!tcpClient[nbag].ConnectAsync(tps, port).Wait(1000))
                 {
                     MessageBox.Show("PANEL IP " + tps + " mesaj gönderilemiyor. Network bağlantınızı ve diğer kullanıcıların bu IP'ye bağlı olup olmadıklarını kontrol ediniz.", "Bağlantı Hatası", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    timer11.Enabled = true;
                     return;
                 }
                 tcpClient[nbag].ReceiveBufferSize = 516;
@@ -380,6 +378,7 @@ namespace w_panel_opr
             catch
             {
                 MessageBox.Show("PANEL IP " + tps + " mesaj gönderilemiyor. Network bağlantınızı ve diğer kullanıcıların bu IP'ye bağlı olup olmadıklarını kontrol ediniz.", "Bağlantı Hatası", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                timer11.Enabled = true;
                 return;
             }
             // textBox45 must parse as a byte from 0 to 255, or Convert.ToByte throws after the
@@ -492,12 +491,13 @@ namespace w_panel_opr
             tcpClient[nbag] = new TcpClient();
 
             tps = Convert.ToString(dataGridView13[1, iaktf].Value);
-            port = (Convert.ToInt16(dataGridView13[2, iaktf].Value));
+            port = (Convert.ToInt32(dataGridView13[2, iaktf].Value));
             try
             {
                 if (!tcpClient[nbag].ConnectAsync(tps, port).Wait(1000))
                 {
                     MessageBox.Show("PANEL IP " + tps + " mesaj gönderilemiyor. Network bağlantınızı ve diğer kullanıcıların bu IP'ye bağlı olup olmadıklarını kontrol ediniz.", "Bağlantı Hatası", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    timer11.Enabled = true;
                     return;
                 }
                 tcpClient[nbag].ReceiveBufferSize = 516;
@@ -505,6 +505,7 @@ namespace w_panel_opr
             catch
             {
                 MessageBox.Show("PANEL IP " + tps + " mesaj gönderilemiyor. Network bağlantınızı ve diğer kullanıcıların bu IP'ye bağlı olup olmadıklarını kontrol ediniz.", "Bağlantı Hatası", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                timer11.Enabled = true;
                 return;
             }
             if ((Convert.ToByte(textBox46.Text) & 1) == 1)
@@ -612,12 +613,13 @@ namespace w_panel_opr
             tcpClient[nbag] = new TcpClient();
 
             tps = Convert.ToString(dataGridView13[1, iaktf].Value);
-            port = (Convert.ToInt16(dataGridView13[2, iaktf].Value));
+            port = (Convert.ToInt32(dataGridView13[2, iaktf].Value));
             try
             {
                 if (!tcpClient[nbag].ConnectAsync(tps, port).Wait(1000))
                 {
                     MessageBox.Show("PANEL IP " + tps + " mesaj gönderilemiyor. Network bağlantınızı ve diğer kullanıcıların bu IP'ye bağlı olup olmadıklarını kontrol ediniz.", "Bağlantı Hatası", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    timer11.Enabled = true;
                     return;
                 }
                 tcpClient[nbag].ReceiveBufferSize = 516;
@@ -625,6 +627,7 @@ namespace w_panel_opr
             catch
             {
                 MessageBox.Show("PANEL IP " + tps + " mesaj gönderilemiyor. Network bağlantınızı ve diğer kullanıcıların bu IP'ye bağlı olup olmadıklarını kontrol ediniz.", "Bağlantı Hatası", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                timer11.Enabled = true;
                 return;
             }
             if ((Convert.ToByte(textBox47.Text) & 1) == 1)
@@ -732,12 +735,13 @@ namespace w_panel_opr
             tcpClient[nbag] = new TcpClient();
 
             tps = Convert.ToString(dataGridView13[1, iaktf].Value);
-            port = (Convert.ToInt16(dataGridView13[2, iaktf].Value));
+            port = (Convert.ToInt32(dataGridView13[2, iaktf].Value));
             try
             {
                 if (!tcpClient[nbag].ConnectAsync(tps, port).Wait(1000))
                 {
                     MessageBox.Show("PANEL IP " + tps + " mesaj gönderilemiyor. Network bağlantınızı ve diğer kullanıcıların bu IP'ye bağlı olup olmadıklarını kontrol ediniz.", "Bağlantı Hatası", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    timer11.Enabled = true;
                     return;
                 }
                 tcpClient[nbag].ReceiveBufferSize = 516;
@@ -745,6 +749,7 @@ namespace w_panel_opr
             catch
             {
                 MessageBox.Show("PANEL IP " + tps + " mesaj gönderilemiyor. Network bağlantınızı ve diğer kullanıcıların bu IP'ye bağlı olup olmadıklarını kontrol ediniz.", "Bağlantı Hatası", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                timer11.Enabled = true;
                 return;
             }
             if ((Convert.ToByte(textBox48.Text) & 1) == 1)

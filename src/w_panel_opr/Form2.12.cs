@@ -27,8 +27,15 @@ namespace w_panel_opr
                     olumsuz5();
                     return;
                 }
-                // This check accepts at most 4294967294. Convert.ToInt64 throws on non-numeric
-                // text, since the KeyUp filters do not catch pasted input.
+                // Pasted or mistyped text passes the KeyUp filters, so both numbers are checked
+                // here before the 4294967294 limit.
+                long sayi;
+                if (!long.TryParse(textBox49.Text, out sayi) || !long.TryParse(textBox50.Text, out sayi))
+                {
+                    MessageBox.Show("NUMERİK GİRİŞ YAPILMALI");
+                    olumsuz5();
+                    return;
+                }
                 if ((Convert.ToInt64(textBox49.Text) > 4294967294) || (Convert.ToInt64(textBox50.Text) > 4294967294))
                 {
                     MessageBox.Show("KART NUMARASI 4.294.967.294'ten BÜYÜK OLAMAZ");
@@ -106,14 +113,16 @@ namespace w_panel_opr
                             catch (SqlCeException sqle)
                             {
                                 // A native error of 25016 is reported as an already-registered
-                                // card and skipped. Other SqlCe errors are swallowed silently and
-                                // the loop continues. A duplicate is never pushed to the panels,
-                                // because the push follows a successful insert.
+                                // card and skipped; any other SqlCe error is shown with the card
+                                // number. The loop continues either way. A card that was not
+                                // inserted is never pushed, because the push follows a successful
+                                // insert.
                                 if (sqle.NativeError == 25016)
                                 {
                                     MessageBox.Show(i1 + " KART NUMARASI SİSTEMDE KAYITLI");
                                     Application.DoEvents();
                                 }
+                                else MessageBox.Show("HATA " + sqle.NativeError.ToString() + " KART NO " + i1);
                             }
                         }
                     }
@@ -173,7 +182,7 @@ namespace w_panel_opr
                 }
                 tcpClient[nbag] = new TcpClient();
                 tps = Convert.ToString(dataGridView4[5, nbag].Value);
-                port = Convert.ToInt16(dataGridView4[14, nbag].Value);
+                port = Convert.ToInt32(dataGridView4[14, nbag].Value);
                 //Use the connect function to connect to the supplied IP Address and use supplied Port
                 try
                 {
@@ -667,7 +676,7 @@ namespace w_panel_opr
                     using (SqlCeCommand cmd = new SqlCeCommand("SELECT rota_no,term_id,reader_id FROM rota_det where rota_no in (select rota_no from rota where tanim=@tanim)", conn))
                     {
                         cmd.Parameters.AddWithValue("@tanim", comboBox6.SelectedItem);
-                        SqlCeDataReader dr = cmd.ExecuteReader();
+                        using (SqlCeDataReader dr = cmd.ExecuteReader())
                         while (dr.Read())
                         {
                             Int64 term, reader;
@@ -726,9 +735,9 @@ namespace w_panel_opr
                     Int32 satir = 0;
                     while (dr.Read())
                     {
-                        // Only readers whose description is neither null nor that reference string
-                        // get a row. satir tracks the row index, since skipped records add no row.
-                        if ((dr[2] != null) && (dr[2] != (object)""))
+                        // Only readers with a description get a row. satir tracks the row index,
+                        // since skipped records add no row.
+                        if (Convert.ToString(dr[2]) != "")
                         {
                             dataGridView27.Rows.Add();
                             dataGridView27[2, satir].Value = dr[0];
@@ -769,7 +778,7 @@ namespace w_panel_opr
                     Int32 satir = 0;
                     while (dr.Read())
                     {
-                        if ((dr[2] != null) && (dr[2] != (object)""))
+                        if (Convert.ToString(dr[2]) != "")
                         {
                             dataGridView8.Rows.Add();
                             dataGridView8[2, satir].Value = dr[0];

@@ -21,8 +21,14 @@ namespace w_panel_opr
                 return;
             }
 
-            // 4294967294 is one less than the largest unsigned 32-bit value. Convert.ToInt64
-            // throws here on non-numeric text, because the checks above only reject empty and "0".
+            long sayi;
+            if (!long.TryParse(textBox74.Text, out sayi))
+            {
+                MessageBox.Show("NUMERİK GİRİŞ YAPILMALI");
+                olumsuz6();
+                return;
+            }
+            // 4294967294 is one less than the largest unsigned 32-bit value.
             if (Convert.ToInt64(textBox74.Text) > 4294967294)
             {
                 MessageBox.Show("KART NUMARASI 4.294.967.294'ten BÜYÜK OLAMAZ");
@@ -53,8 +59,7 @@ namespace w_panel_opr
 
 
                 // RowCount - 1 skips the grid's trailing new-row placeholder. Every IP row must
-                // already exist in the ipler table. A missing one shows a message, but the save
-                // still goes ahead, because there is no return.
+                // already exist in the ipler table. A missing one shows a message and stops the save.
                 for (int i = 0; i < dataGridView1.RowCount - 1; i++)
                 {
                     using (SqlCeCommand komutm = new SqlCeCommand("SELECT id_no,ip_no FROM ipler where id_no=@id_no and ip_no=@ip_no", baglanti))
@@ -73,9 +78,10 @@ namespace w_panel_opr
                             }
                         }
                         catch { }
+                        okuyanm.Close();
 
                         if (sayac == 0)
-                        { MessageBox.Show(Convert.ToString(dataGridView1[1, i].Value) + " NOLU IP TANITIM TABLOSUNDA BULUNAMADI, AYAR BÖLÜMÜNDEN İLAVE EDİNİZ"); olumsuz6(); }
+                        { MessageBox.Show(Convert.ToString(dataGridView1[1, i].Value) + " NOLU IP TANITIM TABLOSUNDA BULUNAMADI, AYAR BÖLÜMÜNDEN İLAVE EDİNİZ"); olumsuz6(); return; }
 
                     }
                 }
@@ -144,7 +150,7 @@ namespace w_panel_opr
                 {
                     komut.Parameters.AddWithValue("@kartno", textBox74.Text);
 
-                    SqlCeDataReader okuyan = komut.ExecuteReader();
+                    using (SqlCeDataReader okuyan = komut.ExecuteReader())
                     while (okuyan.Read())
                     {
                         if (textBox54.Text != okuyan[1].ToString())
@@ -214,10 +220,10 @@ namespace w_panel_opr
                                 String filePath69 = directorym + "ZIYARETCI\\" + ann + "_" + Convert.ToInt64(textBox74.Text).ToString() + ".jpg";
                                 if (fotovarmi == 1)
                                 {
-                                    // The image is disposed after saving. pictureBox28 then holds
-                                    // a disposed image until it is replaced or cleared.
+                                    // The image is disposed after saving and taken out of pictureBox28.
                                     pictureBox28.Image.Save(filePath69, System.Drawing.Imaging.ImageFormat.Jpeg);
                                     pictureBox28.Image.Dispose();
+                                    pictureBox28.Image = null;
                                     fotovarmi = 0;
                                 }
 
@@ -226,8 +232,10 @@ namespace w_panel_opr
                                 eklendi = true;
 
                             }
-                            catch (SqlCeException)
+                            catch (SqlCeException hata)
                             {
+                                // Only a duplicate entry goes on to the UPDATE below.
+                                if (hata.NativeError != 25016) { olumsuz6(); MessageBox.Show("HATA " + hata.NativeError.ToString()); return; }
                             }
 
                         }
@@ -283,6 +291,7 @@ namespace w_panel_opr
                                     }
                                     pictureBox28.Image.Save(filePath69, System.Drawing.Imaging.ImageFormat.Jpeg);
                                     pictureBox28.Image.Dispose();
+                                    pictureBox28.Image = null;
                                     fotovarmi = 0;
                                 }
 
@@ -607,12 +616,12 @@ namespace w_panel_opr
                         {
                             olumsuz7();
                             MessageBox.Show("HATA " + hata.NativeError.ToString());
+                            return;
                         }
                     }
                     baglanti.Close();
                 }
-                // The row is removed even when the UPDATE failed. The list can then drop a visitor
-                // who is still open in the database.
+                // A failed UPDATE returns above, so the visitor stays in the list.
                 dataGridView26.Rows.RemoveAt(temp);
                 // Minus 1 leaves out the new-row placeholder from the count.
                 textBox70.Text = (dataGridView26.RowCount - 1).ToString();
@@ -753,7 +762,7 @@ namespace w_panel_opr
                         if (e.KeyValue < 96 || e.KeyValue > 105)
                         {
                             MessageBox.Show("NUMERİK GİRİŞ YAPILMALI");
-                            textBox74.Text = "";
+                            textBox54.Text = "";
                         }
                     }
                 }

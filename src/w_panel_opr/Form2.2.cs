@@ -75,7 +75,7 @@ namespace w_panel_opr
 					return;
 				}
 				object address = this.dataGridView1[1, this.nbag].Value;
-				this.port = Convert.ToInt16(this.dataGridView1[2, this.nbag].Value);
+				this.port = Convert.ToInt32(this.dataGridView1[2, this.nbag].Value);
 				this.tpsonl = Convert.ToString(address);
 				if (this.tpsonl == "")
 				{
@@ -229,15 +229,15 @@ namespace w_panel_opr
 								{
 									string format = "00000";
 									long part0 = (long)cardExtra;
+									part0 <<= 32;
 									long part3 = (long)cardByte3;
 									part3 <<= 24;
 									long part2 = (long)cardByte2;
 									part2 <<= 16;
 									long part1 = (long)cardByte1;
 									part1 <<= 8;
-									// The card number is bytes 7-10 as a big-endian 32-bit value
-									// plus byte 6. Byte 6 is added as it is, not shifted. For
-									// example, bytes 6..10 = 1,0,0,1,2 give 1 + 256 + 2 = 259.
+									// The card number is bytes 6-10 as a big-endian 40-bit value.
+									// For example, bytes 6..10 = 0,0,0,1,2 give 256 + 2 = 258.
 									long cardNumber = part0 + part3 + part2 + part1 + (long)cardByte0;
 									// textBox32 keeps only that many low decimal digits and
 									// zero-pads to the same width. With "4", 123456 becomes
@@ -412,13 +412,12 @@ namespace w_panel_opr
 				this.aynit = 0;
 				this.nbag = -1;
 				Application.DoEvents();
-				// Both paths must end in a backslash so file names can be added straight on. Empty
-				// text would throw here.
-				if (this.textBox33.Text[this.textBox33.Text.Length - 1] != '\\')
+				// Both paths must end in a backslash so file names can be added straight on.
+				if (!this.textBox33.Text.EndsWith("\\"))
 				{
 					this.textBox33.Text += "\\";
 				}
-				if (this.textBox34.Text[this.textBox34.Text.Length - 1] != '\\')
+				if (!this.textBox34.Text.EndsWith("\\"))
 				{
 					this.textBox34.Text += "\\";
 				}
@@ -689,6 +688,7 @@ namespace w_panel_opr
 							if (day != 0 || month != 0 || year != 0 || hour != 0)
 							{
 								long part0 = (long)cardExtra;
+								part0 <<= 32;
 								long part3 = (long)cardByte3;
 								part3 <<= 24;
 								long part2 = (long)cardByte2;

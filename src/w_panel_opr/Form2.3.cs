@@ -95,7 +95,7 @@ namespace w_panel_opr
                         using (SqlCeCommand komut = new SqlCeCommand("SELECT t.tanim FROM terminal t where t.term_id=@term_id", baglanti))
                         {
                             komut.Parameters.AddWithValue("@term_id", termId);
-                            SqlCeDataReader oku = komut.ExecuteReader();
+                            using (SqlCeDataReader oku = komut.ExecuteReader())
                             while (oku.Read())
                             {
                                 termTanim = oku[0].ToString();
@@ -114,7 +114,7 @@ namespace w_panel_opr
                             {
                                 komut.Parameters.AddWithValue("@r_termid", termId);
                                 komut.Parameters.AddWithValue("@r_id", readerId);
-                                SqlCeDataReader oku = komut.ExecuteReader();
+                                using (SqlCeDataReader oku = komut.ExecuteReader())
                                 while (oku.Read())
                                 {
                                     readerTanim = Convert.ToString(oku[1]);
@@ -132,7 +132,7 @@ namespace w_panel_opr
                         using (SqlCeCommand komut = new SqlCeCommand("SELECT ad,soyad,sicil,bolum,kart_grup,saat_ucret FROM kartlar where kartno=@kartno and kart_grup>0", baglanti))
                         {
                             komut.Parameters.AddWithValue("@kartno", kartno);
-                            SqlCeDataReader oku = komut.ExecuteReader();
+                            using (SqlCeDataReader oku = komut.ExecuteReader())
                             while (oku.Read())
                             {
                                 bulundu = 1;
@@ -141,7 +141,7 @@ namespace w_panel_opr
                                 sicil = oku[2].ToString();
                                 bolum = oku[3].ToString();
                                 kartGrup = Convert.ToInt64(oku[4]);
-                                saatUcret = 0;
+                                saatUcret = oku[5] == DBNull.Value ? 0 : Convert.ToDouble(oku[5]);
                             }
                         }
                         if (bulundu == 1)
@@ -182,7 +182,7 @@ namespace w_panel_opr
                         {
                             komut.Parameters.AddWithValue("@kartno", kartno);
                             komut.Parameters.AddWithValue("@tarih", tarih);
-                            SqlCeDataReader oku = komut.ExecuteReader();
+                            using (SqlCeDataReader oku = komut.ExecuteReader())
                             while (oku.Read())
                             {
                                 bulundu = 1;
@@ -219,7 +219,7 @@ namespace w_panel_opr
             // Unticked panels are skipped by closing and moving to the next tick.
             if (Convert.ToBoolean(dataGridView1[0, nbag].Value) == false) goto kapat;
             object adres = dataGridView1[1, nbag].Value;
-            port = Convert.ToInt16(dataGridView1[2, nbag].Value);
+            port = Convert.ToInt32(dataGridView1[2, nbag].Value);
             tpsonl = Convert.ToString(adres);
             // A panel with an empty address is passed over without touching the connection.
             if (tpsonl == "") goto bitti12;
@@ -398,10 +398,10 @@ namespace w_panel_opr
                             string d26bbb = "00000";
                             string d26bbbb = "00000";
 
-                            // Bytes ce..ci are combined into the card number as ce + cf*2^24 +
+                            // Bytes ce..ci are combined into the card number as ce*2^32 + cf*2^24 +
                             // cg*2^16 + ch*2^8 + ci. For example, cf=0, cg=1, ch=2, ci=3 with ce=0
                             // gives 66051. With textBox32 set to "4", that becomes 6051.
-                            long l26 = Convert.ToInt64(ce);   // db yapısı long olarak
+                            long l26 = Convert.ToInt64(ce) * 4294967296;   // db yapısı long olarak
                             long l27 = Convert.ToInt64(cf) * 16777216;   // 2/^24
                             long l28 = Convert.ToInt64(cg) * 65536;   // 2/^16
                             long l29 = Convert.ToInt64(ch) * 256;   // 2/^8
@@ -697,7 +697,7 @@ namespace w_panel_opr
         {
             if (tusaktif == 0)
             {
-                if (File.Exists("gecici.txt") == true)
+                if (File.Exists(directorym + "gecici.txt") == true)
                 {
                     rchmesaj.Text = "Son bilgi kaydetme işlemi yarım kalmış (gecici.txt)";
                     timer1.Enabled = true;
@@ -737,8 +737,8 @@ namespace w_panel_opr
 
                 // Both folder paths must end in a backslash because file names are appended
                 // directly to them.
-                if (textBox33.Text.Substring(textBox33.Text.Length - 1, 1) != "\\") textBox33.Text = textBox33.Text + "\\";
-                if (textBox34.Text.Substring(textBox34.Text.Length - 1, 1) != "\\") textBox34.Text = textBox34.Text + "\\";
+                if (!textBox33.Text.EndsWith("\\")) textBox33.Text = textBox33.Text + "\\";
+                if (!textBox34.Text.EndsWith("\\")) textBox34.Text = textBox34.Text + "\\";
             }
         }
         //  datalar

@@ -38,14 +38,14 @@ namespace w_panel_opr
                     return;
                 object tespidi;
                 tespidi = dataGridView1[1, nbag].Value;
-                port = Convert.ToInt16(dataGridView1[2, nbag].Value);
+                port = Convert.ToInt32(dataGridView1[2, nbag].Value);
                 tpsonl = Convert.ToString(tespidi);
                 if (tpsonl == "")
                     return;
                 string st = Convert.ToString(dataGridView1[3, nbag].Value);
-                // Characters 1 and 2 of the panel id column become the terminal number written
+                // The two characters of the panel id column become the terminal number written
                 // into each record.
-                st = st.Substring(1, 2);
+                st = st.Substring(0, 2);
                 terminalid = Convert.ToInt16(st);
                 yenibaglanti = tcpClient[nbag] == null;
             }
@@ -345,16 +345,15 @@ namespace w_panel_opr
                         tarih1 = System.Convert.ToString(k1);
                         tarih1 = tarih1.Substring(3, 7);
                         // Appends to the current month's file. When a record's month differs, the
-                        // file is switched and numbering restarts from 0, then the loop retries
-                        // the same record. Records are assumed to arrive grouped by month.
+                        // file is switched and numbering goes on after the lines it already holds,
+                        // then the loop retries the same record. Records are assumed to arrive
+                        // grouped by month.
                         while (true)
                         {
                             datay = File.AppendText(dosyaism);
                             if (tarih1 == tarih2)
                             {
                                 sayi1 = sayi2 + 1;
-                                // A monthly file that already existed before the switch is not
-                                // recounted here, so its numbering restarts at 1 after a switch.
                                 sayi2++;
                                 string k = sayi1.ToString("0000000000") + "  " + k1;
                                 datay.WriteLine(k);
@@ -363,7 +362,7 @@ namespace w_panel_opr
                             datay.Close();
                             tarih2 = tarih1;
                             dosyaism = textBox34.Text + tarih1 + ".txt";
-                            sayi2 = 0;
+                            sayi2 = File.Exists(dosyaism) ? File.ReadAllLines(dosyaism, Encoding.GetEncoding("iso-8859-9")).Length : 0;
                         }
                         datay.Close();
                     }
@@ -443,6 +442,7 @@ namespace w_panel_opr
                 gnt = " ";
                 string prg = " ";
                 string dosyaismi = directorym + "ipler.txt";
+                bool varmi = false;
                 progressBar1.Value = 0;
                 progressBar1.Maximum = dataGridView2.RowCount;
                 progressBar1.Value++;
@@ -470,7 +470,6 @@ namespace w_panel_opr
                     {
                         StreamReader data1 = new StreamReader(dosyaismi, Encoding.GetEncoding("iso-8859-9"));
                         string satir;
-                        bool varmi = false;
                         while ((satir = data1.ReadLine()) != null)
                         {
                             string[] parca;
@@ -506,7 +505,7 @@ namespace w_panel_opr
                             data.Close();
                         }
                     }
-                    rchmesaj.Text = "Yeni IP dosyaya eklendi";
+                    rchmesaj.Text = varmi ? "IP daha önce girilmiş." : "Yeni IP dosyaya eklendi";
                     timer1.Enabled = true;
                     rchmesaj.Visible = true;
                     tools = 0;
@@ -570,8 +569,8 @@ namespace w_panel_opr
                     DialogResult.OK)
                 {
                     int c;
-                    c = dataGridView2.CurrentRow.Index;
-                    dataGridView2.Rows.RemoveAt(c);
+                    c = dataGridView2.CurrentRow == null ? -1 : dataGridView2.CurrentRow.Index;
+                    if (c >= 0 && !dataGridView2.Rows[c].IsNewRow) dataGridView2.Rows.RemoveAt(c);
                 }
                 h = " ";
                 vpn = " ";
@@ -621,6 +620,7 @@ namespace w_panel_opr
                 using (SqlCeCommand cmd = new SqlCeCommand("INSERT INTO terminal(term_id,tanim) VALUES (@termid,@tanim)", con))
                 {
                     cmd.Parameters.AddWithValue("@termid", terminalid);
+                    cmd.Parameters.AddWithValue("@tanim", Convert.ToString(dataGridView1[4, nbag].Value));
                     try
                     {
                         cmd.ExecuteNonQuery();
@@ -632,6 +632,7 @@ namespace w_panel_opr
                             using (SqlCeCommand cmd2 = new SqlCeCommand("UPDATE terminal SET  tanim = @tanim WHERE term_id = @termid ", con))
                             {
                                 cmd2.Parameters.AddWithValue("@termid", terminalid);
+                                cmd2.Parameters.AddWithValue("@tanim", Convert.ToString(dataGridView1[4, nbag].Value));
                                 cmd2.ExecuteNonQuery();
                             }
                         }
@@ -706,6 +707,7 @@ namespace w_panel_opr
                 }
                 using (SqlCeCommand cmd = new SqlCeCommand("SELECT r_id,tanim FROM reader where r_termid = @term_id order by r_id", con))
                 {
+                    cmd.Parameters.AddWithValue("@term_id", terminalid);
                     SqlCeDataReader rdr = cmd.ExecuteReader();
                     int i = 0;
                     while (rdr.Read())
@@ -819,34 +821,35 @@ namespace w_panel_opr
             {
                 // Only rows with a column 4 value are copied. That value is split into its first
                 // two characters, the panel id, and the rest.
-                if ((dataGridView2[4, i].Value != null) && (dataGridView2[4, i].Value != (object)""))
+                if (Convert.ToString(dataGridView2[4, i].Value) != "")
                 {
-                    dataGridView1.Rows.Add();
+                    // k is the row just added; rows of grid 2 without a panel id add none.
+                    int k = dataGridView1.Rows.Add();
                     // Every copied panel starts enabled for polling in grid 1 and unselected in
                     // grid 13.
-                    dataGridView1[0, i].Value = true;
-                    dataGridView1[1, i].Value = dataGridView2[0, i].Value;
-                    dataGridView1[2, i].Value = dataGridView2[1, i].Value;
-                    dataGridView1[3, i].Value = Convert.ToString(dataGridView2[4, i].Value).Substring(0, 2);
-                    dataGridView1[4, i].Value =
+                    dataGridView1[0, k].Value = true;
+                    dataGridView1[1, k].Value = dataGridView2[0, i].Value;
+                    dataGridView1[2, k].Value = dataGridView2[1, i].Value;
+                    dataGridView1[3, k].Value = Convert.ToString(dataGridView2[4, i].Value).Substring(0, 2);
+                    dataGridView1[4, k].Value =
                         Convert.ToString(dataGridView2[4, i].Value)
                             .Substring(2, Convert.ToString(dataGridView2[4, i].Value).Length - 2);
                     dataGridView13.Rows.Add();
-                    dataGridView13[0, i].Value = false;
-                    dataGridView13[1, i].Value = dataGridView2[0, i].Value;
-                    dataGridView13[2, i].Value = dataGridView2[1, i].Value;
-                    dataGridView13[3, i].Value = Convert.ToString(dataGridView2[4, i].Value).Substring(0, 2);
-                    dataGridView13[4, i].Value =
+                    dataGridView13[0, k].Value = false;
+                    dataGridView13[1, k].Value = dataGridView2[0, i].Value;
+                    dataGridView13[2, k].Value = dataGridView2[1, i].Value;
+                    dataGridView13[3, k].Value = Convert.ToString(dataGridView2[4, i].Value).Substring(0, 2);
+                    dataGridView13[4, k].Value =
                         Convert.ToString(dataGridView2[4, i].Value)
                             .Substring(2, Convert.ToString(dataGridView2[4, i].Value).Length - 2);
                     dataGridView3.Rows.Add();
           
-                    dataGridView3[0, i].Value = Convert.ToString(dataGridView2[4, i].Value).Substring(0, 2);
-                    dataGridView3[1, i].Value =
+                    dataGridView3[0, k].Value = Convert.ToString(dataGridView2[4, i].Value).Substring(0, 2);
+                    dataGridView3[1, k].Value =
                         Convert.ToString(dataGridView2[4, i].Value)
                             .Substring(2, Convert.ToString(dataGridView2[4, i].Value).Length - 2);
-                    dataGridView3[3,i].Value = dataGridView2[0, i].Value;
-                    dataGridView3[4, i].Value = dataGridView2[1, i].Value;
+                    dataGridView3[3,k].Value = dataGridView2[0, i].Value;
+                    dataGridView3[4, k].Value = dataGridView2[1, i].Value;
                 }
             }
         }

@@ -131,6 +131,8 @@ namespace w_panel_opr
             {
                 cn.Open();
                 b = Convert.ToInt64(textBox1.Text);
+                textBox4.Text = "";
+                textBox3.Text = "";
                 textBox2.Text = "";
                 textBox30.Text = "";
                 textBox37.Text = "";
@@ -227,12 +229,13 @@ namespace w_panel_opr
 
 
                     // The photo is looked up as PERSONEL\<card number>.jpg under directorym. A
-                    // missing or unreadable file leaves the picture empty instead of failing.
+                    // missing or unreadable file leaves the picture empty instead of failing. The
+                    // picture is a copy, so the file is not kept open.
                     string fullFilePath2 = directorym + "PERSONEL\\" + Convert.ToInt64(textBox1.Text) + ".jpg";
 
                     try
                     {
-                        pictureBox1.Image = Image.FromFile(fullFilePath2);
+                        using (Image foto = Image.FromFile(fullFilePath2)) pictureBox1.Image = new Bitmap(foto);
                     }
                     catch
                     {
@@ -413,9 +416,8 @@ namespace w_panel_opr
                         if (tcpClient[nbag] == null) { } else { try { tcpClient[nbag].Close(); } catch { } }
                         tcpClient[nbag] = new TcpClient();
                         tps = Convert.ToString(dataGridView4[5, nbag].Value);
-                        // The port comes from column 14. A value above 32767 or a non-numeric cell
-                        // throws in Convert.ToInt16.
-                        port = Convert.ToInt16(dataGridView4[14, nbag].Value);
+                        // The port comes from column 14. A non-numeric cell throws in Convert.ToInt32.
+                        port = Convert.ToInt32(dataGridView4[14, nbag].Value);
                         bool baglandi = true;
                         try
                         {

@@ -49,7 +49,7 @@ namespace w_panel_opr
                 else if (tcpClient[nbag] != null) { try { tcpClient[nbag].Close(); } catch { } }
                 tcpClient[nbag] = new TcpClient();
                 tps = Convert.ToString(dataGridView4[5, nbag].Value);
-                port = Convert.ToInt16(dataGridView4[14, nbag].Value);
+                port = Convert.ToInt32(dataGridView4[14, nbag].Value);
                 // The connect attempt is given one second. On a timeout or an exception the socket
                 // is closed and the panel is skipped, so the loop never blocks on a dead address.
                 try { if (!tcpClient[nbag].ConnectAsync(tps, port) .Wait(1000)) { listBox1.Items.Add("PANEL IP " + tps + " bağlantı kurulamıyor"); olumsuz1(); kartsils = 0; tcpClient[nbag].Close(); continue; } tcpClient[nbag].ReceiveBufferSize = 516; }
@@ -218,10 +218,10 @@ namespace w_panel_opr
                     if (tcpClient[nbag] == null)
                     {
                     }
-                    else if (tcpClient[nbag] != null) { if (tcpClient[nbag].Connected) tcpClient[nbag].Close(); ; }
+                    else if (tcpClient[nbag] != null) { if (tcpClient[nbag].Client != null && tcpClient[nbag].Connected) tcpClient[nbag].Close(); ; }
                     tcpClient[nbag] = new TcpClient();
                     tps = Convert.ToString(dataGridView1[1, nbag].Value);
-                    port = Convert.ToInt16(dataGridView1[2, nbag].Value);
+                    port = Convert.ToInt32(dataGridView1[2, nbag].Value);
                     try
                     {
                         // A timeout or connect error shows a message and returns at once. Panels
@@ -375,6 +375,7 @@ namespace w_panel_opr
                         dataGridView4[14, i].Value = dr[3];
                         i++;
                     }
+                    dr.Close();
                     cn.Close();
                 }
             }
@@ -452,12 +453,12 @@ namespace w_panel_opr
                                 }
                             }
                             catch { }
+                            dr.Close();
                             if (b1 == 0)
                             {
                                 System.Windows.Forms.MessageBox.Show(Convert.ToString(dataGridView3[3, dr1].Value) + " NOLU IP TANITIM TABLOSUNDA BULUNAMADI, AYAR BÖLÜMÜNDEN İLAVE EDİNİZ");
-                                // A panel missing from ipler is reported, but checking continues
-                                // with the next row.
-                                olumsuz4(); continue;
+                                // A panel missing from ipler is reported and the upload is not started.
+                                olumsuz4(); return;
                             }
                         }
                     }
@@ -479,6 +480,7 @@ namespace w_panel_opr
                         }
                     }
                     catch { }
+                    drn.Close();
                 }
                 cn.Close();
             }
@@ -540,8 +542,8 @@ namespace w_panel_opr
 
             // Both folder paths are made to end with a backslash so file names can be appended
             // directly.
-            if (textBox33.Text.Substring(textBox33.Text.Length - 1, 1) != "\\") textBox33.Text = textBox33.Text + "\\";
-            if (textBox34.Text.Substring(textBox34.Text.Length - 1, 1) != "\\") textBox34.Text = textBox34.Text + "\\";
+            if (!textBox33.Text.EndsWith("\\")) textBox33.Text = textBox33.Text + "\\";
+            if (!textBox34.Text.EndsWith("\\")) textBox34.Text = textBox34.Text + "\\";
         }
 
     }

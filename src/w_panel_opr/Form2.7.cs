@@ -302,7 +302,7 @@ namespace w_panel_opr
                 else
                 {
                     object value3 = dataGridView13[1, nbag].Value;
-                    port = Convert.ToInt16(dataGridView13[2, nbag].Value);
+                    port = Convert.ToInt32(dataGridView13[2, nbag].Value);
                     tpsonl = Convert.ToString(value3);
                     if (tpsonl == "") durum = 3;
                     else terminalid = Convert.ToInt16(dataGridView13[3, nbag].Value);
@@ -397,10 +397,10 @@ namespace w_panel_opr
                             string wuzero = "00000";
                             ulong deger1 = ff1;
                             ulong deger2 = ff2;
-                            // Card number assembly. ff2, ff3 and ff4 go into bits 24, 16 and 8,
-                            // and both ff1 and ff5 are added unshifted at the bottom. For example,
-                            // ff1 = 0, ff2 = 0, ff3 = 1, ff4 = 2 and ff5 = 3 give 65536 + 512 + 3
-                            // = 66051.
+                            // Card number assembly. ff1, ff2, ff3 and ff4 go into bits 32, 24, 16
+                            // and 8, and ff5 is the lowest byte. For example, ff1 = 0, ff2 = 0,
+                            // ff3 = 1, ff4 = 2 and ff5 = 3 give 65536 + 512 + 3 = 66051.
+                            deger1 <<= 32;
                             deger2 <<= 24;
                             ulong deger3 = ff3;
                             deger3 <<= 16;
@@ -409,7 +409,7 @@ namespace w_panel_opr
                             ulong deger = deger1 + deger2 + deger3 + deger4 + ff5;
                             ulong okutalya = deger1 + deger2 + deger3 + deger4 + ff5;
                             string d2 = "0000000000000";
-                            // The sum is at most about 4.3e9 + 255, so it already fits in 13
+                            // The sum is at most about 1.1e12, so it already fits in 13
                             // digits. The modulo guarantees that the 13-digit format below never
                             // widens and so shifts the fixed column positions used when the line
                             // is read back.
@@ -594,7 +594,7 @@ namespace w_panel_opr
                     // words throws here.
                     textBox12.Text = "İZİNSİZ DENEME   " + words[1];
                     if (words[3] == "DEGIL") textBox13.Text = " OKUYUCU - " + words[4];
-                    if (words[4] == "DEGIL") textBox13.Text = " OKUYUCU - " + words[5];
+                    else if (words[4] == "DEGIL") textBox13.Text = " OKUYUCU - " + words[5];
                     else if (words[5] == "DEGIL") textBox13.Text = " OKUYUCU - " + words[6];
                     else if (words[6] == "DEGIL") textBox13.Text = " OKUYUCU - " + words[7];
                     else if (words[7] == "DEGIL") textBox13.Text = " OKUYUCU - " + words[8];

@@ -296,12 +296,18 @@ namespace w_panel_opr
         private void pictureBox9_Click(object sender, EventArgs e)
         {
             
-            // The card number must be non-empty and non-zero. It must also fit the 4294967294
-            // ceiling checked below. Text that is not digits makes Convert.ToInt64 throw here,
-            // before any database work.
+            // The card number must be non-empty, numeric and non-zero. It must also fit the
+            // 4294967294 ceiling checked below, before any database work.
+            long sayi;
             if (textBox1.Text == "" || textBox1.Text == "0")
             {
                 MessageBox.Show("KART NUMARASI BOŞ VEYA SIFIR OLAMAZ");
+                olumsuz1();
+                return;
+            }
+            else if (!long.TryParse(textBox1.Text, out sayi))
+            {
+                MessageBox.Show("NUMERİK GİRİŞ YAPILMALI");
                 olumsuz1();
                 return;
             }
@@ -328,8 +334,7 @@ namespace w_panel_opr
             {
                 baglan.Open();
                 // Every IP row in dataGridView1 must exist in the ipler table with the same id. A
-                // missing one is only reported. The save still goes on, so the warning does not
-                // block the record.
+                // missing one is reported and stops the save.
                 for (int i = 0; i < dataGridView1.RowCount - 1; i++)
                 {
                     using (SqlCeCommand sorgu5 = new SqlCeCommand("SELECT id_no,ip_no FROM ipler where id_no=@id_no and ip_no=@ip_no", baglan))
@@ -348,10 +353,12 @@ namespace w_panel_opr
                         catch
                         {
                         }
+                        sdr.Close();
                         if (say == 0)
                         {
                             MessageBox.Show(Convert.ToString(dataGridView1[1, i].Value) + " NOLU IP TANITIM TABLOSUNDA BULUNAMADI, AYAR BÖLÜMÜNDEN İLAVE EDİNİZ");
                             olumsuz1();
+                            return;
                         }
                     }
 
@@ -490,16 +497,16 @@ namespace w_panel_opr
                         {
                             // 25016 is the SQL Server Compact duplicate key error. It marks the
                             // card as already existing, which sends the flow to the update. Any
-                            // other SQL error leaves both flags false.
+                            // other SQL error is shown and ends the save.
                             if (ex.NativeError == 25016)
                                 kart_mevcut = true;
+                            else { MessageBox.Show("HATA " + ex.NativeError.ToString()); olumsuz1(); return; }
                         }
                     }
                 }
 
-                // This path is reached when the insert was not tried or failed for another reason.
-                // If the card does not already exist, the user is told they are not allowed to
-                // create cards.
+                // This path is reached when the insert was not tried. If the card does not already
+                // exist, the user is told they are not allowed to create cards.
                 if (!islem_bitti && !kart_mevcut)
                 {
                     using (SqlCeCommand Km2 = new SqlCeCommand("SELECT kartno FROM kartlar where kartno=@kartno", baglan))
@@ -685,9 +692,9 @@ namespace w_panel_opr
 
                 Application.DoEvents();
                 // Both folder paths get a trailing backslash so file names can be added to them
-                // directly. An empty box makes Substring throw.
-                if (textBox33.Text.Substring(textBox33.Text.Length - 1, 1) != @"\") textBox33.Text = textBox33.Text + @"\";
-                if (textBox34.Text.Substring(textBox34.Text.Length - 1, 1) != @"\") textBox34.Text = textBox34.Text + @"\";
+                // directly.
+                if (!textBox33.Text.EndsWith(@"\")) textBox33.Text = textBox33.Text + @"\";
+                if (!textBox34.Text.EndsWith(@"\")) textBox34.Text = textBox34.Text + @"\";
             }
         }
 
@@ -699,7 +706,7 @@ namespace w_panel_opr
         {
             if (tusaktif==0)
             {
-                if (File.Exists("gecici.txt"))
+                if (File.Exists(directorym + "gecici.txt"))
                 {
                     rchmesaj.Text = "Son bilgi kaydetme işlemi yarım kalmış (gecici.txt)";
                     timer1.Enabled = true;
@@ -730,8 +737,8 @@ namespace w_panel_opr
                     nbag = -1;
 
                     Application.DoEvents();
-                    if (textBox33.Text.Substring(textBox33.Text.Length - 1, 1) != @"\") textBox33.Text = textBox33.Text + @"\";
-                    if (textBox34.Text.Substring(textBox34.Text.Length - 1, 1) != @"\") textBox34.Text = textBox34.Text + @"\";
+                    if (!textBox33.Text.EndsWith(@"\")) textBox33.Text = textBox33.Text + @"\";
+                    if (!textBox34.Text.EndsWith(@"\")) textBox34.Text = textBox34.Text + @"\";
                 }
             }
         }
@@ -775,8 +782,8 @@ namespace w_panel_opr
                     catch (SqlCeException ex)
                     {
                         // On a duplicate key, the row is updated instead. That UPDATE has no WHERE
-                        // clause, so it rewrites every row in bilgi. Any other SQL error is
-                        // ignored without a message.
+                        // clause, so it rewrites every row in bilgi. Any other SQL error shows the
+                        // cancel icon.
                         if (ex.NativeError == 25016)
                         {
                             using (SqlCeCommand Kmt = new SqlCeCommand("UPDATE bilgi SET  sirket = @sirket , sure = @sure , sayi = @sayi , katsayi = @katsayi", baglan))
@@ -796,6 +803,7 @@ namespace w_panel_opr
                                 }
                             }
                         }
+                        else olumsuz3();
                     }
                 }
                 baglan.Close();

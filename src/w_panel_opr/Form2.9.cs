@@ -218,12 +218,12 @@ namespace w_panel_opr
                             {
                                 g.Close();
                                 MessageBox.Show("delete kartlar " + ex.NativeError.ToString());
+                                return;
                             }
                         }
                         g.Close();
                         }
-                        // The grid row is removed even when the DELETE raised a SqlCeException, so
-                        // the grid can stop matching the database.
+                        // A failed DELETE returns above, so the row stays in the grid.
                         dataGridView7.Rows.RemoveAt(x);
                     }
                 }
@@ -259,7 +259,7 @@ namespace w_panel_opr
             // dataGridView2's row count. The two grids must have matching row counts or indexing
             // fails.
             object tp = dataGridView6[1, nbag].Value;
-            port = Convert.ToInt16(dataGridView6[2, nbag].Value);
+            port = Convert.ToInt32(dataGridView6[2, nbag].Value);
             tpsonl = Convert.ToString(tp);
             if (tpsonl != "")
             {
@@ -337,10 +337,11 @@ namespace w_panel_opr
                         // it was.
                         if (!(x0 == 0 && x1 == 0 && x2 == 0 && x3 == 0))
                         {
-                        // Bytes 1..5 form the card number with byte 1 as the lowest byte, not the
-                        // highest. Bytes 2..4 are shifted 24/16/8 and byte 5 is added unshifted.
-                        // Example: 01 00 00 02 03 gives 1 + 0x000203 = 516.
+                        // Bytes 1..5 form the card number, most significant byte first: byte 1 is
+                        // shifted 32, bytes 2..4 are shifted 24/16/8 and byte 5 is the lowest.
+                        // Example: 00 00 00 02 03 gives 0x0203 = 515.
                         long a1 = x0;
+                        a1 = a1 << 32;
                         long a2 = x1;
                         a2 = a2 << 24;
                         long a3 = x2;
@@ -494,8 +495,8 @@ namespace w_panel_opr
             }
 
         /// <summary>
-        /// The new credit plus the existing credit in textBox37 may not exceed 250. Both must parse
-        /// as Int16, and non-numeric text throws.
+        /// The new credit plus the existing credit in textBox37 may not exceed 250. A new credit
+        /// that is not a number is refused.
         /// </summary>
         private void textBox30_TextChanged(object sender, EventArgs e)
         {
@@ -503,7 +504,14 @@ namespace w_panel_opr
                 return;
             if (textBox37.Text == "")
                 textBox37.Text = "0";
-            int g = Convert.ToInt16(textBox30.Text) + Convert.ToInt16(textBox37.Text);
+            short yeni;
+            if (!short.TryParse(textBox30.Text, out yeni))
+            {
+                MessageBox.Show("Numerik giriş yapılmalı.", "Giriş Hatası", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                textBox30.Text = "";
+                return;
+            }
+            int g = yeni + Convert.ToInt16(textBox37.Text);
             if (g > 250)
             {
                 MessageBox.Show("Toplam kontör 250'den büyük olamaz.", "Giriş Hatası", MessageBoxButtons.OK, MessageBoxIcon.Error);

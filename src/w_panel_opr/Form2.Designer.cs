@@ -136,7 +136,7 @@ namespace w_panel_opr
                     for (; sutuneee <= sutunsayisi; sutuneee++)
                     {
                         range = xlSayfa.Cells[satireee, sutuneee] as Microsoft.Office.Interop.Excel.Range;
-                        string exde = range.get_Value(Type.Missing).ToString();
+                        string exde = Convert.ToString(range.get_Value(Type.Missing));
                         if (textBox64.Text != null && textBox64.Text != "")
                         {
                             if (Convert.ToInt16(textBox64.Text) == sutuneee)
@@ -185,7 +185,7 @@ namespace w_panel_opr
                         }
                     }
                 }
-                xlKitap.Close(true);
+                xlKitap.Close(false);
                 xlUygulama.Quit();
                 try
                 {
@@ -510,7 +510,7 @@ namespace w_panel_opr
                     olumlu8();
                     kartlar_oku();
                     bolum_oku();
-                    xlKitap.Close(true);
+                    xlKitap.Close(false);
                     xlUygulama.Quit();
                     try
                     {

@@ -641,7 +641,9 @@ namespace w_panel_opr
             ethtx9[7] = Convert.ToByte((ethtx9[0] + ethtx9[1] + ethtx9[2] + ethtx9[3] + ethtx9[4] + ethtx9[5] + ethtx9[6])%256);
             ethtx9[8] = (byte)(9);
             // Mode 4 sends ethtx9 and reads the reply into bytes1 rather than bytes, so the poll
-            // does not overwrite a reply that other commands left in bytes.
+            // does not overwrite a reply that other commands left in bytes. bytes1 is cleared
+            // first, so a poll that fails leaves no earlier reply to check.
+            bytes1[0] = 0;
             no(4);
             // Only a reply whose first byte is 49 clears ethhata. tusaktif blocks re-entry while
             // this runs.
@@ -929,6 +931,7 @@ namespace w_panel_opr
                 cihaz_ip = cihaz_ip + textBox20.Text.Substring(index, 1);
             }
             index = index+1;
+            cihaz_ip = cihaz_ip + ".";
             // The second octet is scanned only up to character index 8, so it must end by then.
             for(index2 = index; index2<9; index2++)
             {
@@ -961,6 +964,7 @@ namespace w_panel_opr
                     ip_sonuc = ip_sonuc + bil_ip.Substring(index2, 1);
                 }
                 index2 = index2+1;
+                ip_sonuc = ip_sonuc + ".";
                 for(int index3 = index2; index3<9; index3++)
                 {
                     bil_ip = Convert.ToString(dataGridView2[0, index].Value);

@@ -211,9 +211,9 @@ namespace panel
                 return;
             }
             byte y = (byte)(t.Year - 2000);
-            Kayitlar.Add(new byte[] { (byte)t.Day, (byte)t.Month, y, (byte)t.Hour, (byte)t.Minute, (byte)t.Second, 0,
+            Kayitlar.Add(new byte[] { (byte)t.Day, (byte)t.Month, y, (byte)t.Hour, (byte)t.Minute, (byte)t.Second, (byte)(no >> 32),
                 (byte)(no >> 24), (byte)(no >> 16), (byte)(no >> 8), (byte)no, (byte)Id, 0, (byte)okuyucu, 0, (byte)yon });
-            Olaylar.Enqueue(new byte[] { 0x32, 0, (byte)(no >> 24), (byte)(no >> 16), (byte)(no >> 8), (byte)no,
+            Olaylar.Enqueue(new byte[] { 0x32, (byte)(no >> 32), (byte)(no >> 24), (byte)(no >> 16), (byte)(no >> 8), (byte)no,
                 (byte)t.Day, (byte)t.Month, y, (byte)t.Hour, (byte)t.Minute, (byte)t.Second, (byte)Id, (byte)okuyucu, (byte)yon });
             Log("card " + no + " at reader " + okuyucu + " granted, direction " + yon + " (" + Kayitlar.Count + " records, "
                 + Olaylar.Count + " events waiting)");

@@ -20,7 +20,6 @@ namespace panel
 usage: mono panel.exe --panel <id>:<port> [--panel <id>:<port> ...] [options]
 
   --panel <id>:<port>     a panel with id 1-99 listening on TCP 127.0.0.1:<port>
-                          (the program reads ports with Int16: keep them <= 32767)
   --udp <host>:<port>     where status texts go (default 127.0.0.1:30409); sent
                           from an ephemeral port, the panel never binds this port
   --store <card>[@<id>]   card already in the panel's memory at start (no limits)
@@ -117,7 +116,7 @@ End of input does not stop the panel; it serves until it is killed.";
             foreach (string[] s in saklanan)
             {
                 long no; Panel p;
-                if (!long.TryParse(s[0], out no) || no < 1 || no > 4294967295 || (p = Bul(s.Length > 1 ? s[1] : null)) == null)
+                if (!long.TryParse(s[0], out no) || no < 1 || no > 1099511627775 || (p = Bul(s.Length > 1 ? s[1] : null)) == null)
                     Log("--store " + string.Join("@", s) + ": bad card or panel id");
                 else lock (Kilit)
                 {
@@ -169,7 +168,7 @@ End of input does not stop the panel; it serves until it is killed.";
             }
             long no; int okuyucu, yon = 0;
             Panel p = w.Length > 2 ? Bul(w[2]) : paneller[0];
-            if (w.Length < 2 || !long.TryParse(w[0], out no) || no < 1 || no > 4294967295
+            if (w.Length < 2 || !long.TryParse(w[0], out no) || no < 1 || no > 1099511627775
                 || !int.TryParse(w[1], out okuyucu) || okuyucu < 1 || okuyucu > 9 || p == null
                 || (w.Length > 3 && (!int.TryParse(w[3], out yon) || yon < 0 || yon > 99)))
             {
