@@ -661,10 +661,10 @@ namespace w_panel_opr
                             pictureBox23.Visible = false;
                             textBox12.Text = "KAPI ZORLAMA";
                             textBox13.Text = "DİKKAT - KAPI 1";
-                            // A forced-door warning stays on screen for six seconds from the
-                            // moment it was received. After that the door icon goes back to its
-                            // normal image and the notice is cleared, even while the status text
-                            // still reports the forcing.
+                            // A forced-door warning stays on screen until six seconds after the
+                            // last tick that found the forcing in the status text, which renews
+                            // the stamp. Then the door icon goes back to its normal image and
+                            // the notice is cleared.
                             if ((System.DateTime.Now - Convert.ToDateTime(textBox41.Text)).TotalSeconds > 6)
                                 {
                                     pictureBox23.Visible = true;
