@@ -134,9 +134,9 @@ namespace w_panel_opr
                 {
                     byte yaz;
                     yaz = bytes[i];
-                    if (yaz == (byte)0x20)
+                    if (yaz == 0x20)
                         break;
-                    if (yaz == (byte)0x40)
+                    if (yaz == 0x40)
                     {
                         chksum = bytes[i + 1];
                         datasum = bytes[i + 2];
@@ -215,10 +215,10 @@ namespace w_panel_opr
                         // Line written to the logs is "dd-mm-20yy  hh:mm  ccccc  rr  tt". Card
                         // bytes y=3 and s=232 give 3*256+232 = 01000. The date's fixed positions
                         // are relied on by Substring(3, 7) below.
-                        string kayit = Convert.ToString(gun.ToString("00")) + "-" + Convert.ToString(ay.ToString("00")) + "-20" + yil.ToString("00") + "  " + Convert.ToString(b.ToString("00")) + ":" + Convert.ToString(d.ToString("00")) + "  " + Convert.ToString((y * 256 + s).ToString("00000")) + "  " + Convert.ToString((okuyucu).ToString("00")) + "  " + Convert.ToString(terminalid.ToString("00"));
+                        string kayit = gun.ToString("00") + "-" + ay.ToString("00") + "-20" + yil.ToString("00") + "  " + b.ToString("00") + ":" + d.ToString("00") + "  " + (y * 256 + s).ToString("00000") + "  " + okuyucu.ToString("00") + "  " + terminalid.ToString("00");
                         // Screen version of the same line, showing the panel id cell in place of
                         // the terminal number.
-                        string b1 = Convert.ToString(gun.ToString("00")) + "-" + Convert.ToString(ay.ToString("00")) + "-20" + yil.ToString("00") + "  " + Convert.ToString(b.ToString("00")) + ":" + Convert.ToString(d.ToString("00")) + "  " + Convert.ToString((y * 256 + s).ToString("00000")) + "  " + Convert.ToString((okuyucu).ToString("00")) + "  " + Convert.ToString(dataGridView1[3, nbag].Value);
+                        string b1 = gun.ToString("00") + "-" + ay.ToString("00") + "-20" + yil.ToString("00") + "  " + b.ToString("00") + ":" + d.ToString("00") + "  " + (y * 256 + s).ToString("00000") + "  " + okuyucu.ToString("00") + "  " + Convert.ToString(dataGridView1[3, nbag].Value);
                         listBox7.Items.Add(b1);
                         resimi = y * 256 + s;
                         datasay++;
@@ -235,14 +235,14 @@ namespace w_panel_opr
                 // Counts what really reached the temp file. The panel's memory is erased only when
                 // at least one swipe line was saved.
                 StreamReader dd = new StreamReader("gecici.txt", Encoding.GetEncoding("iso-8859-9"));
-                int w = 0;
+                int satirsayisi = 0;
                 while (dd.Peek() >= 0)
                 {
                     dd.ReadLine();
-                    w++;
+                    satirsayisi++;
                 }
                 dd.Close();
-                if (w > 0)
+                if (satirsayisi > 0)
                 {
                     aynit = 0;
                     transferhata = 0;
@@ -313,7 +313,7 @@ namespace w_panel_opr
                     string k1;
                     dataq = new StreamReader("gecici.txt", Encoding.GetEncoding("iso-8859-9"));
                     k1 = dataq.ReadLine();
-                    tarih1 = System.Convert.ToString(k1);
+                    tarih1 = k1;
                     // Characters 3 to 9 of "dd-mm-20yy" give "mm-20yy", for example "03-2024".
                     // This names the monthly file for the first record.
                     tarih1 = tarih1.Substring(3, 7);
@@ -342,7 +342,7 @@ namespace w_panel_opr
                     {
                         StreamWriter datay;
                         k1 = datax.ReadLine();
-                        tarih1 = System.Convert.ToString(k1);
+                        tarih1 = k1;
                         tarih1 = tarih1.Substring(3, 7);
                         // Appends to the current month's file. When a record's month differs, the
                         // file is switched and numbering goes on after the lines it already holds,
@@ -475,9 +475,9 @@ namespace w_panel_opr
                             string[] parca;
                             char[] ayrac = {';'};
                             parca = satir.Split(ayrac);
-                            string terminalid2;
-                            terminalid2 = parca[0].Trim();
-                            if (terminalid2 == t)
+                            string kayitliip;
+                            kayitliip = parca[0].Trim();
+                            if (kayitliip == t)
                             {
                                 varmi = true;
                                 break;

@@ -158,8 +158,7 @@ namespace w_panel_opr
 
             // This allocates a 3,040,000-byte buffer of ASCII spaces for data, and resets the
             // counters that go with it, before the import starts.
-            String s = new string(' ', 3040000);
-            data = System.Text.Encoding.ASCII.GetBytes(s);
+            data = System.Text.Encoding.ASCII.GetBytes(new string(' ', 3040000));
             datau = 0;
             datasayisi = 0;
             chksum = 0;
@@ -205,7 +204,7 @@ namespace w_panel_opr
                             // The first 20 characters must match "dd-MM-yyyy  HH:mm:ss", with two
                             // spaces between the date and the time (10 + 2 + 8 = 20). A line whose
                             // date cannot be parsed is skipped without an error.
-                            _trh = Convert.ToDateTime(DateTime.ParseExact(satir.Substring(0, 20), "dd-MM-yyyy  HH:mm:ss", culture));
+                            _trh = DateTime.ParseExact(satir.Substring(0, 20), "dd-MM-yyyy  HH:mm:ss", culture);
                         }
                         catch
                         {
@@ -457,8 +456,7 @@ namespace w_panel_opr
                 // description stored in the log, and with no space Substring throws.
                 int ti = strOrig.IndexOf(" ");
                 string retVal = strOrig.Substring(0, ti);
-                string retVal1 = strOrig.Substring(ti + 1);
-                textBox63.Text = retVal1;
+                textBox63.Text = strOrig.Substring(ti + 1);
 
                 kapi_ac_yaz();
             }
@@ -578,8 +576,7 @@ namespace w_panel_opr
                 string strOrig = label35.Text;
                 int ti = strOrig.IndexOf(" ");
                 string retVal = strOrig.Substring(0, ti);
-                string retVal1 = strOrig.Substring(ti + 1);
-                textBox63.Text = retVal1;
+                textBox63.Text = strOrig.Substring(ti + 1);
 
                 kapi_ac_yaz();
             }
@@ -700,8 +697,7 @@ namespace w_panel_opr
                 string strOrig = label36.Text;
                 int ti = strOrig.IndexOf(" ");
                 string retVal = strOrig.Substring(0, ti);
-                string retVal1 = strOrig.Substring(ti + 1);
-                textBox63.Text = retVal1;
+                textBox63.Text = strOrig.Substring(ti + 1);
 
                 kapi_ac_yaz();
             }
@@ -822,8 +818,7 @@ namespace w_panel_opr
                 string strOrig = label37.Text;
                 int ti = strOrig.IndexOf(" ");
                 string retVal = strOrig.Substring(0, ti);
-                string retVal1 = strOrig.Substring(ti + 1);
-                textBox63.Text = retVal1;
+                textBox63.Text = strOrig.Substring(ti + 1);
 
                 kapi_ac_yaz();
             }

@@ -251,17 +251,17 @@ namespace w_panel_opr
             // Command 103 requests a block of records. Byte 1 carries the block counter, capped at
             // 10, so requests after the tenth all send 10.
             ethtx9[0] = 103;
-            if (datasayisi == 0) ethtx9[1] = (byte)0;
-            if (datasayisi == 1) ethtx9[1] = (byte)1;
-            if (datasayisi == 2) ethtx9[1] = (byte)2;
-            if (datasayisi == 3) ethtx9[1] = (byte)3;
-            if (datasayisi == 4) ethtx9[1] = (byte)4;
-            if (datasayisi == 5) ethtx9[1] = (byte)5;
-            if (datasayisi == 6) ethtx9[1] = (byte)6;
-            if (datasayisi == 7) ethtx9[1] = (byte)7;
-            if (datasayisi == 8) ethtx9[1] = (byte)8;
-            if (datasayisi == 9) ethtx9[1] = (byte)9;
-            if (datasayisi > 9) ethtx9[1] = (byte)10;
+            if (datasayisi == 0) ethtx9[1] = 0;
+            if (datasayisi == 1) ethtx9[1] = 1;
+            if (datasayisi == 2) ethtx9[1] = 2;
+            if (datasayisi == 3) ethtx9[1] = 3;
+            if (datasayisi == 4) ethtx9[1] = 4;
+            if (datasayisi == 5) ethtx9[1] = 5;
+            if (datasayisi == 6) ethtx9[1] = 6;
+            if (datasayisi == 7) ethtx9[1] = 7;
+            if (datasayisi == 8) ethtx9[1] = 8;
+            if (datasayisi == 9) ethtx9[1] = 9;
+            if (datasayisi > 9) ethtx9[1] = 10;
             ethtx9[2] = 0;
             ethtx9[3] = 0;
             ethtx9[4] = 0;
@@ -405,8 +405,8 @@ namespace w_panel_opr
                             long l27 = Convert.ToInt64(cf) * 16777216;   // 2/^24
                             long l28 = Convert.ToInt64(cg) * 65536;   // 2/^16
                             long l29 = Convert.ToInt64(ch) * 256;   // 2/^8
-                            long l30 = l26 + l27 + (long)l28 + (long)l29 + Convert.ToInt64(ci);  // 2/^0
-                            long l30i = l26 + l27 + (long)l28 + (long)l29 + Convert.ToInt64(ci);
+                            long l30 = l26 + l27 + l28 + l29 + Convert.ToInt64(ci);  // 2/^0
+                            long l30i = l26 + l27 + l28 + l29 + Convert.ToInt64(ci);
                             // 13 haneli format
                             d26bbb = "0000000000000";
                             // l30i keeps up to 13 digits for the database line, while l30 is cut
@@ -447,7 +447,7 @@ namespace w_panel_opr
 
                             listBox7.Items.Add(by + "-" + bz + "-20" + ca + "  " + cb + ":" + cc + ":" + cd + "  " + l30i.ToString(d26bbb) + "  " + cl + "  " + cj + "  " + cn);  // kart hareket tablosuna aktarılacak satırlar
 
-                            string txAuthType;
+                            string geciciSatir;
                             int gir_cik1;
 
                             // Direction byte cn maps 02 to 0, and 01 or any other value to 1, in
@@ -460,8 +460,8 @@ namespace w_panel_opr
                             // direction, " 20yy/MM/dd HH:mm:ss 000". The month file code later
                             // reads yyyy at 17 and MM at 22, which holds while data[i+13] prints
                             // as one digit.
-                            txAuthType = cj + data[i + 13].ToString("0") + "," + l30.ToString("0000000000") + "," + gir_cik1 + " 20" + ca + "/" + bz + "/" + by + " " + cb + ":" + cc + ":" + cd + " 000";
-                            SW.WriteLine(txAuthType);  // gecici dosya
+                            geciciSatir = cj + data[i + 13].ToString("0") + "," + l30.ToString("0000000000") + "," + gir_cik1 + " 20" + ca + "/" + bz + "/" + by + " " + cb + ":" + cc + ":" + cd + " 000";
+                            SW.WriteLine(geciciSatir);  // gecici dosya
 
                         }
 
@@ -562,7 +562,6 @@ namespace w_panel_opr
                         SR12 = new StreamReader(directorym + "gecici.txt");
 
                         d27 = SR12.ReadLine();
-                        d27 = Convert.ToString(d27);
                         // The month file name comes from the first record, as "MM-yyyy". For
                         // example, " 2024/03/..." gives "03-2024".
                         d27 = d27.Substring(22,2) + "-" + d27.Substring(17, 4);
@@ -594,7 +593,7 @@ namespace w_panel_opr
 
                             StreamWriter SW77;
                             d26 = SR13.ReadLine();
-                            d27 = Convert.ToString(d26);
+                            d27 = d26;
                             d27 = d27.Substring(22, 2) + "-" + d27.Substring(17, 4);
                             // When a record's month differs, the current file is closed and the
                             // loop retries with that month's file, so each line lands in its own
@@ -857,12 +856,10 @@ namespace w_panel_opr
                 d27 = listBox5.Items[i].ToString();
                 d27 = d27.Substring(3, 7);
 
-                string d28 = d27;
-                if (d28 == e25)
+                if (d27 == e25)
                 {
                     arttir++;
-                    long d66 = arttir;
-                    string text0 = d66.ToString("0000000000") + "  " + listBox5.Items[i];
+                    string text0 = arttir.ToString("0000000000") + "  " + listBox5.Items[i];
 
                     SW4.WriteLine(text0);
 

@@ -121,7 +121,7 @@ namespace w_panel_opr
 			this.ethtx9[8] = 9;
 			// Request frame: byte 7 is the low byte of the sum of bytes 0-6, so changing any of
 			// those bytes also changes it. With 103 and block index 3 it is (103+3)%256 = 106.
-			this.ethtx9[7] = Convert.ToByte((int)((this.ethtx9[0] + this.ethtx9[1] + this.ethtx9[2] + this.ethtx9[3] + this.ethtx9[4] + this.ethtx9[5] + this.ethtx9[6]) % 256));
+			this.ethtx9[7] = Convert.ToByte((this.ethtx9[0] + this.ethtx9[1] + this.ethtx9[2] + this.ethtx9[3] + this.ethtx9[4] + this.ethtx9[5] + this.ethtx9[6]) % 256);
 			this.no(1);
 			// Reply status 49 means more blocks follow and 50 means this is the last block. Any
 			// other status drops the panel and moves on.
@@ -141,8 +141,8 @@ namespace w_panel_opr
 						}
 						if (marker == 64)
 						{
-							this.chksum = Convert.ToByte(this.bytes[i + 1L]);
-							this.datasum = Convert.ToByte(this.bytes[i + 2L]);
+							this.chksum = this.bytes[i + 1L];
+							this.datasum = this.bytes[i + 2L];
 							break;
 						}
 						this.data[(int)this.datau] = this.bytes[i];
@@ -202,13 +202,13 @@ namespace w_panel_opr
 					if (this.datasum == this.datau % 256u)
 					{
 						sum = 0;
-						for (long i = 0L; i < (long)this.datau; i += 1L)
+						for (long i = 0L; i < this.datau; i += 1L)
 						{
 							sum += this.data[i];
 						}
 						if (this.chksum == sum)
 						{
-							for (long i = 0L; i < (long)this.datau; i += 16L)
+							for (long i = 0L; i < this.datau; i += 16L)
 							{
 								byte day = this.data[i];
 								byte month = this.data[i + 1L];
@@ -216,29 +216,29 @@ namespace w_panel_opr
 								byte hour = this.data[i + 3L];
 								byte minute = this.data[i + 4L];
 								byte second = this.data[i + 5L];
-								byte cardExtra = this.data[i + 6L];
+								byte cardByte4 = this.data[i + 6L];
 								byte cardByte3 = this.data[i + 7L];
 								byte cardByte2 = this.data[i + 8L];
 								byte cardByte1 = this.data[i + 9L];
 								byte cardByte0 = this.data[i + 10L];
-								byte field11 = this.data[i + 11L];
-								byte field13 = this.data[i + 13L];
+								byte terminal = this.data[i + 11L];
+								byte reader = this.data[i + 13L];
 								// A record whose day, month, year and hour are all zero counts as
 								// an empty slot and is skipped.
 								if (day != 0 || month != 0 || year != 0 || hour != 0)
 								{
 									string format = "00000";
-									long part0 = (long)cardExtra;
-									part0 <<= 32;
-									long part3 = (long)cardByte3;
+									long part4 = cardByte4;
+									part4 <<= 32;
+									long part3 = cardByte3;
 									part3 <<= 24;
-									long part2 = (long)cardByte2;
+									long part2 = cardByte2;
 									part2 <<= 16;
-									long part1 = (long)cardByte1;
+									long part1 = cardByte1;
 									part1 <<= 8;
 									// The card number is bytes 6-10 as a big-endian 40-bit value.
 									// For example, bytes 6..10 = 0,0,0,1,2 give 256 + 2 = 258.
-									long cardNumber = part0 + part3 + part2 + part1 + (long)cardByte0;
+									long cardNumber = part4 + part3 + part2 + part1 + cardByte0;
 									// textBox32 keeps only that many low decimal digits and
 									// zero-pads to the same width. With "4", 123456 becomes
 									// "3456". Any other text keeps the full value and pads to five
@@ -307,23 +307,23 @@ namespace w_panel_opr
 										// those offsets.
 										line = string.Concat(new string[]
 										{
-											Convert.ToString((int)day).PadLeft(2, '0'),
+											Convert.ToString(day).PadLeft(2, '0'),
 											"-",
-											Convert.ToString((int)month).PadLeft(2, '0'),
+											Convert.ToString(month).PadLeft(2, '0'),
 											"-20",
-											Convert.ToString((int)year).PadLeft(2, '0'),
+											Convert.ToString(year).PadLeft(2, '0'),
 											"  ",
-											Convert.ToString((int)hour).PadLeft(2, '0'),
+											Convert.ToString(hour).PadLeft(2, '0'),
 											":",
-											Convert.ToString((int)minute).PadLeft(2, '0'),
+											Convert.ToString(minute).PadLeft(2, '0'),
 											":",
-											Convert.ToString((int)second).PadLeft(2, '0'),
+											Convert.ToString(second).PadLeft(2, '0'),
 											"  ",
 											cardNumber.ToString(format),
 											"  ",
-											Convert.ToString((int)field13).PadLeft(2, '0'),
+											Convert.ToString(reader).PadLeft(2, '0'),
 											"  ",
-											Convert.ToString((int)field11).PadLeft(2, '0')
+											Convert.ToString(terminal).PadLeft(2, '0')
 										});
 										this.listBox5.Items.Add(line);
 									}
@@ -331,21 +331,21 @@ namespace w_panel_opr
 									{
 										line = string.Concat(new string[]
 										{
-											Convert.ToString((int)day).PadLeft(2, '0'),
+											Convert.ToString(day).PadLeft(2, '0'),
 											"-",
-											Convert.ToString((int)month).PadLeft(2, '0'),
+											Convert.ToString(month).PadLeft(2, '0'),
 											"-20",
-											Convert.ToString((int)year).PadLeft(2, '0'),
+											Convert.ToString(year).PadLeft(2, '0'),
 											"  ",
-											Convert.ToString((int)hour).PadLeft(2, '0'),
+											Convert.ToString(hour).PadLeft(2, '0'),
 											":",
-											Convert.ToString((int)minute).PadLeft(2, '0'),
+											Convert.ToString(minute).PadLeft(2, '0'),
 											"  ",
 											cardNumber.ToString(format),
 											"  ",
-											Convert.ToString((int)field13).PadLeft(2, '0'),
+											Convert.ToString(reader).PadLeft(2, '0'),
 											"  ",
-											Convert.ToString((int)field11).PadLeft(2, '0')
+											Convert.ToString(terminal).PadLeft(2, '0')
 										});
 										this.listBox5.Items.Add(line);
 									}
@@ -446,11 +446,11 @@ namespace w_panel_opr
 				{
 					// Offsets 22 and 19 match the two listBox5 layouts built in timer5_Tick. The
 					// length comes from textBox32.
-					card = card.Substring(22, (int)Convert.ToInt16(this.textBox32.Text));
+					card = card.Substring(22, Convert.ToInt16(this.textBox32.Text));
 				}
 				else
 				{
-					card = card.Substring(19, (int)Convert.ToInt16(this.textBox32.Text));
+					card = card.Substring(19, Convert.ToInt16(this.textBox32.Text));
 				}
 				if (card != "")
 				{
@@ -509,7 +509,7 @@ namespace w_panel_opr
 					{
 						// The entry holds a 13-digit zero-padded card at offset 22. kartNo takes
 						// its last textBox32 digits. With "8" that is Substring(27, 8).
-						long kartNo = Convert.ToInt64(entry.Substring(22 + (13 - Convert.ToInt16(this.textBox32.Text)), (int)Convert.ToInt16(this.textBox32.Text)));
+						long kartNo = Convert.ToInt64(entry.Substring(22 + (13 - Convert.ToInt16(this.textBox32.Text)), Convert.ToInt16(this.textBox32.Text)));
 						long kart = Convert.ToInt64(entry.Substring(22, 13));
 						DateTime girisTarih;
 						try
@@ -576,7 +576,7 @@ namespace w_panel_opr
 			this.ethtx9[5] = 0;
 			this.ethtx9[6] = 0;
 			this.ethtx9[8] = 9;
-			this.ethtx9[7] = Convert.ToByte((int)((this.ethtx9[0] + this.ethtx9[1] + this.ethtx9[2] + this.ethtx9[3] + this.ethtx9[4] + this.ethtx9[5] + this.ethtx9[6]) % 256));
+			this.ethtx9[7] = Convert.ToByte((this.ethtx9[0] + this.ethtx9[1] + this.ethtx9[2] + this.ethtx9[3] + this.ethtx9[4] + this.ethtx9[5] + this.ethtx9[6]) % 256);
 			this.no(1);
 			if ((this.bytes[0] == 49 || this.bytes[0] == 50) && this.bytes[1] != 32)
 			{
@@ -664,14 +664,14 @@ namespace w_panel_opr
 				if (this.datasum == this.datau % 256u || this.datau >= 2047000u)
 				{
 					sum = 0;
-					for (long i = 0L; i < (long)this.datau; i += 1L)
+					for (long i = 0L; i < this.datau; i += 1L)
 					{
 						sum += this.data[i];
 					}
 					if (this.chksum == sum || this.datau >= 2047000u)
 					{
 						this.listBox5.Items.Clear();
-						for (long i = 0L; i < (long)this.datau; i += 16L)
+						for (long i = 0L; i < this.datau; i += 16L)
 						{
 							byte day = this.data[i];
 							byte month = this.data[i + 1L];
@@ -679,27 +679,27 @@ namespace w_panel_opr
 							byte hour = this.data[i + 3L];
 							byte minute = this.data[i + 4L];
 							byte second = this.data[i + 5L];
-							byte cardExtra = this.data[i + 6L];
+							byte cardByte4 = this.data[i + 6L];
 							byte cardByte3 = this.data[i + 7L];
 							byte cardByte2 = this.data[i + 8L];
 							byte cardByte1 = this.data[i + 9L];
 							byte cardByte0 = this.data[i + 10L];
-							byte field11 = this.data[i + 11L];
+							byte terminal = this.data[i + 11L];
 							if (day != 0 || month != 0 || year != 0 || hour != 0)
 							{
-								long part0 = (long)cardExtra;
-								part0 <<= 32;
-								long part3 = (long)cardByte3;
+								long part4 = cardByte4;
+								part4 <<= 32;
+								long part3 = cardByte3;
 								part3 <<= 24;
-								long part2 = (long)cardByte2;
+								long part2 = cardByte2;
 								part2 <<= 16;
-								long part1 = (long)cardByte1;
+								long part1 = cardByte1;
 								part1 <<= 8;
-								long cardNumber = part0 + part3 + part2 + part1 + (long)cardByte0;
+								long cardNumber = part4 + part3 + part2 + part1 + cardByte0;
 								// Here the card is always printed as 13 digits and the panel id
 								// comes last. Unlike timer5_Tick, this list does not follow
 								// textBox32.
-								this.listBox5.Items.Add(Convert.ToString((int)day).PadLeft(2, '0') + "-" + Convert.ToString((int)month).PadLeft(2, '0') + "-20" + Convert.ToString((int)year).PadLeft(2, '0') + "  " + Convert.ToString((int)hour).PadLeft(2, '0') + ":" + Convert.ToString((int)minute).PadLeft(2, '0') + ":" + Convert.ToString((int)second).PadLeft(2, '0') + "  " + cardNumber.ToString("0000000000000") + "  " + Convert.ToString((int)field11).PadLeft(2, '0') + "  " + Convert.ToString(this.terminalid).PadLeft(2, '0'));
+								this.listBox5.Items.Add(Convert.ToString(day).PadLeft(2, '0') + "-" + Convert.ToString(month).PadLeft(2, '0') + "-20" + Convert.ToString(year).PadLeft(2, '0') + "  " + Convert.ToString(hour).PadLeft(2, '0') + ":" + Convert.ToString(minute).PadLeft(2, '0') + ":" + Convert.ToString(second).PadLeft(2, '0') + "  " + cardNumber.ToString("0000000000000") + "  " + Convert.ToString(terminal).PadLeft(2, '0') + "  " + Convert.ToString(this.terminalid).PadLeft(2, '0'));
 							}
 						}
 						this.rchmesaj.Text = "";

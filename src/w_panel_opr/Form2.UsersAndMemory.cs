@@ -277,14 +277,14 @@ namespace w_panel_opr
             byte bi, bj, bk, bl, bm, bo, bp, bq, br, bs, btt;
 
             int bw= Convert.ToInt16(kahveid);
-            ethtx9[0] = (byte)103;
-            ethtx9[1] = (byte)(datasayisi);
-            ethtx9[2] = (byte)1;
-            ethtx9[3] = ((byte)0);
-            ethtx9[4] = ((byte)0);
-            ethtx9[5] = ((byte)0);
-            ethtx9[6] = ((byte)0);
-            ethtx9[8] = (byte)9;
+            ethtx9[0] = 103;
+            ethtx9[1] = datasayisi;
+            ethtx9[2] = 1;
+            ethtx9[3] = 0;
+            ethtx9[4] = 0;
+            ethtx9[5] = 0;
+            ethtx9[6] = 0;
+            ethtx9[8] = 9;
             ethtx9[7] = Convert.ToByte((ethtx9[0] + ethtx9[1] + ethtx9[2] + ethtx9[3] + ethtx9[4] + ethtx9[5] + ethtx9[6]) % 256);
             no(1);
 
@@ -301,22 +301,22 @@ namespace w_panel_opr
                         if (bs == ' ') { break; }
                         else if (bs == '@') { chksum = bytes[i + 1];datasum = bytes[i + 2]; break; }
                         if (data == null || datau + 16 > data.Length) { tasma = true; break; }
-                        data[datau] = (byte)bytes[i]; datau++;
-                        data[datau] = (byte)bytes[i + 1]; datau++;
-                        data[datau] = (byte)bytes[i + 2]; datau++;
-                        data[datau] = (byte)bytes[i + 3]; datau++;
-                        data[datau] = (byte)bytes[i + 4]; datau++;
-                        data[datau] = (byte)bytes[i + 5]; datau++;
-                        data[datau] = (byte)bytes[i + 6]; datau++;
-                        data[datau] = (byte)bytes[i + 7]; datau++;
-                        data[datau] = (byte)bytes[i + 8]; datau++;
-                        data[datau] = (byte)bytes[i + 9]; datau++;
-                        data[datau] = (byte)bytes[i + 10]; datau++;
-                        data[datau] = (byte)bytes[i + 11]; datau++;
-                        data[datau] = (byte)bytes[i + 12]; datau++;
-                        data[datau] = (byte)bytes[i + 13]; datau++;
-                        data[datau] = (byte)bytes[i + 14]; datau++;
-                        data[datau] = (byte)bytes[i + 15]; datau++;
+                        data[datau] = bytes[i]; datau++;
+                        data[datau] = bytes[i + 1]; datau++;
+                        data[datau] = bytes[i + 2]; datau++;
+                        data[datau] = bytes[i + 3]; datau++;
+                        data[datau] = bytes[i + 4]; datau++;
+                        data[datau] = bytes[i + 5]; datau++;
+                        data[datau] = bytes[i + 6]; datau++;
+                        data[datau] = bytes[i + 7]; datau++;
+                        data[datau] = bytes[i + 8]; datau++;
+                        data[datau] = bytes[i + 9]; datau++;
+                        data[datau] = bytes[i + 10]; datau++;
+                        data[datau] = bytes[i + 11]; datau++;
+                        data[datau] = bytes[i + 12]; datau++;
+                        data[datau] = bytes[i + 13]; datau++;
+                        data[datau] = bytes[i + 14]; datau++;
+                        data[datau] = bytes[i + 15]; datau++;
                     }
                     if (bytes[0] == '1' && !tasma)
                     {
@@ -333,8 +333,7 @@ namespace w_panel_opr
                         timer18.Enabled = true;
                         transferhata = 0; return;
                     }
-                    uint dataomess = datau % 256;
-                    bool hatali = tasma || (datasum != dataomess && datau < (2047 * 1000));
+                    bool hatali = tasma || (datasum != datau % 256 && datau < (2047 * 1000));
                     if (!hatali)
                     {
                         myc = 0;
@@ -407,13 +406,13 @@ namespace w_panel_opr
 
                                 listBox7.Items.Add(bi.ToString("00") + "-" + bj.ToString("00") + "-20" + bk.ToString("00") + "  " + bl.ToString("00") + ":" + bm.ToString("00") + ":" + n.ToString("00") + "  " + kg.ToString(index2) + "  " + m.ToString("00") + "  " + btt.ToString("00") + "  " + q.ToString("00"));
 
-                                string kins;
-                                if (q.ToString("00") == "01") kins = "1";
-                                else if (q.ToString("00") == "02") kins = "0";
-                                else kins = "1";
+                                string gir_cik;
+                                if (q.ToString("00") == "01") gir_cik = "1";
+                                else if (q.ToString("00") == "02") gir_cik = "0";
+                                else gir_cik = "1";
 
-                                string ciro_tr = btt.ToString("00") + m.ToString("0") + "," + kp10.ToString("0000000000") + "," + kins + " 20" + bk.ToString("00") + "/" + bj.ToString("00") + "/" + bi.ToString("00") + " " + bl.ToString("00") + ":" + bm.ToString("00") + ":" + n.ToString("00") + " 000";
-                                listBox9.Items.Add(ciro_tr);
+                                string kurtar_satir = btt.ToString("00") + m.ToString("0") + "," + kp10.ToString("0000000000") + "," + gir_cik + " 20" + bk.ToString("00") + "/" + bj.ToString("00") + "/" + bi.ToString("00") + " " + bl.ToString("00") + ":" + bm.ToString("00") + ":" + n.ToString("00") + " 000";
+                                listBox9.Items.Add(kurtar_satir);
                             }
                         }
                         rchmesaj.Text = "";
@@ -489,8 +488,7 @@ namespace w_panel_opr
 
                             datasayisi = 0;
                             Message.Beep(700, 10);
-                            string st_dummy = new String(' ', 3040000);
-                            data = System.Text.Encoding.ASCII.GetBytes(st_dummy);
+                            data = System.Text.Encoding.ASCII.GetBytes(new String(' ', 3040000));
                             datau = 0;
                         }
                     }
@@ -552,8 +550,7 @@ namespace w_panel_opr
 
                             datasayisi = 0;
                             Message.Beep(700, 10);
-                            string st_dummy = new String(' ', 3040000);
-                            data = System.Text.Encoding.ASCII.GetBytes(st_dummy);
+                            data = System.Text.Encoding.ASCII.GetBytes(new String(' ', 3040000));
                             datau = 0;
                         }
                     }
@@ -600,14 +597,14 @@ namespace w_panel_opr
                         }
                         progressBar1.Value = 0; transferhata = 0;
 
-                        ethtx9[0] = (byte)8;
-                        ethtx9[1] = (byte)0;
-                        ethtx9[2] = (byte)0;
-                        ethtx9[3] = ((byte)0);
-                        ethtx9[4] = ((byte)0);
-                        ethtx9[5] = ((byte)0);
-                        ethtx9[6] = ((byte)0);
-                        ethtx9[8] = (byte)9;
+                        ethtx9[0] = 8;
+                        ethtx9[1] = 0;
+                        ethtx9[2] = 0;
+                        ethtx9[3] = 0;
+                        ethtx9[4] = 0;
+                        ethtx9[5] = 0;
+                        ethtx9[6] = 0;
+                        ethtx9[8] = 9;
                         ethtx9[7] = Convert.ToByte((ethtx9[0] + ethtx9[1] + ethtx9[2] + ethtx9[3] + ethtx9[4] + ethtx9[5] + ethtx9[6]) % 256);
                         no(1);
                         if (bytes[0] == '1')
