@@ -205,36 +205,34 @@ namespace w_panel_opr
 
                 progressBar1.Value = 0;
                 Int64 pi1;
-                byte ii1, ii3, ii4, ii5, ii6;
-                Int64 ik1 = Convert.ToInt64(textBox51.Text);
-                string text4 = String.Format("{0:x}", ik1);
+                byte b1, b2, b3, b4, b5;
+                Int64 kartno = Convert.ToInt64(textBox51.Text);
+                string hex = String.Format("{0:x}", kartno);
                 // Zero-padding to 10 digits keeps each Substring at a fixed offset. The upper
                 // limit of 4294967294 fits in 8 hex digits, so the first byte is always 0 for
                 // accepted input.
-                while (text4.Length < 10)
+                while (hex.Length < 10)
                 {
-                    text4 = "0" + text4;
+                    hex = "0" + hex;
                 }
-                string ho1 = text4;
                 // The card number is written as 10 hex digits split into five bytes, most
                 // significant first. Example: 305419896 is "0012345678", giving bytes 0x00, 0x12,
                 // 0x34, 0x56, 0x78, which go into ethtx511[1..5].
-                ii1 = Convert.ToByte(Convert.ToInt16(text4.Substring(0, 2), 16));
-                ii3 = Convert.ToByte(Convert.ToInt16(text4.Substring(2, 2), 16));
-                ii4 = Convert.ToByte(Convert.ToInt16(text4.Substring(4, 2), 16));
-                ii5 = Convert.ToByte(Convert.ToInt16(text4.Substring(6, 2), 16));
-                ii6 = Convert.ToByte(Convert.ToInt16(text4.Substring(8, 2), 16));
+                b1 = Convert.ToByte(Convert.ToInt16(hex.Substring(0, 2), 16));
+                b2 = Convert.ToByte(Convert.ToInt16(hex.Substring(2, 2), 16));
+                b3 = Convert.ToByte(Convert.ToInt16(hex.Substring(4, 2), 16));
+                b4 = Convert.ToByte(Convert.ToInt16(hex.Substring(6, 2), 16));
+                b5 = Convert.ToByte(Convert.ToInt16(hex.Substring(8, 2), 16));
                 int ij1 = 0;
-                byte ik2;
-                string ik5 = "                 "; //17 space
-                while (ik5.Length < 17) ik5 += " ";
+                string metin = "                 "; //17 space
+                while (metin.Length < 17) metin += " ";
                 ij1 = 0;
                 // Both text fields are 16 bytes (7..22 and 23..38) and are filled from an
                 // all-space string. Turkish letters are folded to ASCII because Convert.ToByte
                 // throws on characters above 255, and ş/ğ/ı/İ/Ş/Ğ are above 255.
                 for (pi1 = 7; pi1 < 23; pi1++)
                 {
-                    char pp1 = Convert.ToChar(ik5.Substring(ij1, 1));
+                    char pp1 = Convert.ToChar(metin.Substring(ij1, 1));
                     if (pp1 == 287) pp1 = 'g'; //ş,ç,ö,ı,ğ,ü,Ş,Ö,Ç,İ,Ğ,Ü
                     if (pp1 == 286) pp1 = 'G';
                     if (pp1 == 304) pp1 = 'I';
@@ -247,16 +245,15 @@ namespace w_panel_opr
                     if (pp1 == 220) pp1 = 'U';
                     if (pp1 == 351) pp1 = 's';
                     if (pp1 == 350) pp1 = 'S';
-                    ik2 = Convert.ToByte(pp1);
-                    ethtx511[pi1] = ik2;
+                    ethtx511[pi1] = Convert.ToByte(pp1);
                     ij1++;
                 }
-                ik5 = "                 "; //17 space
-                while (ik5.Length < 17) ik5 += " ";
+                metin = "                 "; //17 space
+                while (metin.Length < 17) metin += " ";
                 ij1 = 0;
                 for (pi1 = 23; pi1 < 39; pi1++)
                 {
-                    char pp1 = Convert.ToChar(ik5.Substring(ij1, 1));
+                    char pp1 = Convert.ToChar(metin.Substring(ij1, 1));
                     if (pp1 == 287) pp1 = 'g'; //ş,ç,ö,ı,ğ,ü,Ş,Ö,Ç,İ,Ğ,Ü
                     if (pp1 == 286) pp1 = 'G';
                     if (pp1 == 304) pp1 = 'I';
@@ -281,14 +278,14 @@ namespace w_panel_opr
                 ethtx511[45] = 255; // ara terminaller
                 ethtx511[46] = 255;
 
-                string baq1 = Convert.ToString(dataGridView4[3, nbag].Value);
+                string hucre = Convert.ToString(dataGridView4[3, nbag].Value);
                 try
                 {
                     // Time-like cells are read as two 2-digit numbers at offsets 0 and 3, as in
                     // "08:30". A null, short or non-numeric cell falls back to 0,0 instead of
                     // aborting this panel.
-                    ethtx511[47] = Convert.ToByte(baq1.Substring(0, 2));
-                    ethtx511[48] = Convert.ToByte(baq1.Substring(3, 2));
+                    ethtx511[47] = Convert.ToByte(hucre.Substring(0, 2));
+                    ethtx511[48] = Convert.ToByte(hucre.Substring(3, 2));
                 }
                 catch
                 {
@@ -296,11 +293,11 @@ namespace w_panel_opr
                     ethtx511[48] = 0;
                 }
 
-                baq1 = Convert.ToString(dataGridView4[4, nbag].Value);
+                hucre = Convert.ToString(dataGridView4[4, nbag].Value);
                 try
                 {
-                    ethtx511[49] = Convert.ToByte(baq1.Substring(0, 2));
-                    ethtx511[50] = Convert.ToByte(baq1.Substring(3, 2));
+                    ethtx511[49] = Convert.ToByte(hucre.Substring(0, 2));
+                    ethtx511[50] = Convert.ToByte(hucre.Substring(3, 2));
                 }
                 catch
                 {
@@ -317,11 +314,11 @@ namespace w_panel_opr
                     ethtx511[51] = 0;
                 }
 
-                baq1 = Convert.ToString(dataGridView4[7, nbag].Value);
+                hucre = Convert.ToString(dataGridView4[7, nbag].Value);
                 try
                 {
-                    ethtx511[52] = Convert.ToByte(baq1.Substring(0, 2));
-                    ethtx511[53] = Convert.ToByte(baq1.Substring(3, 2));
+                    ethtx511[52] = Convert.ToByte(hucre.Substring(0, 2));
+                    ethtx511[53] = Convert.ToByte(hucre.Substring(3, 2));
                 }
                 catch
                 {
@@ -329,11 +326,11 @@ namespace w_panel_opr
                     ethtx511[53] = 0;
                 }
 
-                baq1 = Convert.ToString(dataGridView4[8, nbag].Value);
+                hucre = Convert.ToString(dataGridView4[8, nbag].Value);
                 try
                 {
-                    ethtx511[54] = Convert.ToByte(baq1.Substring(0, 2));
-                    ethtx511[55] = Convert.ToByte(baq1.Substring(3, 2));
+                    ethtx511[54] = Convert.ToByte(hucre.Substring(0, 2));
+                    ethtx511[55] = Convert.ToByte(hucre.Substring(3, 2));
                 }
                 catch
                 {
@@ -350,11 +347,11 @@ namespace w_panel_opr
                     ethtx511[56] = 0;
                 }
 
-                baq1 = Convert.ToString(dataGridView4[10, nbag].Value);
+                hucre = Convert.ToString(dataGridView4[10, nbag].Value);
                 try
                 {
-                    ethtx511[57] = Convert.ToByte(baq1.Substring(0, 2));
-                    ethtx511[58] = Convert.ToByte(baq1.Substring(3, 2));
+                    ethtx511[57] = Convert.ToByte(hucre.Substring(0, 2));
+                    ethtx511[58] = Convert.ToByte(hucre.Substring(3, 2));
                 }
                 catch
                 {
@@ -362,11 +359,11 @@ namespace w_panel_opr
                     ethtx511[58] = 0;
                 }
 
-                baq1 = Convert.ToString(dataGridView4[11, nbag].Value);
+                hucre = Convert.ToString(dataGridView4[11, nbag].Value);
                 try
                 {
-                    ethtx511[59] = Convert.ToByte(baq1.Substring(0, 2));
-                    ethtx511[60] = Convert.ToByte(baq1.Substring(3, 2));
+                    ethtx511[59] = Convert.ToByte(hucre.Substring(0, 2));
+                    ethtx511[60] = Convert.ToByte(hucre.Substring(3, 2));
                 }
                 catch
                 {
@@ -382,11 +379,11 @@ namespace w_panel_opr
                     ethtx511[61] = 0;
                 }
 
-                baq1 = Convert.ToString(dataGridView4[15, nbag].Value);
+                hucre = Convert.ToString(dataGridView4[15, nbag].Value);
                 try
                 {
-                    ethtx511[62] = Convert.ToByte(baq1.Substring(0, 2));
-                    ethtx511[63] = Convert.ToByte(baq1.Substring(3, 2));
+                    ethtx511[62] = Convert.ToByte(hucre.Substring(0, 2));
+                    ethtx511[63] = Convert.ToByte(hucre.Substring(3, 2));
                 }
                 catch
                 {
@@ -394,11 +391,11 @@ namespace w_panel_opr
                     ethtx511[63] = 0;
                 }
 
-                baq1 = Convert.ToString(dataGridView4[16, nbag].Value);
+                hucre = Convert.ToString(dataGridView4[16, nbag].Value);
                 try
                 {
-                    ethtx511[64] = Convert.ToByte(baq1.Substring(0, 2));
-                    ethtx511[65] = Convert.ToByte(baq1.Substring(3, 2));
+                    ethtx511[64] = Convert.ToByte(hucre.Substring(0, 2));
+                    ethtx511[65] = Convert.ToByte(hucre.Substring(3, 2));
                 }
                 catch
                 {
@@ -415,11 +412,11 @@ namespace w_panel_opr
                     ethtx511[66] = 0;
                 }
 
-                baq1 = Convert.ToString(dataGridView4[18, nbag].Value);
+                hucre = Convert.ToString(dataGridView4[18, nbag].Value);
                 try
                 {
-                    ethtx511[67] = Convert.ToByte(baq1.Substring(0, 2));
-                    ethtx511[68] = Convert.ToByte(baq1.Substring(3, 2));
+                    ethtx511[67] = Convert.ToByte(hucre.Substring(0, 2));
+                    ethtx511[68] = Convert.ToByte(hucre.Substring(3, 2));
                 }
                 catch
                 {
@@ -427,11 +424,11 @@ namespace w_panel_opr
                     ethtx511[68] = 0;
                 }
 
-                baq1 = Convert.ToString(dataGridView4[19, nbag].Value);
+                hucre = Convert.ToString(dataGridView4[19, nbag].Value);
                 try
                 {
-                    ethtx511[69] = Convert.ToByte(baq1.Substring(0, 2));
-                    ethtx511[70] = Convert.ToByte(baq1.Substring(3, 2));
+                    ethtx511[69] = Convert.ToByte(hucre.Substring(0, 2));
+                    ethtx511[70] = Convert.ToByte(hucre.Substring(3, 2));
                 }
                 catch
                 {
@@ -461,11 +458,11 @@ namespace w_panel_opr
                     ethtx511[75] = 255;
                 }
                 ethtx511[0] = 24;
-                ethtx511[1] = ii1;
-                ethtx511[2] = ii3;
-                ethtx511[3] = ii4;
-                ethtx511[4] = ii5;
-                ethtx511[5] = ii6;
+                ethtx511[1] = b1;
+                ethtx511[2] = b2;
+                ethtx511[3] = b3;
+                ethtx511[4] = b4;
+                ethtx511[5] = b5;
                 ethtx511[6] = 34;
                 // Byte 6 is 34 by default and becomes 33 when column 2 of the panel row is false.
                 if (Convert.ToBoolean(dataGridView4[2, nbag].Value) == false) ethtx511[6] = 33;
@@ -474,13 +471,13 @@ namespace w_panel_opr
                 // so stale data from an earlier frame would otherwise stay in the frame and change
                 // the checksum.
                 for (pi1 = 77; pi1 < 509; pi1++) ethtx511[pi1] = 0;
-                byte vall;
-                vall = 0;
+                byte checksum;
+                checksum = 0;
                 // The checksum is the byte sum of ethtx511[0..508], wrapping modulo 256. Any byte
                 // changed after this loop, other than 509 and 510, makes the frame disagree with
                 // its checksum.
-                for (pi1 = 0; pi1 < 509; pi1++) vall += ethtx511[pi1];
-                ethtx511[509] = vall; //checksumm RTX511
+                for (pi1 = 0; pi1 < 509; pi1++) checksum += ethtx511[pi1];
+                ethtx511[509] = checksum; //checksumm RTX511
                 ethtx511[510] = 255;
 
                 no(7);//gonder RtX bytearray olarak
@@ -502,8 +499,8 @@ namespace w_panel_opr
                         tcpClient[nbag].Close();
                         continue;
                     }
-                    baq1 = Convert.ToString(dataGridView4[1, nbag].Value);
-                    listBox4.Items.Add(tps + " " + baq1 + " PANELİNE KART YÜKLENEMEDİ");
+                    hucre = Convert.ToString(dataGridView4[1, nbag].Value);
+                    listBox4.Items.Add(tps + " " + hucre + " PANELİNE KART YÜKLENEMEDİ");
                     tcpClient[nbag].Close();
                     continue;
                 }

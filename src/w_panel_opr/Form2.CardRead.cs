@@ -84,7 +84,7 @@ namespace w_panel_opr
 		private void dataGridView7_Click(object sender, EventArgs e)
 		{
             int x = dataGridView7.CurrentRow.Index;
-            long broad=0;
+            long kart_grup=0;
 
             // A null or empty first cell marks a placeholder row. The remaining cells are read
             // with ToString and must be non-null.
@@ -106,14 +106,14 @@ namespace w_panel_opr
                 {
                     if (dataGridView5[1, i].Value != null)
                     {
-                        broad = Convert.ToInt64(dataGridView5[1, i].Value);
+                        kart_grup = Convert.ToInt64(dataGridView5[1, i].Value);
                     }
                 }
             }
 
             ipleri_oku();
 
-            textBox22.Text = broad.ToString();            
+            textBox22.Text = kart_grup.ToString();            
             kart_grubu_detay_oku();
 		}
         
@@ -530,7 +530,7 @@ namespace w_panel_opr
             {
             g.Open();
             Int64 t = Convert.ToInt64(textBox1.Text);
-            Int64 broad2 = 0;
+            Int64 kart_grup = 0;
 
             for (int i = 0; i < dataGridView5.RowCount; i++)
             {
@@ -538,7 +538,7 @@ namespace w_panel_opr
                 {
                     if (dataGridView5[1, i].Value != null)
                     {
-                        broad2 = Convert.ToInt64(dataGridView5[1, i].Value);
+                        kart_grup = Convert.ToInt64(dataGridView5[1, i].Value);
                     }
                 }
             }
@@ -558,7 +558,7 @@ namespace w_panel_opr
                     cmd.Parameters.AddWithValue("@soyad", textBox3.Text);
                     cmd.Parameters.AddWithValue("@kullanici", bb);
                     cmd.Parameters.AddWithValue("@kontor", Convert.ToDouble(textBox30.Text));
-                    cmd.Parameters.AddWithValue("@kart_grup", broad2);
+                    cmd.Parameters.AddWithValue("@kart_grup", kart_grup);
 
                     if (bo >= 0)
                     {
@@ -590,7 +590,7 @@ namespace w_panel_opr
                     cmd.Parameters.AddWithValue("@kullanici", bb);
                     cmd.Parameters.AddWithValue("@tarih1", dateTimePicker1.Value);
                     cmd.Parameters.AddWithValue("@tarih2", dateTimePicker2.Value);
-                    cmd.Parameters.AddWithValue("@kart_grup", broad2);
+                    cmd.Parameters.AddWithValue("@kart_grup", kart_grup);
 
                     if (bo >= 0)
                     {
@@ -626,7 +626,7 @@ namespace w_panel_opr
                     cmd.Parameters.AddWithValue("@tarih1", dateTimePicker1.Value);
                     cmd.Parameters.AddWithValue("@tarih2", dateTimePicker2.Value);
                     cmd.Parameters.AddWithValue("@kontor", Convert.ToDouble(textBox30.Text));
-                    cmd.Parameters.AddWithValue("@kart_grup", broad2);
+                    cmd.Parameters.AddWithValue("@kart_grup", kart_grup);
 
                     if (bo >= 0)
                     {
@@ -660,44 +660,44 @@ namespace w_panel_opr
         private void buttonkullanici_Click(object sender, EventArgs e)
         {
             pilk++;
-            Form f5 = Application.OpenForms["Form3"];
-            if (f5 != null)            
-                f5.Close();
+            Form f3 = Application.OpenForms["Form3"];
+            if (f3 != null)            
+                f3.Close();
             
-            Form f6 = Application.OpenForms["Form4"];
+            Form f4 = Application.OpenForms["Form4"];
+            if (f4 != null)
+                f4.Close();
+
+            Form f6 = Application.OpenForms["Form6"];
             if (f6 != null)
-                f6.Close();
+                f6.Close();            
 
-            Form f7 = Application.OpenForms["Form6"];
+            Form f7 = Application.OpenForms["Form7"];
             if (f7 != null)
-                f7.Close();            
+                f7.Close();
 
-            Form f8 = Application.OpenForms["Form7"];
+
+            Form f8 = Application.OpenForms["Form8"];
             if (f8 != null)
                 f8.Close();
 
-
-            Form f9 = Application.OpenForms["Form8"];
+            Form f9 = Application.OpenForms["Form9"];
             if (f9 != null)
                 f9.Close();
 
-            Form f10 = Application.OpenForms["Form9"];
+            Form f10 = Application.OpenForms["Form10"];
             if (f10 != null)
                 f10.Close();
 
-            Form f11 = Application.OpenForms["Form10"];
+            Form f11 = Application.OpenForms["Form11"];
             if (f11 != null)
                 f11.Close();
 
-            Form f12 = Application.OpenForms["Form11"];
-            if (f12 != null)
-                f12.Close();
-
-            Form f13 = Application.OpenForms["Form5"];
-            if (f13 != null)
+            Form f5 = Application.OpenForms["Form5"];
+            if (f5 != null)
             {
 
-                f13.Close();
+                f5.Close();
                 panelilk.Visible = true;
             }
             else
@@ -735,42 +735,42 @@ namespace w_panel_opr
         private void buttonayar_Click(object sender, EventArgs e)
         {
             pilk++;
-            Form f5 = Application.OpenForms["Form3"];
-            if (f5 != null)
-                f5.Close();
+            Form f3 = Application.OpenForms["Form3"];
+            if (f3 != null)
+                f3.Close();
            
-            Form f6 = Application.OpenForms["Form4"];
+            Form f4 = Application.OpenForms["Form4"];
+            if (f4 != null)
+                f4.Close();
+
+            Form f6 = Application.OpenForms["Form6"];
             if (f6 != null)
                 f6.Close();
 
-            Form f7 = Application.OpenForms["Form6"];
+            Form f7 = Application.OpenForms["Form7"];
             if (f7 != null)
                 f7.Close();
 
-            Form f8 = Application.OpenForms["Form7"];
+            Form f8 = Application.OpenForms["Form8"];
             if (f8 != null)
                 f8.Close();
 
-            Form f9 = Application.OpenForms["Form8"];
+            Form f9 = Application.OpenForms["Form9"];
             if (f9 != null)
                 f9.Close();
 
-            Form f10 = Application.OpenForms["Form9"];
+            Form f10 = Application.OpenForms["Form10"];
             if (f10 != null)
                 f10.Close();
 
-            Form f11 = Application.OpenForms["Form10"];
+            Form f11 = Application.OpenForms["Form11"];
             if (f11 != null)
                 f11.Close();
 
-            Form f12 = Application.OpenForms["Form11"];
-            if (f12 != null)
-                f12.Close();
-
-            Form f13 = Application.OpenForms["Form5"];
-            if (f13 != null)
+            Form f5 = Application.OpenForms["Form5"];
+            if (f5 != null)
             {
-                f13.Close();
+                f5.Close();
                 panelilk.Visible = true;
             }
 
@@ -844,17 +844,17 @@ namespace w_panel_opr
         private void pictureBox28_Click(object sender, EventArgs e)
         {
             pilk++;
-            Form f5 = Application.OpenForms["Form3"];
-            if (f5 != null)
-                f5.Close();
+            Form f3 = Application.OpenForms["Form3"];
+            if (f3 != null)
+                f3.Close();
 
-            Form f6 = Application.OpenForms["Form4"];
-            if (f6 != null)
-                f6.Close();
-            Form f7 = Application.OpenForms["Form5"];
-            if (f7 != null)
+            Form f4 = Application.OpenForms["Form4"];
+            if (f4 != null)
+                f4.Close();
+            Form f5 = Application.OpenForms["Form5"];
+            if (f5 != null)
             {
-                f7.Close();
+                f5.Close();
                 panelilk.Visible = true;
             }
 

@@ -126,11 +126,11 @@ namespace w_panel_opr
         /// </summary>
         private void kart_oku()
         {
-            long b;
+            long kartno;
             using (SqlCeConnection cn = new SqlCeConnection(conString))
             {
                 cn.Open();
-                b = Convert.ToInt64(textBox1.Text);
+                kartno = Convert.ToInt64(textBox1.Text);
                 textBox4.Text = "";
                 textBox3.Text = "";
                 textBox2.Text = "";
@@ -143,7 +143,7 @@ namespace w_panel_opr
 
                 using (SqlCeCommand cmd = new SqlCeCommand("SELECT ad,soyad,sicil,bolum,saat_ucret,tarih1,tarih2,g_gecis,g_sure,genel_kontor,anti_pb,gg_kont,gs_kont,kapasite_kont,kontor_kont,skontor_kont,s_disi_kont,gg_gec_kont,kart_grup FROM kartlar where kartno=@kartno", cn))
                 {
-                    cmd.Parameters.AddWithValue("@kartno", b);
+                    cmd.Parameters.AddWithValue("@kartno", kartno);
                     SqlCeDataReader dr = cmd.ExecuteReader();
 
 
@@ -208,10 +208,10 @@ namespace w_panel_opr
                         }
                         else
                         {
-                            long ix = Convert.ToInt64(dr[18].ToString());
+                            long grupno = Convert.ToInt64(dr[18].ToString());
                             for (int q = 0; q < dataGridView5.RowCount; q++)
                             {
-                                if (ix == Convert.ToInt64(dataGridView5[1, q].Value))
+                                if (grupno == Convert.ToInt64(dataGridView5[1, q].Value))
                                 {
                                     dataGridView5[0, q].Value = true;
                                     dataGridView5[0, q].Selected = true;
@@ -400,17 +400,17 @@ namespace w_panel_opr
                 for (nbag = 0; nbag < dataGridView4.Rows.Count - 1; nbag++)
                 {
                     int sayac;
-                    int sayac2 = 0;
+                    int ipbulundu = 0;
                     for (sayac = 0; sayac < dataGridView1.RowCount; sayac++)
                     {
                         // A panel is contacted only if its IP (column 5) also appears in column 1
                         // of dataGridView1.
                         if (Convert.ToString(dataGridView4[5, nbag].Value) == Convert.ToString(dataGridView1[1, sayac].Value))
                         {
-                            sayac2 = 1;
+                            ipbulundu = 1;
                         }
                     }
-                    if (sayac2 == 0) { listBox1.Items.Add("PANEL IP " + Convert.ToString(dataGridView4[5, nbag].Value) + " bağlantı kurulamıyor"); }
+                    if (ipbulundu == 0) { listBox1.Items.Add("PANEL IP " + Convert.ToString(dataGridView4[5, nbag].Value) + " bağlantı kurulamıyor"); }
                     else
                     {
                         if (tcpClient[nbag] == null) { } else { try { tcpClient[nbag].Close(); } catch { } }
@@ -459,7 +459,6 @@ namespace w_panel_opr
                             // padded to 000001e240, giving bytes 00 00 01 E2 40.
                             string b = String.Format("{0:x}", c);
                             while (b.Length < 10) { b = "0" + b; }
-                            string hs = b;
 
                             byte b1, b2, b3, b4, b5;
                             b1 = Convert.ToByte(Convert.ToInt16((b.Substring(0,2)),16));
@@ -471,7 +470,6 @@ namespace w_panel_opr
 
                             //ad
                             int x1;
-                            byte k;
                             String a = "                 ";
                             a = textBox4.Text;
                             while (a.Length < 17) a += " ";
@@ -489,8 +487,7 @@ namespace w_panel_opr
                                 if (chr == '\u00e7') chr = 'c'; if (chr == '\u00c7') chr = 'C';
                                 if (chr == '\u00fc') chr = 'u'; if (chr == '\u00dc') chr = 'U';
                                 if (chr == '\u015f') chr = 's'; if (chr == '\u015e') chr = 'S';
-                                k = Convert.ToByte(chr);
-                                ethtx511[c] = k;
+                                ethtx511[c] = Convert.ToByte(chr);
                                 x1++;
                             }
                             //sicil, yoksa soyad
@@ -726,15 +723,15 @@ namespace w_panel_opr
 
 
                             //Toplam
-                            byte d;
-                            d = 0;
+                            byte toplam;
+                            toplam = 0;
                             // The checksum is the byte-wise sum of bytes 0–508, wrapping at 256.
                             // For example, a total of 1000 gives 232. Byte 510 is 255.
                             for (c = 0; c < 509; c++)
                             {
-                                d += ethtx511[c];
+                                toplam += ethtx511[c];
                             }
-                            ethtx511[509] = d;
+                            ethtx511[509] = toplam;
                             ethtx511[510] = 255;
 
                             try

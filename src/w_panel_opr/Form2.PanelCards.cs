@@ -66,14 +66,13 @@ namespace w_panel_opr
                 // digits, only the leading ten are used.
                 string kart = String.Format("{0:x}", no1);
                 for (; kart.Length < 10; kart = "0" + kart) ;
-                string no2 = kart;
                 hex1 = Convert.ToByte(Convert.ToInt16(kart.Substring(0, 2), 16));
                 hex2 = Convert.ToByte(Convert.ToInt16(kart.Substring(2, 2), 16));
                 hex3 = Convert.ToByte(Convert.ToInt16(kart.Substring(4, 2), 16));
                 hex4 = Convert.ToByte(Convert.ToInt16(kart.Substring(6, 2), 16));
                 hex5 = Convert.ToByte(Convert.ToInt16(kart.Substring(8, 2), 16));
 
-                int inc; byte ult;
+                int inc;
                 // Seventeen spaces are built, but the loop below reads only the first 16. Bytes 7
                 // to 22 therefore carry blanks.
                 string onay = "";
@@ -92,8 +91,7 @@ namespace w_panel_opr
                     if (gcevir == 231) gcevir = 'c'; if (gcevir == 199) gcevir = 'C';
                     if (gcevir == 252) gcevir = 'u'; if (gcevir == 220) gcevir = 'U';
                     if (gcevir == 351) gcevir = 's'; if (gcevir == 350) gcevir = 'S';
-                    ult = Convert.ToByte(gcevir);
-                    ethtx511[u] = ult;
+                    ethtx511[u] = Convert.ToByte(gcevir);
                     inc = inc + 1;
                 }
 
@@ -168,13 +166,13 @@ namespace w_panel_opr
                 // still hold data from an earlier frame.
                 for (; u < 509; u++) ethtx511[u] = 0;
 
-                byte ash1;
-                ash1 = 0; u = 0;
+                byte toplam;
+                toplam = 0; u = 0;
                 // The checksum is the byte-wrapped sum of bytes 0 to 508, which is the sum modulo
                 // 256. It has to be computed after every other byte is set.
-                for (; u < 509; u++) ash1 += ethtx511[u];
+                for (; u < 509; u++) toplam += ethtx511[u];
 
-                ethtx511[509] = ash1;
+                ethtx511[509] = toplam;
                 // A 255 at byte 510 ends the 511-byte frame.
                 ethtx511[510] = 255;
                 no(7);
@@ -246,7 +244,6 @@ namespace w_panel_opr
                     long no1 = Convert.ToInt64(textBox1.Text);
                     string kart = String.Format("{0:x}", no1);
                     for (; kart.Length < 10; kart = "0" + kart) ;
-                    string no2 = kart;
                     hex1 = Convert.ToByte(Convert.ToInt16(kart.Substring(0, 2), 16));
                     hex2 = Convert.ToByte(Convert.ToInt16(kart.Substring(2, 2), 16));
                     hex3 = Convert.ToByte(Convert.ToInt16(kart.Substring(4, 2), 16));
