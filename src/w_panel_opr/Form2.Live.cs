@@ -33,8 +33,7 @@ namespace w_panel_opr
             {
                 // This allocates a 3,040,000-byte buffer of spaces and resets the counters each
                 // time the poll moves on to a new terminal.
-                String tplm = new String(' ', 3040000);
-                data = Encoding.ASCII.GetBytes(tplm);
+                data = Encoding.ASCII.GetBytes(new String(' ', 3040000));
                 datau = 0;
                 datasayisi = 0;
                 chksum = 0;
@@ -60,15 +59,15 @@ namespace w_panel_opr
                             {
                                 string ad = "";
                                 string soyad = "";
-                                string no = "";
-                                string giris_tarih="";
+                                string giris_tarih = "";
                                 string bolum="";
-                                long garavan = 0;
+                                string sicil="";
+                                long kart_grup = 0;
                                 long kartno = 0;
-                                double jFiyat = 0;
+                                double saat_ucret = 0;
                                 DateTime okunan;
                                 string qfoto="";
-                                string n = "";
+                                string r_tanim = "";
                                 textBox39.Text = "";
                                 textBox40.Text = "";
                                 // The stored card field is always 13 digits starting at column 22.
@@ -86,9 +85,9 @@ namespace w_panel_opr
                                 int rid = Convert.ToInt16(sicil5.Substring(41, 2));
                             // textBox27 caches the terminal whose reader names are on screen, so
                             // the reader table is queried again only when the terminal changes.
-                            if (textBox27.Text == "" || textBox27.Text == null || textBox27.Text != sicil5.Substring(37, 2).ToString())
+                            if (textBox27.Text == "" || textBox27.Text == null || textBox27.Text != sicil5.Substring(37, 2))
                             {
-                                textBox27.Text = sicil5.Substring(37, 2).ToString();
+                                textBox27.Text = sicil5.Substring(37, 2);
                                 try
                                 {
                                         using (
@@ -141,7 +140,7 @@ namespace w_panel_opr
                                     continue;
                                 }
                                 int inoutd = Convert.ToInt16(sicil5.Substring(45, 2));
-                                string gonullu="";
+                                string t_tanim="";
                                 using (SqlCeCommand cmd6 = new SqlCeCommand("SELECT tanim FROM ipler where id_no=@term_id ", Con))
                                 {
                                     cmd6.Parameters.AddWithValue("@term_id", tid);
@@ -150,15 +149,15 @@ namespace w_panel_opr
                                         SqlCeDataReader dr = cmd6.ExecuteReader();
                                         while (dr.Read())
                                         {
-                                            gonullu = dr[0].ToString();
+                                            t_tanim = dr[0].ToString();
                                         }
                                         // The direction code picks an entry (1) or exit (2)
                                         // prefix. Any other value shows just the reader id. The
                                         // terminal name is appended afterwards.
-                                        if (inoutd == 1) n = "GİRİŞ-" + rid;
-                                        else if (inoutd == 2) n = "ÇIKIŞ-" + rid;
-                                        else n = Convert.ToString(rid);
-                                        n = n + "_" + gonullu;
+                                        if (inoutd == 1) r_tanim = "GİRİŞ-" + rid;
+                                        else if (inoutd == 2) r_tanim = "ÇIKIŞ-" + rid;
+                                        else r_tanim = Convert.ToString(rid);
+                                        r_tanim = r_tanim + "_" + t_tanim;
                                     }
                                     catch { };
                                 }
@@ -174,14 +173,14 @@ namespace w_panel_opr
                                             // When a reader row matches this terminal and reader,
                                             // its name replaces the whole text built above.
                                             // Otherwise the direction text stays.
-                                            n = Convert.ToString(dr[1]);
+                                            r_tanim = Convert.ToString(dr[1]);
                                         }
                                     }
                                 }
                                 catch
                                 {
                                 }
-                                int gonullutarama = 0;
+                                int bulundu = 0;
                                 // Staff cards are tried first and only those with kart_grup above
                                 // zero count. If several rows match, the last one read wins.
                                 using (SqlCeCommand cmd = new SqlCeCommand("SELECT ad,soyad,sicil,bolum,kart_grup,saat_ucret FROM kartlar where kartno=@kartno and kart_grup>0", Con))
@@ -192,16 +191,16 @@ namespace w_panel_opr
                                     {
                                         ad = dr[0].ToString();
                                         soyad = dr[1].ToString();
-                                        bolum = dr[2].ToString();
-                                        giris_tarih = dr[3].ToString();
-                                        garavan = Convert.ToInt64(dr[4]);
-                                        jFiyat = 0;
-                                        gonullutarama = 1;
+                                        sicil = dr[2].ToString();
+                                        bolum = dr[3].ToString();
+                                        kart_grup = Convert.ToInt64(dr[4]);
+                                        saat_ucret = 0;
+                                        bulundu = 1;
                                     }
                                 }
                                 // Visitors are searched only when no staff record matched, and
                                 // only visits still open (no exit date) count.
-                                if (gonullutarama == 0)
+                                if (bulundu == 0)
                                 {
                                     using (
                                         SqlCeCommand cmd11 =
@@ -215,23 +214,23 @@ namespace w_panel_opr
                                         {
                                             ad = "ZİYARETÇİ " + dr[0].ToString();
                                             soyad = dr[1].ToString();
-                                            no = dr[2].ToString();
-                                            gonullutarama = 2;
+                                            giris_tarih = dr[2].ToString();
+                                            bulundu = 2;
                                         }
                                     }
                                 }
                                 // An unknown card shows the unauthorised-attempt notice and gets
                                 // no row in dataGridView18.
-                                if (gonullutarama == 0)
+                                if (bulundu == 0)
                                 {
                                     pictureBox8.Image = w_panel_opr.Properties.Resources.alarm;
                                     textBox12.Text = "İZİNSİZ DENEME   " + kartno;
-                                    textBox13.Text = n + "          " + okunan;
+                                    textBox13.Text = r_tanim + "          " + okunan;
                                 }
                                 else
                                 {
                                     textBox12.Text = ad + " " + soyad + "          " + kartno;
-                                    textBox13.Text = n + "          " + okunan;
+                                    textBox13.Text = r_tanim + "          " + okunan;
                                     // A photo named after the card number in the working directory
                                     // takes precedence. After that comes the staff or visitor
                                     // folder, and finally the camera placeholder.
@@ -244,14 +243,14 @@ namespace w_panel_opr
                                     {
                                         try
                                         {
-                                            if (gonullutarama == 1)
+                                            if (bulundu == 1)
                                             {
                                                 qfoto = "PERSONEL\\" + kartno + ".jpg";
                                                 pictureBox8.Image = Image.FromFile(qfoto);
                                             }
-                                            else if (gonullutarama == 2)
+                                            else if (bulundu == 2)
                                             {
-                                                DateTime dateTime = Convert.ToDateTime(no);
+                                                DateTime dateTime = Convert.ToDateTime(giris_tarih);
                                                 // Visitor photos are named from the visit's entry
                                                 // time as year, month, day, underscore, hour,
                                                 // minute, each zero-padded, followed by an
@@ -271,12 +270,12 @@ namespace w_panel_opr
                                     // in dataGridView18.
                                     dataGridView18.Rows.Add();
                                     dataGridView18[0, satir13].Value = kartno;
-                                    dataGridView18[1, satir13].Value = bolum;
+                                    dataGridView18[1, satir13].Value = sicil;
                                     dataGridView18[2, satir13].Value = ad;
                                     dataGridView18[3, satir13].Value = soyad;
                                     dataGridView18[4, satir13].Value = okunan.ToString("HH:mm:ss");
-                                    dataGridView18[5, satir13].Value = n;
-                                    dataGridView18[1, satir13].Value = bolum;
+                                    dataGridView18[5, satir13].Value = r_tanim;
+                                    dataGridView18[1, satir13].Value = sicil;
                                     // The first row has no previous row to deselect.
                                     if (satir13 > 0)
                                     {
@@ -301,9 +300,9 @@ namespace w_panel_opr
                 }
                 else
                 {
-                    object value3 = dataGridView13[1, nbag].Value;
+                    object ip = dataGridView13[1, nbag].Value;
                     port = Convert.ToInt32(dataGridView13[2, nbag].Value);
-                    tpsonl = Convert.ToString(value3);
+                    tpsonl = Convert.ToString(ip);
                     if (tpsonl == "") durum = 3;
                     else terminalid = Convert.ToInt16(dataGridView13[3, nbag].Value);
                 }
@@ -407,13 +406,13 @@ namespace w_panel_opr
                             ulong deger4 = ff4;
                             deger4 <<= 8;
                             ulong deger = deger1 + deger2 + deger3 + deger4 + ff5;
-                            ulong okutalya = deger1 + deger2 + deger3 + deger4 + ff5;
+                            ulong tamkartno = deger1 + deger2 + deger3 + deger4 + ff5;
                             string d2 = "0000000000000";
                             // The sum is at most about 1.1e12, so it already fits in 13
                             // digits. The modulo guarantees that the 13-digit format below never
                             // widens and so shifts the fixed column positions used when the line
                             // is read back.
-                            okutalya %= 10000000000000;
+                            tamkartno %= 10000000000000;
                             // This keeps only the last N decimal digits of the displayed number
                             // and pads them to N digits. For example, with N = 4, 66051 becomes
                             // 6051. A value outside "1" to "13" leaves the full number under the
@@ -487,7 +486,7 @@ namespace w_panel_opr
                             // This line is what the read sweep parses by fixed column. Field
                             // widths and the two-space separators must not change without also
                             // changing those substring offsets.
-                            listBox7.Items.Add(ff6.ToString("00") + "-" + ff7.ToString("00") + "-20" + ff8.ToString("00") + "  " + ff9.ToString("00") + ":" + ff10.ToString("00") + ":" + ff11.ToString("00") + "  " + okutalya.ToString(d2) + "  " + ff12.ToString("00") + "  " + ff13.ToString("00") + "  " + ff14.ToString("00"));
+                            listBox7.Items.Add(ff6.ToString("00") + "-" + ff7.ToString("00") + "-20" + ff8.ToString("00") + "  " + ff9.ToString("00") + ":" + ff10.ToString("00") + ":" + ff11.ToString("00") + "  " + tamkartno.ToString(d2) + "  " + ff12.ToString("00") + "  " + ff13.ToString("00") + "  " + ff14.ToString("00"));
                         }
                         aynit = 0;
                         transferhata = 0;
@@ -881,16 +880,16 @@ namespace w_panel_opr
         private void button11_Click(object sender, EventArgs e)
         {
             int re = 0;
-            int terminalad=0;
+            int tsatir=0;
             for (re = 0; re < dataGridView6.Rows.Count - 1; re++)
             {
                 dataGridView6[0, re].Value = false;
             }
             for (re = 0; re < dataGridView6.Rows.Count - 1; re++)
             {
-                for (terminalad = 0; terminalad < dataGridView13.Rows.Count - 1; terminalad++)
+                for (tsatir = 0; tsatir < dataGridView13.Rows.Count - 1; tsatir++)
                 {
-                    if (dataGridView6[1, re].Value.ToString() == this.dataGridView13[1, terminalad].Value.ToString() && Convert.ToBoolean(dataGridView13[0, terminalad].Value))
+                    if (dataGridView6[1, re].Value.ToString() == this.dataGridView13[1, tsatir].Value.ToString() && Convert.ToBoolean(dataGridView13[0, tsatir].Value))
                     {
                         dataGridView6[0, re].Value = true;
                     }

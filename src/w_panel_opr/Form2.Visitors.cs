@@ -208,20 +208,19 @@ namespace w_panel_opr
                             {
                                 komut.ExecuteNonQuery();
                                 kartyukleziyaretci();
-                                DateTime temp = giris_tarihi;
                                 // Photo file name stamp is yyyyMMdd_HHmm. For example, 2:05 pm on
                                 // 3 March 2024 gives 20240303_1405. Together with the card number
                                 // this names the photo file, so two visits by the same card within
                                 // one minute map to the same file.
-                                String ann = temp.Year.ToString("00") + temp.Month.ToString("00") + temp.Day.ToString("00") + "_" + temp.Hour.ToString("00") + temp.Minute.ToString("00");
+                                String ann = giris_tarihi.Year.ToString("00") + giris_tarihi.Month.ToString("00") + giris_tarihi.Day.ToString("00") + "_" + giris_tarihi.Hour.ToString("00") + giris_tarihi.Minute.ToString("00");
 
                                 // The card number is re-parsed through Int64, which strips any
                                 // leading zeros from the file name.
-                                String filePath69 = directorym + "ZIYARETCI\\" + ann + "_" + Convert.ToInt64(textBox74.Text).ToString() + ".jpg";
+                                String filePath = directorym + "ZIYARETCI\\" + ann + "_" + Convert.ToInt64(textBox74.Text).ToString() + ".jpg";
                                 if (fotovarmi == 1)
                                 {
                                     // The image is disposed after saving and taken out of pictureBox28.
-                                    pictureBox28.Image.Save(filePath69, System.Drawing.Imaging.ImageFormat.Jpeg);
+                                    pictureBox28.Image.Save(filePath, System.Drawing.Imaging.ImageFormat.Jpeg);
                                     pictureBox28.Image.Dispose();
                                     pictureBox28.Image = null;
                                     fotovarmi = 0;
@@ -276,20 +275,20 @@ namespace w_panel_opr
 
                                 DateTime temp = dateTimePicker8.Value;
                                 String ann = temp.Year.ToString("00") + temp.Month.ToString("00") + temp.Day.ToString("00") + "_" + temp.Hour.ToString("00") + temp.Minute.ToString("00");
-                                String filePath69 = directorym + "ZIYARETCI\\" + ann + "_" + Convert.ToInt64(textBox74.Text).ToString() + ".jpg";
+                                String filePath = directorym + "ZIYARETCI\\" + ann + "_" + Convert.ToInt64(textBox74.Text).ToString() + ".jpg";
 
                                 if (fotovarmi == 1)
                                 {
-                                    if (File.Exists(filePath69))
+                                    if (File.Exists(filePath))
                                     {
                                         // Forces finalizers so that any image object still holding
                                         // the old JPEG open releases the file before File.Delete.
                                         GC.Collect();
                                         GC.WaitForPendingFinalizers();
-                                        File.Delete(filePath69);
+                                        File.Delete(filePath);
 
                                     }
-                                    pictureBox28.Image.Save(filePath69, System.Drawing.Imaging.ImageFormat.Jpeg);
+                                    pictureBox28.Image.Save(filePath, System.Drawing.Imaging.ImageFormat.Jpeg);
                                     pictureBox28.Image.Dispose();
                                     pictureBox28.Image = null;
                                     fotovarmi = 0;
@@ -988,11 +987,11 @@ namespace w_panel_opr
                         // The photo is named as button29 saves it. The stored photo now shows, so no
                         // new photo is waiting to be saved.
                         String ann = temp.Year.ToString("00") + temp.Month.ToString("00") + temp.Day.ToString("00") + "_" + temp.Hour.ToString("00") + temp.Minute.ToString("00");
-                        String filePath69 = directorym + "ZIYARETCI\\" + ann + "_" + Convert.ToInt64(textBox74.Text).ToString() + ".jpg";
+                        String filePath = directorym + "ZIYARETCI\\" + ann + "_" + Convert.ToInt64(textBox74.Text).ToString() + ".jpg";
                         fotovarmi = 0;
                         try
                         {
-                            pictureBox28.Image = Image.FromFile(filePath69);
+                            pictureBox28.Image = Image.FromFile(filePath);
                         }
                         catch
                         {

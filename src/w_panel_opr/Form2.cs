@@ -367,9 +367,9 @@ namespace w_panel_opr
             {
                 // Form4 was closed at the start of this method, so a new instance is opened. It
                 // gets a back reference to this form through form2.
-                Form4 Form5 = new Form4();
-                Form5.form2 = this;
-                Form5.Show();
+                Form4 sform = new Form4();
+                sform.form2 = this;
+                sform.Show();
                 this.panelrapor.Visible = false;
                 this.panelilk.Visible = false;
                 this.panelonline.Visible = false;
@@ -631,15 +631,15 @@ namespace w_panel_opr
         /// </summary>
         private void timer2_Tick(object sender, EventArgs e)
         {
-            ethtx9[0] = (byte)(1);
-            ethtx9[1] = (byte)(0);
-            ethtx9[2] = (byte)(0);
-            ethtx9[3] = (byte)(0);
-            ethtx9[4] = (byte)(0);
-            ethtx9[5] = (byte)(0);
-            ethtx9[6] = (byte)(0);
+            ethtx9[0] = 1;
+            ethtx9[1] = 0;
+            ethtx9[2] = 0;
+            ethtx9[3] = 0;
+            ethtx9[4] = 0;
+            ethtx9[5] = 0;
+            ethtx9[6] = 0;
             ethtx9[7] = Convert.ToByte((ethtx9[0] + ethtx9[1] + ethtx9[2] + ethtx9[3] + ethtx9[4] + ethtx9[5] + ethtx9[6])%256);
-            ethtx9[8] = (byte)(9);
+            ethtx9[8] = 9;
             // Mode 4 sends ethtx9 and reads the reply into bytes1 rather than bytes, so the poll
             // does not overwrite a reply that other commands left in bytes. bytes1 is cleared
             // first, so a poll that fails leaves no earlier reply to check.
@@ -647,7 +647,7 @@ namespace w_panel_opr
             no(4);
             // Only a reply whose first byte is 49 clears ethhata. tusaktif blocks re-entry while
             // this runs.
-            if (bytes1[0] == (byte)(49))
+            if (bytes1[0] == 49)
             {
                 if (tusaktif == 1) return;
                 tusaktif = 1;
@@ -691,7 +691,7 @@ namespace w_panel_opr
                     // The receive buffer is pre-filled with spaces up to ReceiveBufferSize. A
                     // single Read can return fewer bytes than that, so the rest of the buffer
                     // still holds spaces.
-                    space = new string(' ', (int)tcpClient[nbag].ReceiveBufferSize);
+                    space = new string(' ', tcpClient[nbag].ReceiveBufferSize);
                     bytes=System.Text.Encoding.ASCII.GetBytes(space);
                     stream.Read(bytes, 0, tcpClient[nbag].ReceiveBufferSize);
                 }
@@ -711,7 +711,7 @@ namespace w_panel_opr
                     sendBytes=null;
                     sendBytes=ethtx36;
                     stream.Write(sendBytes, 0, sendBytes.Length);
-                    space = new string(' ', (int)tcpClient[nbag].ReceiveBufferSize);
+                    space = new string(' ', tcpClient[nbag].ReceiveBufferSize);
                     bytes=System.Text.Encoding.ASCII.GetBytes(space);
                     stream.Read(bytes, 0, tcpClient[nbag].ReceiveBufferSize);
                 }
@@ -731,7 +731,7 @@ namespace w_panel_opr
                     sendBytes=null;
                     sendBytes=ethtx128;
                     stream.Write(sendBytes, 0, sendBytes.Length);
-                    space = new string(' ', (int)tcpClient[nbag].ReceiveBufferSize);
+                    space = new string(' ', tcpClient[nbag].ReceiveBufferSize);
                     bytes=System.Text.Encoding.ASCII.GetBytes(space);
                     stream.Read(bytes, 0, tcpClient[nbag].ReceiveBufferSize);
                 }
@@ -751,7 +751,7 @@ namespace w_panel_opr
                     sendBytes=null;
                     sendBytes=ethtx9;
                     stream.Write(sendBytes, 0, sendBytes.Length);
-                    space = new string(' ', (int)tcpClient[nbag].ReceiveBufferSize);
+                    space = new string(' ', tcpClient[nbag].ReceiveBufferSize);
                     bytes1=System.Text.Encoding.ASCII.GetBytes(space);
                     stream.Read(bytes1, 0, tcpClient[nbag].ReceiveBufferSize);
                 }
@@ -771,7 +771,7 @@ namespace w_panel_opr
                     sendBytes=null;
                     sendBytes=ethtx9;
                     stream.Write(sendBytes, 0, sendBytes.Length);
-                    space = new string(' ', (int)tcpClient[nbag].ReceiveBufferSize);
+                    space = new string(' ', tcpClient[nbag].ReceiveBufferSize);
                     // Mode 5 expects no reply and leaves bytes null. Code that reads bytes after
                     // this mode must allow for null.
                     bytes=null;
@@ -792,7 +792,7 @@ namespace w_panel_opr
                     sendBytes=null;
                     sendBytes=ethtx10;
                     stream.Write(sendBytes, 0, sendBytes.Length);
-                    space = new string(' ', (int)tcpClient[nbag].ReceiveBufferSize);
+                    space = new string(' ', tcpClient[nbag].ReceiveBufferSize);
                     bytes=System.Text.Encoding.ASCII.GetBytes(space);
                     stream.Read(bytes, 0, tcpClient[nbag].ReceiveBufferSize);
                 }
@@ -812,7 +812,7 @@ namespace w_panel_opr
                     sendBytes=null;
                     sendBytes=ethtx511;
                     stream.Write(sendBytes, 0, sendBytes.Length);
-                    space = new string(' ', (int)tcpClient[nbag].ReceiveBufferSize);
+                    space = new string(' ', tcpClient[nbag].ReceiveBufferSize);
                     bytes=System.Text.Encoding.ASCII.GetBytes(space);
                     stream.Read(bytes, 0, tcpClient[nbag].ReceiveBufferSize);
                 }
@@ -918,9 +918,9 @@ namespace w_panel_opr
             timer4.Enabled = false;
             int index;
             int index2;
-            var cihaz_ip = "";
-            var dgw_ip = "";
-            string bil_ip;
+            var bilgisayar_ip = "";
+            var dgw_ag = "";
+            string panel_ip;
             var ip_sonuc = "";
             for(index = 0; index<4; index++)
             {
@@ -928,10 +928,10 @@ namespace w_panel_opr
                 {
                     break;
                 }
-                cihaz_ip = cihaz_ip + textBox20.Text.Substring(index, 1);
+                bilgisayar_ip = bilgisayar_ip + textBox20.Text.Substring(index, 1);
             }
             index = index+1;
-            cihaz_ip = cihaz_ip + ".";
+            bilgisayar_ip = bilgisayar_ip + ".";
             // The second octet is scanned only up to character index 8, so it must end by then.
             for(index2 = index; index2<9; index2++)
             {
@@ -939,14 +939,14 @@ namespace w_panel_opr
                 {
                     break;
                 }
-                cihaz_ip = cihaz_ip + textBox20.Text.Substring(index2, 1);
+                bilgisayar_ip = bilgisayar_ip + textBox20.Text.Substring(index2, 1);
             }
             // Rows.Count - 1 skips the grid's empty new-row placeholder.
             for(index = 0; index<dataGridView2.Rows.Count-1; index++)
             {
                 ip_sonuc = "";
                 // Column 6 holds LAN/WAN, as in dataGridView2_CellEndEdit; "WAN" exempts the row.
-                dgw_ip = Convert.ToString(dataGridView2[6, index].Value);
+                dgw_ag = Convert.ToString(dataGridView2[6, index].Value);
                 for(index2 = 0; index2<4; index2++)
                 {
                     // A row with an empty column 0 is removed, and the whole pass stops, so the
@@ -956,25 +956,25 @@ namespace w_panel_opr
                         dataGridView2.Rows.RemoveAt(index);
                         return;
                     }
-                    bil_ip = Convert.ToString(dataGridView2[0, index].Value);
-                    if(Convert.ToChar(bil_ip.Substring(index2, 1)) == '.')
+                    panel_ip = Convert.ToString(dataGridView2[0, index].Value);
+                    if(Convert.ToChar(panel_ip.Substring(index2, 1)) == '.')
                     {
                         break;
                     }
-                    ip_sonuc = ip_sonuc + bil_ip.Substring(index2, 1);
+                    ip_sonuc = ip_sonuc + panel_ip.Substring(index2, 1);
                 }
                 index2 = index2+1;
                 ip_sonuc = ip_sonuc + ".";
                 for(int index3 = index2; index3<9; index3++)
                 {
-                    bil_ip = Convert.ToString(dataGridView2[0, index].Value);
-                    if(Convert.ToChar(bil_ip.Substring(index3, 1)) == '.')
+                    panel_ip = Convert.ToString(dataGridView2[0, index].Value);
+                    if(Convert.ToChar(panel_ip.Substring(index3, 1)) == '.')
                     {
                         break;
                     }
-                    ip_sonuc = ip_sonuc + bil_ip.Substring(index3, 1);
+                    ip_sonuc = ip_sonuc + panel_ip.Substring(index3, 1);
                 }
-                if(cihaz_ip == ip_sonuc)
+                if(bilgisayar_ip == ip_sonuc)
                 {
                     dataGridView2[5, index].Value = Properties.Resources.checked__1_;
                 }
@@ -982,7 +982,7 @@ namespace w_panel_opr
                 {
                     // Rows marked WAN or "AUTO IP" are not flagged on mismatch. Column 7 must hold
                     // a value, because ToString is called on it directly.
-                    if((dgw_ip != "WAN") && (dataGridView2[7, index].Value.ToString() != "AUTO IP"))
+                    if((dgw_ag != "WAN") && (dataGridView2[7, index].Value.ToString() != "AUTO IP"))
                     {
                         dataGridView2[5, index].Value = Properties.Resources.cancel;
                         rchmesaj.Text = "PANEL ile BİLGİSAYAR arası IP uyuşmazlığı var";
