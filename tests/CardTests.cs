@@ -12,7 +12,7 @@ using Xunit;
 
 namespace tests
 {
-    /// <summary>The card jobs of issue 4, each run from the handler the user triggers.</summary>
+    /// <summary>Cards saved, changed, deleted, loaded into the panels, read at a reader and imported from Excel, each run from the handler the user triggers.</summary>
     public class CardTests
     {
         static T C<T>(Form2 f2, string name) { return H.Get<T>(f2, name); }

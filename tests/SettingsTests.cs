@@ -64,7 +64,7 @@ namespace tests
                 g[4, 1].Value = true;
                 H.Click(f2, "btnkaydetkullanici_Click");
                 Assert.Equal("123|01000000000000000000", string.Join("|", H.Sql("SELECT sifre,sistemler FROM kullanici WHERE kullanici='ali'")[0]));
-                // The mistake: a user without a password is refused and not stored.
+                // A user without a password is refused and not stored.
                 r = g.Rows.Add();
                 g[0, r].Value = "veli";
                 H.Click(f2, "btnkaydetkullanici_Click");
@@ -133,7 +133,7 @@ namespace tests
                 Assert.True(H.Get<PictureBox>(f2, "pictureBox17").Visible);
                 f2 = Yeniden(f2);
                 Assert.Equal("ACME 30 4 1", string.Join(" ", new[] { "textBox14", "textBox15", "textBox16", "textBox17" }.Select(n => H.Get<TextBox>(f2, n).Text)));
-                // The mistakes: keys the boxes' filters refuse (textBox14 takes only the digits 1-5).
+                // Keys the boxes' filters refuse (textBox14 takes only the digits 1-5).
                 var handled = new List<bool>();
                 foreach (var k in new[] { "14x", "147", "143", "15ş", "16Ç", "17ı", "175" })
                 {
@@ -168,7 +168,7 @@ namespace tests
                 foreach (var n in new[] { "dataGridView1", "dataGridView13" })
                     Assert.Equal("127.0.0.2 9762 02 PANEL2", Satir(H.Get<DataGridView>(f2, n), 1, 1, 5));
                 Assert.Equal("02 PANEL2  127.0.0.2 9762", Satir(H.Get<DataGridView>(f2, "dataGridView3"), 1, 0, 5));
-                // The mistake: an address already in the list is refused and its cell cleared.
+                // An address already in the list is refused and its cell cleared.
                 r = g.Rows.Add();
                 Yaz(f2, g, "dataGridView2_CellEndEdit", 0, r, "127.0.0.1");
                 Assert.Contains("IP daha önce girilmiş.", H.Boxes);
@@ -238,7 +238,7 @@ namespace tests
                 Ekle(gs[3], "2", "MISAFIR");
                 Ekle(gs[4], "2", "1", "127.0.0.1", "07:15", "16:45", null, null, null, null, null, null, null, null, "9", null, "0", null, null, "3", "0");
                 Ekle(gs[5], "9999", "Z1");
-                // The mistake: a reader without its r_id; nothing is written.
+                // A reader without its r_id: nothing is written.
                 H.Click(f5, "buttonkaydet_Click");
                 Assert.Contains("reader TABLOSUNDA r_id HÜCRESİ BOŞ GEÇİLEMEZ", H.Boxes);
                 Assert.Empty(H.Sql("SELECT * FROM ipler"));

@@ -32,9 +32,9 @@ namespace DGVPrinterHelper
             StringBuilder sb = new StringBuilder();
             // The clock is read once for the date and again for the time, so an entry written at
             // midnight can pair one day's date with the next day's time.
-            sb.Append(DateTime.Now.ToShortDateString().ToString());
+            sb.Append(DateTime.Now.ToShortDateString());
             sb.Append("-");
-            sb.Append(DateTime.Now.ToLongTimeString().ToString());
+            sb.Append(DateTime.Now.ToLongTimeString());
             sb.Append(", ");
             // Padding keeps the fields in columns; longer values are kept whole and push the line
             // out.

@@ -107,8 +107,7 @@ End of input does not stop the panel; it serves until it is killed.";
                     l.Start();
                 }
                 catch (Exception ex) { Console.Error.WriteLine("panel " + p.Id + ": cannot listen on port " + p.Port + ": " + ex.Message); return 1; }
-                Panel pp = p;
-                Thread t = new Thread(() => Dinle(pp, l));
+                Thread t = new Thread(() => Dinle(p, l));
                 t.IsBackground = true;
                 t.Start();
                 Log("panel " + p.Id + ": listening on 127.0.0.1:" + p.Port);
