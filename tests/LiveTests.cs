@@ -66,7 +66,7 @@ namespace tests
                 var p = H.Panel(1);
                 var f2 = H.Login();
                 H.Get<Button>(f2, "buttononline").PerformClick();
-                H.Until(() => H.Get<int>(f2, "iki") == 1);
+                H.Until(() => H.Get<int>(f2, "udpbagli") == 1);
                 p.Send("999999 3");
                 H.Until(() => T(f2, "textBox12").Text == "İZİNSİZ DENEME   999999");
                 Assert.Equal(" OKUYUCU - 3", T(f2, "textBox13").Text);

@@ -15,9 +15,9 @@ namespace w_panel_opr
 	{
         private void timer13_Tick(object sender, EventArgs e)
         {
-            // iki latches after a successful bind, so the broadcast socket is set up only once. A
+            // udpbagli latches after a successful bind, so the broadcast socket is set up only once. A
             // failure stops the timer and exits the application.
-            if (iki == 0)
+            if (udpbagli == 0)
             {
                 if (GlobalUDP1.UDPClient == null)
                     GlobalUDP1.UDPClient = new UdpClient();
@@ -28,7 +28,7 @@ namespace w_panel_opr
                     // Binding port 30409 on all interfaces fails if another process already holds
                     // it, which leads to the exit below.
                     GlobalUDP1.UDPClient.Client.Bind(ip);
-                    iki = 1;
+                    udpbagli = 1;
                     GlobalUDP1.UDPClient.EnableBroadcast = true;
                     GlobalUDP1.UDPClient.MulticastLoopback = false;
                     // Receiving is started only once. ReceiveCallback1 gets the GlobalUDP1 holder
@@ -150,7 +150,7 @@ namespace w_panel_opr
                             rchmesaj.Text = "İşlem tamamlanamadı tekrar deneyiniz";
                             timer1.Enabled = true;
                             rchmesaj.Visible = true;
-                            tools = 0;
+                            mesajsayac = 0;
                             return;
                         }
 
@@ -838,7 +838,7 @@ namespace w_panel_opr
         }
 
         /// <summary>
-        /// Same as the settings button, but it also closes the GlobalUDP1 broadcast socket. iki is
+        /// Same as the settings button, but it also closes the GlobalUDP1 broadcast socket. udpbagli is
         /// not reset, so timer13 will not bind again after this.
         /// </summary>
         private void pictureBox28_Click(object sender, EventArgs e)

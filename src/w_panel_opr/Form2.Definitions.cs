@@ -139,7 +139,7 @@ namespace w_panel_opr
                     if (yaz == 0x40)
                     {
                         chksum = bytes[i + 1];
-                        datasum = bytes[i + 2];
+                        datauzunluk = bytes[i + 2];
                         break;
                     }
                     // Stops instead of overrunning the buffer on a panel that keeps sending.
@@ -169,7 +169,7 @@ namespace w_panel_opr
                 }
                 // The trailer's length byte is the total byte count modulo 256. For example, 1032
                 // received bytes must match 8.
-                if (datasum != (datau % 256))
+                if (datauzunluk != (datau % 256))
                 {
                     aynit = 0;
                     baglanti_kapat();
@@ -265,7 +265,7 @@ namespace w_panel_opr
                         rchmesaj.Text = "Silme işleminde hata oluştu 'gecici.txt' kontrol ediniz";
                         timer1.Enabled = true;
                         rchmesaj.Visible = true;
-                        tools = 0;
+                        mesajsayac = 0;
                         tusaktif = 0;
                         Message.Beep(700, 50);
                         timer9.Enabled = false;
@@ -377,7 +377,7 @@ namespace w_panel_opr
                     rchmesaj.Text = "PANEL ID: " + dataGridView1[3, nbag].Value + " DATALAR kaydedildi hafıza silindi";
                     timer1.Enabled = true;
                     rchmesaj.Visible = false;
-                    tools = 0;
+                    mesajsayac = 0;
                     aynit = 0;
                     string d1;
                     d1 = (resimi.ToString("00000") + ".jpg");
@@ -389,7 +389,7 @@ namespace w_panel_opr
                     rchmesaj.Text = "PANEL ID: " + dataGridView1[3, nbag].Value + " kaydedilecek bilgi yok";
                     timer1.Enabled = true;
                     rchmesaj.Visible = false;
-                    tools = 0;
+                    mesajsayac = 0;
                     aynit = 0;
                     File.Delete("gecici.txt");
                 }
@@ -508,7 +508,7 @@ namespace w_panel_opr
                     rchmesaj.Text = varmi ? "IP daha önce girilmiş." : "Yeni IP dosyaya eklendi";
                     timer1.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                     tusaktif = 0;
                     progressBar1.Value = 0;
                 }
@@ -547,7 +547,7 @@ namespace w_panel_opr
                 rchmesaj.Text = "Dosyadaki değişiklikler kaydedildi";
                 timer1.Enabled = true;
                 rchmesaj.Visible = true;
-                tools = 0;
+                mesajsayac = 0;
                 tusaktif = 0;
                 progressBar1.Value = 0;
             }
@@ -601,7 +601,7 @@ namespace w_panel_opr
                 rchmesaj.Text = "Dosyadaki değişiklikler kaydedildi";
                 timer1.Enabled = true;
                 rchmesaj.Visible = true;
-                tools = 0;
+                mesajsayac = 0;
                 tusaktif = 0;
                 progressBar1.Value = 0;
             }

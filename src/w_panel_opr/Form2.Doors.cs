@@ -104,7 +104,7 @@ namespace w_panel_opr
                         listBox6.Items.Add("Tüm datalar silindi");
                         timer17.Enabled = true;
                         rchmesaj.Visible = true;
-                        tools = 0;
+                        mesajsayac = 0;
                         
                     }
                     else
@@ -113,7 +113,7 @@ namespace w_panel_opr
                         listBox6.Items.Add("İşlem tamamlanamadı tekrar deneyiniz");
                         timer17.Enabled = true;
                         rchmesaj.Visible = true;
-                        tools = 0;
+                        mesajsayac = 0;
                         
                     }
                     try
@@ -321,7 +321,7 @@ namespace w_panel_opr
                 button18.Visible = false;
                 timer17.Enabled = true;
                 rchmesaj.Visible = true;
-                tools = 0;
+                mesajsayac = 0;
             }
         }
 
@@ -402,7 +402,7 @@ namespace w_panel_opr
                     pictureBox23.Visible = false;
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                     fer1 = 1;
                 }
                 else
@@ -410,7 +410,7 @@ namespace w_panel_opr
                     rchmesaj.Text = ("İşlem tamamlanamadı tekrar deneyiniz");
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             if ((Convert.ToByte(textBox45.Text) & 2) == 2)
@@ -432,7 +432,7 @@ namespace w_panel_opr
                     pictureBox23.Visible = false;
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                     fer1 = 1;
                 }
                 else
@@ -440,7 +440,7 @@ namespace w_panel_opr
                     rchmesaj.Text = ("İşlem tamamlanamadı tekrar deneyiniz");
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             if (tcpClient[nbag] != null)
@@ -525,7 +525,7 @@ namespace w_panel_opr
                     pictureBox22.Visible = false;
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                     fer1 = 1;
                 }
                 else
@@ -533,7 +533,7 @@ namespace w_panel_opr
                     rchmesaj.Text = ("İşlem tamamlanamadı tekrar deneyiniz");
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             if ((Convert.ToByte(textBox46.Text) & 2) == 2)
@@ -555,7 +555,7 @@ namespace w_panel_opr
                     pictureBox22.Visible = false;
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                     fer1 = 1;
                 }
                 else
@@ -563,7 +563,7 @@ namespace w_panel_opr
                     rchmesaj.Text = ("İşlem tamamlanamadı tekrar deneyiniz");
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             if (tcpClient[nbag] != null)
@@ -646,7 +646,7 @@ namespace w_panel_opr
                     pictureBox21.Visible = false;
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                     fer1 = 1;
                 }
                 else
@@ -654,7 +654,7 @@ namespace w_panel_opr
                     rchmesaj.Text = ("İşlem tamamlanamadı tekrar deneyiniz");
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             if ((Convert.ToByte(textBox47.Text) & 2) == 2)
@@ -676,7 +676,7 @@ namespace w_panel_opr
                     pictureBox21.Visible = false;
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                     fer1 = 1;
                 }
                 else
@@ -684,7 +684,7 @@ namespace w_panel_opr
                     rchmesaj.Text = ("İşlem tamamlanamadı tekrar deneyiniz");
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             if (tcpClient[nbag] != null)
@@ -767,7 +767,7 @@ namespace w_panel_opr
                     pictureBox20.Visible = false;
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                     fer1 = 1;
                 }
                 else
@@ -775,7 +775,7 @@ namespace w_panel_opr
                     rchmesaj.Text = ("İşlem tamamlanamadı tekrar deneyiniz");
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             if ((Convert.ToByte(textBox48.Text) & 2) == 2)
@@ -797,7 +797,7 @@ namespace w_panel_opr
                     pictureBox20.Visible = false;
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                     fer1 = 1;
                 }
                 else
@@ -805,7 +805,7 @@ namespace w_panel_opr
                     rchmesaj.Text = ("İşlem tamamlanamadı tekrar deneyiniz");
                     timer17.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             if (tcpClient[nbag] != null)

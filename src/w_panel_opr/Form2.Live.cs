@@ -265,26 +265,26 @@ namespace w_panel_opr
                                             pictureBox8.Image = w_panel_opr.Properties.Resources.camera;
                                         }
                                     }
-                                    // satir13 must stay equal to the index of the row just added.
+                                    // satir18 must stay equal to the index of the row just added.
                                     // Writing through it assumes nothing else adds or removes rows
                                     // in dataGridView18.
                                     dataGridView18.Rows.Add();
-                                    dataGridView18[0, satir13].Value = kartno;
-                                    dataGridView18[1, satir13].Value = sicil;
-                                    dataGridView18[2, satir13].Value = ad;
-                                    dataGridView18[3, satir13].Value = soyad;
-                                    dataGridView18[4, satir13].Value = okunan.ToString("HH:mm:ss");
-                                    dataGridView18[5, satir13].Value = r_tanim;
-                                    dataGridView18[1, satir13].Value = sicil;
+                                    dataGridView18[0, satir18].Value = kartno;
+                                    dataGridView18[1, satir18].Value = sicil;
+                                    dataGridView18[2, satir18].Value = ad;
+                                    dataGridView18[3, satir18].Value = soyad;
+                                    dataGridView18[4, satir18].Value = okunan.ToString("HH:mm:ss");
+                                    dataGridView18[5, satir18].Value = r_tanim;
+                                    dataGridView18[1, satir18].Value = sicil;
                                     // The first row has no previous row to deselect.
-                                    if (satir13 > 0)
+                                    if (satir18 > 0)
                                     {
-                                        dataGridView18.Rows[satir13 - 1].Selected = false;
-                                        dataGridView18.Rows[satir13].Selected = true;
+                                        dataGridView18.Rows[satir18 - 1].Selected = false;
+                                        dataGridView18.Rows[satir18].Selected = true;
                                     }
                                     dataGridView18.Focus();
-                                    dataGridView18.CurrentCell = dataGridView18.Rows[satir13].Cells[0];
-                                    satir13 += 1;
+                                    dataGridView18.CurrentCell = dataGridView18.Rows[satir18].Cells[0];
+                                    satir18 += 1;
                                 }
                             }
                         }

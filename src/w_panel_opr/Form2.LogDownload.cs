@@ -290,7 +290,7 @@ namespace w_panel_opr
                     if (bytes[i] == 64)
                     {
                         chksum = bytes[i + 1];
-                        datasum = bytes[i + 2];
+                        datauzunluk = bytes[i + 2];
                         break;
                     }         // DATA BİTİŞİ
 
@@ -346,7 +346,7 @@ namespace w_panel_opr
                     // The length check compares datau mod 256 with the panel's byte. For example,
                     // 48 received bytes must match 48, and 272 must match 16.
                     Int32 ss = (int)(datau % 256);
-                    if (datasum != (byte)ss) goto kapat;
+                    if (datauzunluk != (byte)ss) goto kapat;
 
                     dici = 0;
                     // The content check is the low byte of the sum of all received bytes. A
@@ -701,7 +701,7 @@ namespace w_panel_opr
                     rchmesaj.Text = "Son bilgi kaydetme işlemi yarım kalmış (gecici.txt)";
                     timer1.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0; // esc yapsa bile işlem yaptigi icin iptal edemez
+                    mesajsayac = 0; // esc yapsa bile işlem yaptigi icin iptal edemez
                     Message.Beep(700, 50);
                     Message.Beep(0, 100);
                     Message.Beep(700, 50);
@@ -718,7 +718,7 @@ namespace w_panel_opr
                 rchmesaj.Text = "Datalar indiriliyor";
                 timer1.Enabled = true;
                 rchmesaj.Visible = true;
-                tools = 0; // esc yapsa bile işlem yaptigi icin iptal edemez
+                mesajsayac = 0; // esc yapsa bile işlem yaptigi icin iptal edemez
 
                 //********      İNDİRME İŞLEMİ  **********
 
@@ -775,7 +775,7 @@ namespace w_panel_opr
                 rchmesaj.Text = "Silme işleminde hata oluştu 'gecici.txt' kontrol ediniz";
                 timer1.Enabled = true;
                 rchmesaj.Visible = true;
-                tools = 0;
+                mesajsayac = 0;
                 tusaktif = 0; // işlem bitince tuşları eski haline getiriyor
                 Message.Beep(700, 50);
                 goto esk;
@@ -895,7 +895,7 @@ namespace w_panel_opr
             rchmesaj.Visible = true;
 
             tusaktif = 0;   // işlem bitince tuşları eski haline getiriyor
-            tools = 0; // esc yapsa bile işlem yaptigi icin iptal edemez
+            mesajsayac = 0; // esc yapsa bile işlem yaptigi icin iptal edemez
         esk:
             timer2.Enabled = true;
 
@@ -905,9 +905,9 @@ namespace w_panel_opr
 
         private void textBox33_TextChanged(object sender, EventArgs e)
         {
-            // path stays 0 until the user clicks a folder box, so loading the paths into the boxes
+            // path_yaz stays 0 until the user clicks a folder box, so loading the paths into the boxes
             // does not rewrite path.txt.
-            if (path == 0) return;
+            if (path_yaz == 0) return;
             String t12 = directorym + "path.txt";
             // path.txt is rewritten whole, with both folders on two lines in a fixed order,
             // whichever box changed.
@@ -922,7 +922,7 @@ namespace w_panel_opr
 
         private void textBox34_TextChanged(object sender, EventArgs e)
         {
-            if (path == 0) return;
+            if (path_yaz == 0) return;
             String t12 = directorym + "path.txt";
             if (File.Exists(t12) == true) File.Delete(t12);
             StreamWriter fii = File.AppendText(t12);
@@ -935,12 +935,12 @@ namespace w_panel_opr
 
         private void textBox33_MouseClick(object sender, MouseEventArgs e)
         {
-            path = 1;
+            path_yaz = 1;
         }
 
         private void textBox34_MouseClick(object sender, MouseEventArgs e)
         {
-            path = 1;
+            path_yaz = 1;
         }
 
     }

@@ -142,7 +142,7 @@ namespace w_panel_opr
 						if (marker == 64)
 						{
 							this.chksum = this.bytes[i + 1L];
-							this.datasum = this.bytes[i + 2L];
+							this.datauzunluk = this.bytes[i + 2L];
 							break;
 						}
 						this.data[(int)this.datau] = this.bytes[i];
@@ -199,7 +199,7 @@ namespace w_panel_opr
 					// Records are accepted only when the low byte of the byte count matches and
 					// the 8-bit sum of all bytes matches. On a mismatch nothing is listed, and the
 					// loop goes on to the next panel.
-					if (this.datasum == this.datau % 256u)
+					if (this.datauzunluk == this.datau % 256u)
 					{
 						sum = 0;
 						for (long i = 0L; i < this.datau; i += 1L)
@@ -402,7 +402,7 @@ namespace w_panel_opr
 				this.rchmesaj.Text = "Datalar indiriliyor";
 				this.timer1.Enabled = true;
 				this.rchmesaj.Visible = true;
-				this.tools = 0;
+				this.mesajsayac = 0;
 				this.timer5.Enabled = true;
 				this.datasayisi = 0;
 				Message.Beep(700, 10);
@@ -546,7 +546,7 @@ namespace w_panel_opr
 			this.rchmesaj.Text = "Yeni kartlar dosyaya eklendi";
 			this.timer1.Enabled = true;
 			this.rchmesaj.Visible = true;
-			this.tools = 0;
+			this.mesajsayac = 0;
 			this.tusaktif = 0;
 			this.progressBar1.Value = 0;
 			this.tusaktif = 0;
@@ -596,7 +596,7 @@ namespace w_panel_opr
 					if (marker == 64)
 					{
 						this.chksum = this.bytes[i + 1L];
-						this.datasum = this.bytes[i + 2L];
+						this.datauzunluk = this.bytes[i + 2L];
 						break;
 					}
 					this.data[(int)this.datau] = this.bytes[i];
@@ -661,7 +661,7 @@ namespace w_panel_opr
 				}
 				// A transfer that reaches 2047000 bytes is accepted even when the checks fail.
 				// This stops an endless run of blocks capped at index 10.
-				if (this.datasum == this.datau % 256u || this.datau >= 2047000u)
+				if (this.datauzunluk == this.datau % 256u || this.datau >= 2047000u)
 				{
 					sum = 0;
 					for (long i = 0L; i < this.datau; i += 1L)
@@ -711,14 +711,14 @@ namespace w_panel_opr
 							this.progressBar1.Value = 0;
 							this.timer1.Enabled = true;
 							this.rchmesaj.Visible = true;
-							this.tools = 0;
+							this.mesajsayac = 0;
 						}
 						else
 						{
 							this.rchmesaj.Text = "Panelde listelenecek bilgi yok";
 							this.timer1.Enabled = true;
 							this.rchmesaj.Visible = true;
-							this.tools = 0;
+							this.mesajsayac = 0;
 						}
 						this.tusaktif = 0;
 						return;
@@ -731,7 +731,7 @@ namespace w_panel_opr
 			this.rchmesaj.Text = "İşlem tamamlanamadı tekrar deneyiniz";
 			this.timer1.Enabled = true;
 			this.rchmesaj.Visible = true;
-			this.tools = 0;
+			this.mesajsayac = 0;
 			this.timer6.Enabled = false;
 			this.timer2.Enabled = true;
 			this.tusaktif = 0;

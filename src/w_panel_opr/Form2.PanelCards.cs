@@ -266,11 +266,11 @@ namespace w_panel_opr
                     no(1);
 
                     if (bytes[0] == 49) { }
-                    else { rchmesaj.Text = "İşlem tamamlanamadı tekrar deneyiniz"; timer1.Enabled = true; rchmesaj.Visible = true; tools = 0; kartsils = 0; hata = true; break; }
+                    else { rchmesaj.Text = "İşlem tamamlanamadı tekrar deneyiniz"; timer1.Enabled = true; rchmesaj.Visible = true; mesajsayac = 0; kartsils = 0; hata = true; break; }
                     tcpClient[nbag].Close();
                 }
                 // The success text appears only when every panel acknowledged.
-                if (!hata) { rchmesaj.Text = textBox1.Text + " No'lu KART'ın Anti-Pass durumu değiştirildi"; timer1.Enabled = true; rchmesaj.Visible = true; tools = 0; kartsils = 1; }
+                if (!hata) { rchmesaj.Text = textBox1.Text + " No'lu KART'ın Anti-Pass durumu değiştirildi"; timer1.Enabled = true; rchmesaj.Visible = true; mesajsayac = 0; kartsils = 1; }
 
             }
             

@@ -49,7 +49,7 @@ namespace w_panel_opr
             progressBar1.Visible = true;
             timer1.Enabled = true;
             rchmesaj.Visible = true;
-            tools = 0;
+            mesajsayac = 0;
             // The reader is loaded from the first row of dataGridView13, and only when its column
             // 1 is filled. The reader grid is cleared before it is repopulated.
             dataGridView18.Rows.Clear();
@@ -62,7 +62,7 @@ namespace w_panel_opr
             // In this view timer13 and timer11 run and timer14 is stopped. The scan starts again
             // from row 0.
             timer13.Enabled = true;
-            satir13 = 0;
+            satir18 = 0;
             timer11.Enabled = true;
             timer14.Enabled = false;
         }
@@ -680,7 +680,7 @@ namespace w_panel_opr
                 rchmesaj.Text = "Datalar indiriliyor";
                 timer1.Enabled = true;
                 rchmesaj.Visible = true;
-                tools = 0;
+                mesajsayac = 0;
                 timer5.Enabled = true;
                 datasayisi = 0;
                 Message.Beep(700, 10);
@@ -711,7 +711,7 @@ namespace w_panel_opr
                     rchmesaj.Text = "Son bilgi kaydetme işlemi yarım kalmış (gecici.txt)";
                     timer1.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                     Message.Beep(700, 50);
                     Message.Beep(0, 100);
                     Message.Beep(700, 50);
@@ -729,7 +729,7 @@ namespace w_panel_opr
                     rchmesaj.Text = "Datalar indiriliyor";
                     timer1.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                     timer7.Enabled = true;
                     datasayisi = 0;
                     Message.Beep(700, 10);

@@ -254,8 +254,8 @@ namespace w_panel_opr
                 }
                 timer17.Interval = 1600;
             }
-            tools++;
-            if (tools > 5)
+            mesajsayac++;
+            if (mesajsayac > 5)
             {
                 rchmesaj.Text = "";
                 rchmesaj.Visible = false;
@@ -276,7 +276,7 @@ namespace w_panel_opr
             
             byte bi, bj, bk, bl, bm, bo, bp, bq, br, bs, btt;
 
-            int bw= Convert.ToInt16(kahveid);
+            int bw= Convert.ToInt16(panelid);
             ethtx9[0] = 103;
             ethtx9[1] = datasayisi;
             ethtx9[2] = 1;
@@ -299,7 +299,7 @@ namespace w_panel_opr
                     {
                         bs = bytes[i]; 
                         if (bs == ' ') { break; }
-                        else if (bs == '@') { chksum = bytes[i + 1];datasum = bytes[i + 2]; break; }
+                        else if (bs == '@') { chksum = bytes[i + 1];datauzunluk = bytes[i + 2]; break; }
                         if (data == null || datau + 16 > data.Length) { tasma = true; break; }
                         data[datau] = bytes[i]; datau++;
                         data[datau] = bytes[i + 1]; datau++;
@@ -333,7 +333,7 @@ namespace w_panel_opr
                         timer18.Enabled = true;
                         transferhata = 0; return;
                     }
-                    bool hatali = tasma || (datasum != datau % 256 && datau < (2047 * 1000));
+                    bool hatali = tasma || (datauzunluk != datau % 256 && datau < (2047 * 1000));
                     if (!hatali)
                     {
                         myc = 0;
@@ -417,8 +417,8 @@ namespace w_panel_opr
                         }
                         rchmesaj.Text = "";
                         textBox31.Text = Convert.ToString(listBox5.Items.Count);
-                        if (listBox5.Items.Count > 0) { rchmesaj.Text = "Datalar indirildi"; listBox6.Items.Add("Datalar indirildi"); button18.Visible=true; progressBar1.Value = 0; timer17.Enabled = true; rchmesaj.Visible = true; tools = 0;}
-                        else { rchmesaj.Text = "Panelde listelenecek bilgi yok"; listBox6.Items.Add("Panelde listelenecek bilgi yok"); timer17.Enabled = true; rchmesaj.Visible = true; tools = 0; }
+                        if (listBox5.Items.Count > 0) { rchmesaj.Text = "Datalar indirildi"; listBox6.Items.Add("Datalar indirildi"); button18.Visible=true; progressBar1.Value = 0; timer17.Enabled = true; rchmesaj.Visible = true; mesajsayac = 0;}
+                        else { rchmesaj.Text = "Panelde listelenecek bilgi yok"; listBox6.Items.Add("Panelde listelenecek bilgi yok"); timer17.Enabled = true; rchmesaj.Visible = true; mesajsayac = 0; }
                         tusaktif = 0; return;
                     }
                 }
@@ -428,7 +428,7 @@ namespace w_panel_opr
             listBox6.Items.Add("İşlem tamamlanamadı tekrar deneyiniz");
             timer17.Enabled = true;
             rchmesaj.Visible = true;
-            tools = 0;
+            mesajsayac = 0;
             timer18.Enabled = false;
             tusaktif = 0;
         }
@@ -458,7 +458,7 @@ namespace w_panel_opr
 
                             string tp = (dataGridView1[1, secim].Value).ToString();
                             port = Convert.ToInt32(dataGridView1[2, secim].Value);
-                            kahveid = (dataGridView1[3, secim].Value).ToString();
+                            panelid = (dataGridView1[3, secim].Value).ToString();
 
                             nbag = 33;
 
@@ -467,13 +467,13 @@ namespace w_panel_opr
                             {
                                 if (!tcpClient[nbag].ConnectAsync(tp, port).Wait(1000))
                                 {
-                                    listBox6.Items.Add("Panel ID " + kahveid + " bağlantı kurulamıyor");
+                                    listBox6.Items.Add("Panel ID " + panelid + " bağlantı kurulamıyor");
                                     return;
                                 }
                                 tcpClient[nbag].ReceiveBufferSize = 516;
 
                             }
-                            catch { listBox6.Items.Add("Panel ID " + kahveid + " bağlantı kurulamıyor"); return; }
+                            catch { listBox6.Items.Add("Panel ID " + panelid + " bağlantı kurulamıyor"); return; }
                             listBox5.Items.Clear();
                             listBox7.Items.Clear();
                             transferhata = 0;
@@ -482,7 +482,7 @@ namespace w_panel_opr
                             rchmesaj.Text = "Datalar indiriliyor";
                             timer17.Enabled = true;
                             rchmesaj.Visible = true;
-                            tools = 0;
+                            mesajsayac = 0;
                             timer18.Enabled = true;
                             yuzde = 0; yuzdes = 0;
 
@@ -520,7 +520,7 @@ namespace w_panel_opr
 
                             string tp = (dataGridView1[1, secim].Value).ToString();
                             port = Convert.ToInt32(dataGridView1[2, secim].Value);
-                            kahveid = (dataGridView1[3, secim].Value).ToString();
+                            panelid = (dataGridView1[3, secim].Value).ToString();
 
                             nbag = 33;
 
@@ -529,13 +529,13 @@ namespace w_panel_opr
                             {
                                 if (!tcpClient[nbag].ConnectAsync(tp, port).Wait(1000))
                                 {
-                                    listBox6.Items.Add("Panel ID " + kahveid + " bağlantı kurulamıyor");
+                                    listBox6.Items.Add("Panel ID " + panelid + " bağlantı kurulamıyor");
                                     return;
                                 }
                                 tcpClient[nbag].ReceiveBufferSize = 516;
 
                             }
-                            catch { listBox6.Items.Add("Panel ID " + kahveid + " bağlantı kurulamıyor"); return; }
+                            catch { listBox6.Items.Add("Panel ID " + panelid + " bağlantı kurulamıyor"); return; }
                             listBox5.Items.Clear();
                             listBox7.Items.Clear();
                             transferhata = 0;
@@ -544,7 +544,7 @@ namespace w_panel_opr
                             rchmesaj.Text = "Datalar indiriliyor";
                             timer17.Enabled = true;
                             rchmesaj.Visible = true;
-                            tools = 0;
+                            mesajsayac = 0;
                             timer18.Enabled = true;
                             yuzde = 0; yuzdes = 0;
 
@@ -612,7 +612,7 @@ namespace w_panel_opr
                             tcpClient[nbag].Close();
                             rchmesaj.Text = "Tüm datalar silindi";
                             listBox6.Items.Add("Tüm datalar silindi"); 
-                            timer17.Enabled = true; rchmesaj.Visible = true; tools = 0;
+                            timer17.Enabled = true; rchmesaj.Visible = true; mesajsayac = 0;
                         }
                         else
                         {
@@ -620,7 +620,7 @@ namespace w_panel_opr
                             listBox6.Items.Add("İşlem tamamlanamadı tekrar deneyiniz");
                             timer17.Enabled = true;
                             rchmesaj.Visible = true;
-                            tools = 0;
+                            mesajsayac = 0;
                         }
                         try { tcpClient[nbag].Close(); }
                         catch { }

@@ -16,7 +16,7 @@ namespace w_panel_opr
     {
         TcpClient[] tcpClient = new TcpClient[100];
         int nbag, port, terminalid, turb;
-        string tps, tpsonl, tpse, space, kahveid;
+        string tps, tpsonl, tpse, space, panelid;
         byte[] ethtx9 = new byte[9];
         byte[] ethtx511 = new byte[511];
         byte[] ethtx10 = new byte[10];
@@ -27,18 +27,18 @@ namespace w_panel_opr
         byte[] bytes1 = new byte[516];
         byte[] data;
         uint datau;
-        byte datasayisi, chksum, datasum;
-        int aynit, tusaktif, onl, transferhata, tools, yuzde, yuzdes;
+        byte datasayisi, chksum, datauzunluk;
+        int aynit, tusaktif, onl, transferhata, mesajsayac, yuzde, yuzdes;
         UdpState GlobalUDP = new UdpState();
         UdpState GlobalUDP1 = new UdpState();
-        int iki;
+        int udpbagli;
         public string conString;
         public string directorym;
         CultureInfo culture = new CultureInfo("tr-TR");
         CultureInfo enGB = new CultureInfo("en-GB");
         public Form1 form1;
         public int lsn, eklek, silk;
-        int kartsils, kartyuklemedegiskeni, pilk, path, satir13;
+        int kartsils, kartyuklemedegiskeni, pilk, path_yaz, satir18;
         int dgw1c, dgw1r, dgw1e, dgw2e, dgw3e, ethhata, resimi, datasay, ind_buldu;
         public int foto, fotovarmi;
         string gizli_oku, gizli_yaz, row5, wsn;
@@ -125,7 +125,7 @@ namespace w_panel_opr
                 }
                 con.Close();
             }
-            path = 0;
+            path_yaz = 0;
             textBox33.Text = directorym;
             textBox34.Text = directorym;
             if (File.Exists(directorym + "path.txt"))
@@ -595,8 +595,8 @@ namespace w_panel_opr
 
         /// <summary>
         /// Blinks the status message. It stays hidden for 300 ms and then shows for 1200 ms while
-        /// there is text. tools counts ticks: on the 11th tick the message is cleared and the timer
-        /// stops. Setting tools back to 0 restarts the full blink period, which is what each error
+        /// there is text. mesajsayac counts ticks: on the 11th tick the message is cleared and the timer
+        /// stops. Setting mesajsayac back to 0 restarts the full blink period, which is what each error
         /// path does.
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
@@ -616,8 +616,8 @@ namespace w_panel_opr
                     timer1.Interval = 1200;
                 }
             }
-            tools = tools + 1;
-            if (tools > 10)
+            mesajsayac = mesajsayac + 1;
+            if (mesajsayac > 10)
             {
                 rchmesaj.Text = "";
                 rchmesaj.Visible = false;
@@ -700,7 +700,7 @@ namespace w_panel_opr
                     rchmesaj.Text = "PANEL ID:" + terminalid +" haberleşemiyor";
                     timer1.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             else if(dd == 2)
@@ -720,7 +720,7 @@ namespace w_panel_opr
                     rchmesaj.Text = "PANEL ID:" + terminalid +" haberleşemiyor";
                     timer1.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             else if(dd == 3)
@@ -740,7 +740,7 @@ namespace w_panel_opr
                     rchmesaj.Text = "PANEL ID:" + terminalid +" haberleşemiyor";
                     timer1.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             else if(dd == 4)
@@ -760,7 +760,7 @@ namespace w_panel_opr
                     rchmesaj.Text = "PANEL ID:" + terminalid +" haberleşemiyor";
                     timer1.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             else if(dd == 5)
@@ -781,7 +781,7 @@ namespace w_panel_opr
                     rchmesaj.Text = "PANEL ID:" + terminalid +" haberleşemiyor";
                     timer1.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             else if(dd == 6)
@@ -801,7 +801,7 @@ namespace w_panel_opr
                     rchmesaj.Text = "PANEL ID:" + terminalid +" haberleşemiyor";
                     timer1.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
             else if(dd == 7)
@@ -821,7 +821,7 @@ namespace w_panel_opr
                     rchmesaj.Text = "PANEL ID:" + terminalid +" haberleşemiyor";
                     timer1.Enabled = true;
                     rchmesaj.Visible = true;
-                    tools = 0;
+                    mesajsayac = 0;
                 }
             }
         }
@@ -988,7 +988,7 @@ namespace w_panel_opr
                         rchmesaj.Text = "PANEL ile BİLGİSAYAR arası IP uyuşmazlığı var";
                         timer1.Enabled = true;
                         rchmesaj.Visible = true;
-                        tools = 0;
+                        mesajsayac = 0;
                         // Three beeps accompany each flagged row, so several mismatched rows beep
                         // several times in one pass.
                         Message.Beep(500,50);Message.Beep(0,50);Message.Beep(1000,100);
