@@ -345,8 +345,7 @@ namespace w_panel_opr
 
                     // The length check compares datau mod 256 with the panel's byte. For example,
                     // 48 received bytes must match 48, and 272 must match 16.
-                    Int32 ss = (int)(datau % 256);
-                    if (datauzunluk != (byte)ss) goto kapat;
+                    if (datauzunluk != datau % 256) goto kapat;
 
                     dici = 0;
                     // The content check is the low byte of the sum of all received bytes. A

@@ -1,7 +1,7 @@
 // Stand-in for the access-control panel device that w_panel_opr talks to over TCP.
 // A plain stand-in that lets the program's panel code run: one Panel keeps its card memory,
 // its log memory (16-byte records), the events not yet polled and its relay states, and
-// answers each request frame as shared/reference/protocol.md gives it.
+// answers each request frame in the layout that the program's panel code reads.
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -15,7 +15,7 @@ namespace panel
     static class Program
     {
         const string Kullanim =
-@"panel - stand-in for the access-control panel (see shared/reference/protocol.md)
+@"panel - stand-in for the access-control panel
 
 usage: mono panel.exe --panel <id>:<port> [--panel <id>:<port> ...] [options]
 
